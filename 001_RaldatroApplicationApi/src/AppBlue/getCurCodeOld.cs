@@ -1,0 +1,29 @@
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.XMLSystem;
+using Raldatro.GpsBasicsBll.Alarm;
+using Raldatro.Framework.ToolKit;
+using Raldatro.Application.Api.Old;
+using Raldatro.GpsBasicsBll.AppBlue;
+namespace Raldatro.Application.Api.AppBlue
+{
+    [VerifyAuth(false)]
+    public class getCurCodeOld : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.getCurCodeOld; }
+        }
+
+        protected override object HandleRequest()
+        {
+            string MACID = GetParameters("macid");
+            string LANG = (string.IsNullOrEmpty(GetParameters("language")) ? "cn" : GetParameters("language"));
+            if (!BusinessOldVerification.Authe(this, true))
+            {
+                throw new RaldatroKit.Lib.DsnException.DsnException(XMLAPI.langs(LANG, "userMessage2"));
+            }
+
+            return new GetCurCodeOldBll().GetCurCodeOld(MACID, LANG);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.XMLSystem;
+using Raldatro.GpsBasicsBll.UserInfo;
+using Raldatro.GpsBasicsBll.Enclosure;
+using Raldatro.GpsBasicsBll.Alarm;
+using Raldatro.LocationService.Dtos.AppBlue;
+using Raldatro.Application.Api.Old;
+using Raldatro.GpsBasicsBll.AppBlue;
+namespace Raldatro.Application.Api.AppBlue
+{
+    [VerifyAuth(false)]
+    public class getHelpOld : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.getHelpOld; }
+        }
+
+        protected override object HandleRequest()
+        {
+            string PWD = GetParameters("pwd");
+            string MACID = GetParameters("macid");
+            string LANG = (string.IsNullOrEmpty(GetParameters("language")) ? "cn" : GetParameters("language"));
+            if (!BusinessOldVerification.Authe(this, false))
+                throw new RaldatroKit.Lib.DsnException.DsnException(XMLAPI.langs(LANG, "userMessage1"), 1);
+
+            GetHelpDtos DTO = new GetHelpBll().getHelp(MACID);
+
+            return new
+            {
+                success = "true",
+                msg = "查询成功",
+                code = "0",
+                data = DTO
+            };
+
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using Raldatro.LocationService;
+using Raldatro.LocationService.Http;
+using Raldatro.GpsModel.Responses;
+using Raldatro.LocationService.Infrastructure.AuthLayer;
+using Raldatro.LocationService.Slogan;
+using RaldatroKit.Lib.StrLib;
+using System.Security.Cryptography;
+using Raldatro.Location.LocationStore;
+using Raldatro.LocationService.Infrastructure;
+using Raldatro.Framework.Cache;
+using Raldatro.Framework.Infrastructure;
+using Raldatro.GpsModel.Cars.DataEntity;
+using Raldatro.GpsModel;
+using RaldatroKit.Lib.GpsLib;
+using Raldatro.GpsModel.Views;
+using RaldatroKit.Lib.OpenDataBase;
+using Raldatro.Framework.Log;
+using Raldatro.GpsBasicsBll.Variable;
+using Raldatro.GpsBasicsBll.Admin;
+using Raldatro.GpsBasicsBll.Registration;
+using Raldatro.Authe;
+using Raldatro.GpsBasicsBll.User;
+using Raldatro.GpsMessage.PushBeiZi;
+using Raldatro.Framework.ToolKit;
+using Raldatro.GpsBasicsBll.LocationPush;
+using Raldatro.GpsModel.BZModels;
+using Raldatro.GpsMessage.North;
+using Raldatro.GpsModel.NavigationModel;
+using Raldatro.GpsModel.States;
+using Raldatro.GpsModel.Tracking;
+using Raldatro.Framework.FileStore;
+using Raldatro.GpsModel.FileStore;
+using Raldatro.GpsModel.Informations;
+using Raldatro.GpsBasicsBll.Pets;
+using Raldatro.GpsBasicsBll.UserInfoSay;
+using Raldatro.GpsMessage.JingWei;
+using Raldatro.GpsMessage.GuanAiBao;
+using Raldatro.GpsMessage.ComAndGo;
+using Raldatro.GpsBasicsBll.Alarming;
+using Raldatro.GpsModel.Commands;
+using Raldatro.LocationService.Infrastructure.DbContext;
+using Raldatro.XMLSystem;
+using Raldatro.GpsBasicsBll.UserSort;
+using Raldatro.GpsModel.AutoUpdates;
+using Raldatro.GpsModel.Users;
+using Raldatro.GpsBasicsBll.WechatBasicsBll;
+using Raldatro.GpsModel.WechatModels.Base;
+using Raldatro.GpsBasicsBll.WechatConfig;
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.GpsModel.ProductData;
+using Raldatro.GpsBasicsBll.ServiseManage.LocationManage;
+using Raldatro.GpsBasicsBll.VelocityBasicsBll;
+using Raldatro.GpsBasicsBll.ExtensionToA;
+using Raldatro.GpsModel.WebOpetarion;
+using Raldatro.GpsBasicsBll.Pets.PeHistom;
+using Raldatro.GpsModel.NFCLock;
+using Raldatro.GpsModel.NFCLock.LockState;
+using Raldatro.GpsModel.NFCLock.LockAlerm;
+using Raldatro.Framework.Extend;
+using Raldatro.GpsBasicsBll.SmartWatch.WatchBasicsBLL;
+using Raldatro.GpsBasicsBll.Ghost;
+using Raldatro.Request.Message;
+using ComAndGoDll.entity;
+using Raldatro.GpsBasicsBll.CarScreen;
+using Raldatro.GpsModel.Bracelet;
+
+namespace Raldatro.Application.Api
+{
+    /// <summary>
+    /// 修改手环信息
+    /// </summary>
+    [VerifyAuth(true)]
+    public class ModifyBraceletInfo : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get
+            {
+                return MethodEnum.ModifyBraceletInfo;
+            }
+        }
+        protected override object HandleRequest()
+        {
+            var factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var braceletUserRepo = factory.CreateBraceletUserInfo();
+            Guid login_id = LogingSession.id;
+
+            List<BraceletUserInfo> braceletUserList = braceletUserRepo.Query().Where(o => o.UserId == login_id).ToList();
+
+            string Name = GetParameters("Name");
+            GenderType Gender = this.GetEnumValue<GenderType>(GetParameters("Gender"));
+            long Birthday = string.IsNullOrEmpty(GetParameters("Birthday")) ? 0 : long.Parse(GetParameters("Birthday"));
+            double High = string.IsNullOrEmpty(GetParameters("High")) ? 0 : double.Parse(GetParameters("High"));
+            double Weight = string.IsNullOrEmpty(GetParameters("Weight")) ? 0 : double.Parse(GetParameters("Weight"));
+            try
+            {
+                string headPic = "";
+                //文件存储
+                IFileStoreFactory fileStore_factory = ServiceLocator.Instance.GetService<IFileStoreFactory>();
+                IFileStore fileStore = fileStore_factory.CreateFileStore<GpsFileInfo>();
+
+                var parametFileData = GetFile("FileData");
+                if (parametFileData != null)
+                {
+                    string format = parametFileData.FileName.Substring(parametFileData.FileName.LastIndexOf("."));
+                    headPic = RaldatroKit.Lib.StrLib.Token.GenerateStringID() + "_" + DateTime.UtcNow.Ticks + format;
+                    fileStore.Save(headPic, parametFileData.FileData, 0, parametFileData.FileData.Length);
+                }
+
+                if (braceletUserList.Count == 0)
+                {
+                    BraceletUserInfo braceletUser = new BraceletUserInfo();
+                    braceletUser.UserId = login_id;
+                    braceletUser.Name = Name;
+
+                    braceletUser.Birthday = Birthday;
+                    braceletUser.High = High;
+                    braceletUser.Weight = Weight;
+                    braceletUser.HeadPic = headPic;
+                    braceletUser.Gender = Gender;
+                    braceletUserRepo.Insert(braceletUser);
+                    factory.GetUnitOfWork().Commit();
+                    return Response.Success("ok_insert");
+                }
+                BraceletUserInfo braceletUserItem = braceletUserList[0];
+                braceletUserItem.Name = Name;
+                braceletUserItem.Birthday = Birthday;
+                braceletUserItem.High = High;
+                braceletUserItem.Weight = Weight;
+                braceletUserItem.Gender = Gender;
+                if (braceletUserItem.HeadPic != headPic)
+                {
+                    if (headPic != "")
+                    {
+                        if (!string.IsNullOrEmpty(braceletUserItem.HeadPic))
+                            fileStore.Delete(braceletUserItem.HeadPic);
+                        braceletUserItem.HeadPic = headPic;
+                    }
+
+                }
+
+                braceletUserRepo.Update(braceletUserItem);
+                factory.GetUnitOfWork().Commit();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.Message, ex);
+            }
+            return Response.Success("ok_update");
+        }
+    }
+}

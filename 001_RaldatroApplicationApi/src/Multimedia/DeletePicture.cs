@@ -1,0 +1,27 @@
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.GpsBasicsBll.Multimedia;
+using System;
+
+namespace Raldatro.Application.Api.Multimedia
+{
+    [VerifyAuth(true)]
+    [VerifyExperience(true)]
+    public class DeletePicture : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.DeletePicture; }
+        }
+
+        protected override object HandleRequest()
+        {
+            Guid custid = LogingSession.id;
+            Guid id=Guid.Parse(GetParameters("Id"));
+            GpsPictureListBll delete = new GpsPictureListBll();
+            int count=delete.Delete(id);
+            if (count < 1)
+                return Response.Fail("", 500);
+            return Response.Success("");
+        }
+    }
+}

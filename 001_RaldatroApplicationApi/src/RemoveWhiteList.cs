@@ -1,0 +1,42 @@
+using Raldatro.GpsBasicsBll.GuanAiBao;
+using Raldatro.GpsModel.States;
+using Raldatro.LocationService.Infrastructure;
+using System;
+
+namespace Raldatro.Application.Api
+{
+    /// <summary>
+    /// 删除白名单
+    /// </summary>
+    [Raldatro.Application.Api.VerifyAttribute.VerifyAuth(true)]
+    public class RemoveWhiteList : ResponseOutput
+    {
+        /// <summary>
+        /// method name
+        /// </summary>
+        public override MethodEnum Method
+        {
+            get
+            {
+                return MethodEnum.RemoveWhiteList;
+            }
+        }
+
+        /// <summary>
+        /// Handle Request
+        /// </summary>
+        /// <returns></returns>
+        protected override object HandleRequest()
+        {
+            var babyId = Guid.Parse(GetParameters("BabyId"));
+            var baby = new BabyInfo();
+            var macid = baby.Get(babyId).Macid;
+            if (string.IsNullOrEmpty(macid) || baby.GetUserByMacid(macid) == null) { return Response.Success(""); }
+            var bll = new WhiteListBll();
+            var id = Guid.Parse(GetParameters("WhiteListId"));
+            var i = bll.Delete(macid, id);
+            if (i < 1) { return Response.Fail("", 500); }
+            return Response.Success("");
+        }
+    }
+}

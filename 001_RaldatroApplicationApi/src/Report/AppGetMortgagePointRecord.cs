@@ -1,0 +1,31 @@
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.GpsBasicsBll.Report;
+using System;
+using Raldatro.LocationService.Infrastructure;
+
+namespace Raldatro.Application.Api.Report
+{
+    ///<summary>查询车辆停留时间点报表</summary>
+    [VerifyAuth(true)]
+    public class AppGetMortgagePointRecord : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.AppGetMortgagePointRecord; }
+        }
+
+        protected override object HandleRequest()
+        {
+            string beginTime = GetParameters("beginTime");
+            string endTime = GetParameters("endTime");
+            Guid custid = Guid.Parse(GetParameters("custid"));
+            int pageSize = string.IsNullOrEmpty(GetParameters("ppage")) ? 15 : int.Parse(GetParameters("ppage"));
+            int pageIndex = string.IsNullOrEmpty(GetParameters("currentPage")) ? 1 : int.Parse(GetParameters("currentPage"));
+            int count = string.IsNullOrEmpty(GetParameters("total")) ? 0 : int.Parse(GetParameters("total"));
+            int type = int.Parse(GetParameters("type"));
+            string mapType = GetParameters("mapType");
+            Guid userid = string.IsNullOrEmpty(GetParameters("userid")) ? Guid.Empty : Guid.Parse(GetParameters("userid"));
+            return Response.Success(new MortgagePointRecordBll().GetMortgagePointRecord(custid, pageIndex, pageSize, Extend.GetDateTime(beginTime), Extend.GetDateTime(endTime), type, LogingSession.timeZone, ref count,LogingSession.language,userid,mapType));
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using Raldatro.Application.Api.FormatOutput.Data;
+using Raldatro.GpsBasicsBll.Alarm;
+using Raldatro.LocationService.Dtos.RiskControl;
+using Raldatro.Application.Api.VerifyAttribute;
+
+namespace Raldatro.Application.Api.RiskControl
+{
+    /// <summary>
+    /// 断电报警车辆名称列表
+    /// </summary>
+    [VerifyAuth]
+    public class PowerOffAlarmVehicleList : ResponseOutput
+    {
+        /// <summary>
+        /// 方法名
+        /// </summary>
+        public override MethodEnum Method { get { return MethodEnum.PowerOffAlarmVehicleList; } }
+        protected override object HandleRequest()
+        {
+            byte alarmType =5;
+            AlarmVehicleBll bll = new AlarmVehicleBll();
+            Guid custid = Guid.Empty;
+            if (!Guid.TryParse(GetParameters("custid"), out custid) || custid == Guid.Empty)
+            {
+                return new List<StationaryVehicleDto>();
+            }
+            string language = LogingSession.language;
+            int time = 0;
+            int.TryParse(GetParameters("time"), out time);
+            DateTime beginDate = DateTime.UtcNow.AddMinutes(-time);
+            DateTime endDate = DateTime.UtcNow;
+
+            return Response.Success("", bll.ListData(alarmType, custid, beginDate, endDate, LogingSession.timeZone));
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.GpsBasicsBll.UserSort;
+using Raldatro.Framework.Log;
+
+namespace Raldatro.Application.Api.UserSort
+{
+    [VerifyAuth(true)]
+    public class batchFlowLimit : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.batchFlowLimit; }
+        }
+
+        protected override object HandleRequest()
+        {
+            string[] str_sim = GetParameters("sim_ids").Split(',');
+            string flows = GetParameters("flows");
+
+            BatchFlowLimitBll bdpbll = new BatchFlowLimitBll();
+            List<string> codes = bdpbll.BatchFlowLimitInfo(str_sim, flows);
+            
+            return new { success = true, data = codes.ToArray() };
+        }
+    }
+}

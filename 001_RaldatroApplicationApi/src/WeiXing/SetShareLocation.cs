@@ -1,0 +1,23 @@
+using Raldatro.GpsBasicsBll.WeiXin;
+using System.Web;
+
+namespace Raldatro.Application.Api.WeiXing
+{
+    [VerifyAttribute.VerifyAuth(true)]
+    public class SetShareLocation : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.SetShareLocation; }
+        }
+
+        protected override object HandleRequest()
+        {
+            string macid = GetParameters("macid");
+            int duration =int.Parse(GetParameters("duration"));
+            string shareId;
+            var result = new SetShareLocationBll().SetShareLocation(macid, duration, LogingSession.id, out shareId);
+            return Response.Success("",new { id = shareId });
+        }
+    }
+}

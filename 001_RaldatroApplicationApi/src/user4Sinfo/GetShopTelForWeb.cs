@@ -1,0 +1,28 @@
+using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.GpsModel;
+using System;
+
+namespace Raldatro.Application.Api.user4Sinfo
+{
+    /// <summary>
+    /// 获取道路救援电话和预约电话:网站
+    /// </summary>
+    [VerifyAuth(isAdmin: true)]
+    public class GetShopTelForWeb : ResponseOutput
+    {
+        public override MethodEnum Method
+        {
+            get { return MethodEnum.GetShopTelForWeb; }
+        }
+        /// <summary>
+        /// 提示信息
+        /// </summary>
+        protected override object HandleRequest()
+        {
+            Guid id = Guid.Empty;
+            Guid.TryParse(GetParameters("id"), out id);
+            var loginTypeDto = new Raldatro.GpsBasicsBll.User4Sinfo.ShopTelBll().GetRescueAndAppointmentTelForWeb(id);
+            return Response.Success(loginTypeDto);
+        }
+    }
+}

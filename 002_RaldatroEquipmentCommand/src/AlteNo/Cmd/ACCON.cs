@@ -1,0 +1,31 @@
+using System;
+using System.Text;
+
+namespace Raldatro.EquipmentCommand.AlteNo.Cmd
+{
+    /// <summary>
+    /// Sends ACCON with Param.Data appended; every model takes the single default branch.
+    /// </summary>
+    class ACCON : CreateCommandAbstract
+    {
+
+        public override Data.CmdResultData Create(Data.ParamData parameters)
+        {
+
+            string MacName = parameters.GetExtend("MacName");
+            switch (MacName)
+            {
+                default:
+                    return new Data.CmdResultData()
+                    {
+                        Data = Encoding.ASCII.GetBytes(string.Format(string.Format("*HQ,{0},CMD,{1},ACCON123456 {2}#",
+                                   parameters.Macid, System.DateTime.Now.ToString("HHmmss"), parameters.Param.Data))),
+                        CanReply = Data.ReplyEnum.YES,
+                        RespondCode = new byte[] { 0x43, 0x4F, 0x4E, 0x46, 0x49, 0x47 }
+                    };
+
+            }
+        }
+    }
+
+}

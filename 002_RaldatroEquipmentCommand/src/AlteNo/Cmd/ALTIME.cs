@@ -1,0 +1,24 @@
+using System;
+using System.Text;
+
+namespace Raldatro.EquipmentCommand.AlteNo.Cmd
+{
+    /// <summary>
+    /// Sends D1 with Param.Data using local HHmmss, and sets a RespondCode.
+    /// </summary>
+    class ALTIME : CreateCommandAbstract
+    {
+
+        public override Data.CmdResultData Create(Data.ParamData parameters)
+        {
+            return new Data.CmdResultData()
+            {
+                Data = Encoding.ASCII.GetBytes(string.Format(string.Format("*HQ,{0},D1,{1},{2}#",
+                           parameters.Macid, System.DateTime.Now.ToString("HHmmss"), parameters.Param.Data))),
+                CanReply = Data.ReplyEnum.YES,
+                RespondCode = new byte[] { 0x43, 0x4F, 0x4E, 0x46, 0x49, 0x47 }
+            };
+        }
+    }
+
+}

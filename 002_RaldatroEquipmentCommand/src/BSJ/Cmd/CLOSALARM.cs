@@ -1,0 +1,13 @@
+using Raldatro.EquipmentCommand.Data;
+using Raldatro.EquipmentCommand.Text;
+using Raldatro.EquipmentCommand.Mod880;
+
+namespace Raldatro.EquipmentCommand.BSJ.Cmd
+{
+    /// <summary>
+    /// Has no members and is not registered in the BSJ command table.
+    /// </summary>
+    class CLOSALARM
+    {
+    }
+}

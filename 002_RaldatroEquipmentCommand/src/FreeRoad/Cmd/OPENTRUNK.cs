@@ -1,0 +1,11 @@
+namespace Raldatro.EquipmentCommand.FreeRoad.Cmd
+{
+    class OPENTRUNK : CmdAbstract
+    {
+        public override string GetCmd()
+        {
+            // Trunk open command with no content.
+            return "040005";
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using Raldatro.EquipmentCommand.Data;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Raldatro.EquipmentCommand.JT808.Cmd
+{
+    /// <summary>
+    /// 清空白名单类列表
+    /// <remarks>
+    /// 参数：0
+    /// </remarks> 
+    /// </summary>
+    class EMPWHITELIST : CreateCommandAbstract
+    {
+        public override CmdResultData Create(ParamData parameters)
+        {
+            // "WLIST,0#" is 8 bytes, so the length byte is always 0x08. The reply is matched on
+            // 0x0304.
+            List<byte> bytearr = Encoding.GetEncoding("GBK").GetBytes($"WLIST,0#").ToList();
+
+            bytearr.Insert(0, 0X4E);
+            bytearr.Insert(1, 0x00);
+            bytearr.Insert(2, Convert.ToByte(bytearr.Count - 2));
+
+            CmdResultData result = new CmdResultData();
+            result.Data = Assembles.Assemble(parameters.Macid, new byte[] { 0x83, 0x04 }, bytearr);
+            result.RespondCode = new byte[] { 0x03, 0x04 };
+            result.CanReply = ReplyEnum.YES;
+            return result;
+        }
+    }
+}

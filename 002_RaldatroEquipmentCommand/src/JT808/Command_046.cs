@@ -1,0 +1,14 @@
+using Raldatro.EquipmentCommand.JT808.PelmeVo;
+using Raldatro.EquipmentCommand.JT808.Zhixing;
+
+namespace Raldatro.EquipmentCommand.JT808
+{
+    /// <summary>
+    /// Reuses every command built by Command_043 unchanged; only the reported machine type differs,
+    /// so commands are looked up under LSJT808.
+    /// </summary>
+    class Command_046: Command_043
+    {
+        public override MacTypeEnum MacType => MacTypeEnum.LSJT808;
+    }
+}

@@ -1,0 +1,29 @@
+using Raldatro.EquipmentCommand.Data;
+using System.Collections.Generic;
+
+namespace Raldatro.EquipmentCommand.JT808.PelmeVo
+{
+    class OPEN_DOOR_4LOCK : CreateCommandAbstract
+    {
+        public override CmdResultData Create(ParamData parameters)
+        {
+            // Second data byte 0x81 marks a lock action, and the third byte picks the side: 0x01
+            // opens, 0x00 closes.
+            var bytes = PelmeVoAssembles.PelmeVoAssemble(parameters.Macid, new byte[] { 0x8c, 0xAA }, new byte[] { 0x07, 0x81, 0x01, 0x00, 0x00, 0x00, 0x00 });
+            if (parameters.GetExtend("MacName") == "PelmeVoB20")
+            {
+                bytes = Assembles.Assemble(parameters.Macid, new byte[] { 0x85, 0x00 }, new byte[] { 0x01, 0x00 });
+            }
+            Dictionary<string, string> ext = new Dictionary<string, string>();
+            ext.Add("IsRepeat", "123");
+            ext.Add("Cache", "300");
+
+            return new CmdResultData
+            {
+                Data = bytes,
+                CanReply = Data.ReplyEnum.NO,
+                ExtData = ext,
+            };
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Raldatro.EquipmentCommand.Data;
+
+namespace Raldatro.EquipmentCommand.NingXia.Cmd
+{
+    class MILANDOILQUERY : CreateCommandAbstract
+    {
+        public override CmdResultData Create(ParamData parameters)
+        {
+            CmdResultData cmdResult = new CmdResultData();
+            // A query with an empty body; the reply code 0x26 is the command byte minus 0x20.
+            cmdResult.Data = Assembles.Assemble(parameters.Macid, 0x46);
+            cmdResult.RespondCode = new byte[] { 0x26 };
+            return cmdResult;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Raldatro.EquipmentCommand.Text;
+
+namespace Raldatro.EquipmentCommand.QB
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Assembles
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using Raldatro.Framework.FileStore.FileStoreService;
+using Raldatro.Framework.ToolKit.RaldatroSystemToolkit;
+using Raldatro.GpsBasicsBll.UserSort;
+using Raldatro.GpsModel;
+using Raldatro.GpsModel.States;
+using Raldatro.LocationService.Dtos;
+using Raldatro.LocationService.Dtos.ErrEnumDto;
+using Raldatro.LocationService.Dtos.RealTime;
+using Raldatro.LocationService.Infrastructure;
+using Raldatro.LocationService.Infrastructure.ExApi;
+using Raldatro.LocationService.Infrastructure.Gps;
+using Raldatro.LocationService.Infrastructure.GpsCounterService;
+using Raldatro.LocationService.Infrastructure.ReadModel;
+using Raldatro.LocationService.Repositories;
+using Signed.ServiceStack.Redis;
+using Signed.ServiceStack.Redis.Generic;
+using System;
+using System.Data.SqlClient;
+
+namespace Raldatro.GpsBasicsBll
+{
+    public class GetNumberPrivateStatusBll
+    {
+        public int GetNumberPrivateStatus(System.Guid id)
+        {
+            GpsUserSortConfigBll gpsUserSortConfigBll = new GpsUserSortConfigBll();
+            GpsUserSortConfig gpsUserSortConfig = gpsUserSortConfigBll.LoadOrDefault(id);
+            return (int)gpsUserSortConfig.NumberPrivate;
+        }
+    }
+}

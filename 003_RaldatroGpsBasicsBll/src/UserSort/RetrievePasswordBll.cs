@@ -1,0 +1,29 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Web;
+
+using Raldatro.Framework.Repositories;
+using Raldatro.GpsModel;
+using Raldatro.LocationService.Infrastructure;
+using Raldatro.LocationService.Infrastructure.Attributes;
+
+namespace Raldatro.GpsBasicsBll.UserSort
+{
+    public class RetrievePasswordBll
+    {
+        public void RetrievePassword(string email, string tel, string qq)
+        {
+            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var re = repositoryFactory.CreateGpsUserSort();
+
+            var authority = re.Query().Where(o => o.tel == tel).ToList();
+            StringBuilder sb = new StringBuilder();
+            if (authority.Count() > 0)
+            {
+                HttpContext.Current.Response.Redirect("/emailSend.aspx?dest=" + HttpUtility.UrlEncode(email) + "&pass=" + HttpUtility.UrlEncode(authority.Single().password) + "&uid=" + HttpUtility.UrlEncode(authority.Single().username));
+
+            }
+        }
+    }
+}

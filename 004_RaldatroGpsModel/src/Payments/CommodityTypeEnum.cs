@@ -1,0 +1,25 @@
+namespace Raldatro.GpsModel.Payments
+{
+    /// <summary>
+    /// 商品类型
+    /// </summary>
+    public enum CommodityTypeEnum
+    {
+        /// <summary>
+        /// SIM
+        /// </summary>
+        SIM,
+        /// <summary>
+        /// 设备Id
+        /// </summary>
+        MacId,
+        /// <summary>
+        /// 车乐邦
+        /// </summary>
+        CLB,
+        /// <summary>
+        /// 报警推送
+        /// </summary>
+        Alarm
+    }
+}

@@ -1,0 +1,11 @@
+using Raldatro.LocationService.Dtos.CarHardWare;
+
+namespace Raldatro.LocationService.Dtos.DraveNexDtos
+{
+    /// <summary>
+    /// Empty placeholder type.
+    /// </summary>
+    public class DraveNexDto
+    {
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace Raldatro.LocationService.Dtos.UserInfo
+{
+    /// <summary>
+    /// 企业信息
+    /// </summary>
+    public class GetUserInfoByIdDto
+    {
+        /// <summary>
+        /// Same layout as GetSuperContactInfoDto: state, area and credit_grade are ints, while
+        /// GetEnterpriseByIDDto holds them as strings. permission, grade and balance are nullable,
+        /// so missing values stay null rather than 0.
+        /// </summary>
+        public Guid id { set; get; }
+        public string name { set; get; }
+        public string phone { set; get; }
+        public string addr { set; get; }
+        /// <summary>
+        /// 联系人
+        /// </summary>
+        public string contact { set; get; }
+        public string loginName { set; get; }
+        public string company { set; get; }
+        public int state { set; get; }
+        public int area { set; get; }
+        public int? permission { set; get; } 
+        public int? grade { set; get; }
+        public string artificial_person { set; get; }
+        public string office_tel { set; get; }
+        public string office_phone { set; get; }
+        public int credit_grade { set; get; }
+        public bool status { set; get; }
+        public decimal? balance { set; get; }
+        public string helpTel { set; get; }
+        public bool alarmSound { set; get; }
+    }
+}

@@ -1,5 +1,4 @@
 using System;
-using Raldatro.FastTransaction.Core;
 
 namespace Raldatro.LocationService.Dtos.AlarmDtos
 {

@@ -1,4 +1,3 @@
-using Raldatro.FastTransaction.Core;
 
 namespace Raldatro.LocationService.Dtos.AppBlue
 {

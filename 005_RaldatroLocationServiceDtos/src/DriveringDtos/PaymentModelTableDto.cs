@@ -1,4 +1,4 @@
-using Raldatro.GpsModel.VerifyMessage.PaymentManage;
+using static Raldatro.GpsModel.VerifyMessage.PaymentManage;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using System;
-using Raldatro.FastTransaction.Data.Models;
 using Raldatro;
 
 namespace Raldatro.LocationService.Dtos.GetTracksDtos

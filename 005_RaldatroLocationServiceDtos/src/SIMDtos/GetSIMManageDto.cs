@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Raldatro.FastTransaction.Data.Models;
 
 namespace Raldatro.LocationService.Dtos.SIMDtos
 {

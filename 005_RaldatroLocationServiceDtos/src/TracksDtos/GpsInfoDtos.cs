@@ -1,3 +1,4 @@
+using Raldatro.GpsModel;
 using Raldatro.GpsModel.Tracks;
 using System;
 

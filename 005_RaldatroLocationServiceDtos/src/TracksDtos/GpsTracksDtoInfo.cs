@@ -1,4 +1,3 @@
-using Raldatro.FastTransaction.Data.Models;
 using Raldatro.GpsModel.Tracks;
 
 namespace Raldatro.LocationService.Dtos.TracksDtos

@@ -1,0 +1,18 @@
+using System;
+
+namespace Raldatro.LocationService.Dtos.ErrEnumDto
+{
+    /// <summary>
+    /// The message shown for an error code.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class ApiErrMessageInchAttribute : Attribute
+    {
+        public ApiErrMessageInchAttribute(string message)
+        {
+            Message = message;
+        }
+
+        public string Message { get; private set; }
+    }
+}

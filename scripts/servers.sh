@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Installs what is missing (Mono, redis-server, PostgreSQL) and starts the servers on this machine.
+set -euo pipefail
+need=()
+dpkg -s mono-devel >/dev/null 2>&1 || need+=(mono-devel)
+command -v redis-server >/dev/null || need+=(redis-server)
+ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1 || need+=(postgresql)
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+redis-cli -h 127.0.0.1 ping >/dev/null 2>&1 || redis-server --bind 127.0.0.1 --port 6379 --daemonize yes >/dev/null
+pg_lsclusters -h 2>/dev/null | grep -q online || service postgresql start >/dev/null
+for i in $(seq 1 30); do redis-cli -h 127.0.0.1 ping >/dev/null 2>&1 && break; sleep 1; done

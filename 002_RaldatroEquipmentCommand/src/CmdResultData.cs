@@ -1,7 +1,7 @@
 using Raldatro.EquipmentCommand.Data;
 using System.Collections.Generic;
 
-namespace Raldatro.EquipmentCommand
+namespace Raldatro.EquipmentCommand.Data
 {
     /// <summary>
     /// 生成指令的返回结果

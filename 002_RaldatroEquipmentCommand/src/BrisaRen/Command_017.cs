@@ -27,7 +27,9 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             // frame; builders come from several namespaces because this model shares commands with
             // other trackers.
             Add(new Cmd.REC(), CommandTypeEnum.REC);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.V_LOWPOWERALM_SET(), CommandTypeEnum.V_LOWPOWERALM_SET);
+#endif
             Add(new Cmd.BMS_VERIFICATION_PASSWORD(), CommandTypeEnum.BMS_VERIFICATION_PASSWORD);
             Add(new Cmd.BMS_SET_PASSWORD(), CommandTypeEnum.BMS_SET_PASSWORD);
             Add(new Cmd.CHANGEIP(), CommandTypeEnum.CHANGEIP);
@@ -59,25 +61,35 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.SHOUTDOWN(), CommandTypeEnum.SHOUTDOWN);
             Add(new Cmd.LOCATIONMODENEW(), CommandTypeEnum.LOCATIONMODENEW);
             Add(new Cmd.SENDS(), CommandTypeEnum.SENDS);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.TIMING(), CommandTypeEnum.TIMING);
+#endif
             Add(new Cmd.ALARMCLOCK(), CommandTypeEnum.ALARMCLOCK);
             Add(new Cmd.REALTIME(), CommandTypeEnum.REALTIME);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.ZREALTIME(), CommandTypeEnum.ZREALTIME);
+#endif
             Add(new Cmd.LONGSTANDBYMODE(), CommandTypeEnum.LONGSTANDBYMODE);
             Add(new Cmd.SETSLEEPPATTERN(), CommandTypeEnum.SETSLEEPPATTERN);
             Add(new Cmd.CONTINUITYWORK(), CommandTypeEnum.CONTINUITYWORK);
             Add(new Cmd.TIMESPAN(), CommandTypeEnum.TIMESPAN);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.OPENRELAY(), CommandTypeEnum.OPENRELAY);
             Add(new Cmd.CLOSERELAY(), CommandTypeEnum.CLOSERELAY);
+#endif
             Add(new Cmd.CIRCULARENCLOSURE(), CommandTypeEnum.CIRCULARENCLOSURE);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.RESET(), CommandTypeEnum.RESET);
             Add(new Cmd.SCHEDMSG(), CommandTypeEnum.SCHEDMSG);
+#endif
             Add(new Cmd.SETSPEED(), CommandTypeEnum.SETSPEED);
             Add(new Cmd.GPSINTERVAL(), CommandTypeEnum.GPSINTERVAL);
             Add(new Cmd.EXERCISEINTERVAL(), CommandTypeEnum.EXERCISEINTERVAL);
             Add(new Cmd.RUNANDSTOPUPINTERVAL(), CommandTypeEnum.RUNANDSTOPUPINTERVAL);
             Add(new Cmd.SETALARM(), CommandTypeEnum.SETALARM);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.GETVERSION(), CommandTypeEnum.GETVERSION);
+#endif
             Add(new Cmd.LOCKDOOR(), CommandTypeEnum.LOCKDOOR);
             Add(new Cmd.OPENDOOR(), CommandTypeEnum.OPENDOOR);
             Add(new Cmd.OPENWINDOW(), CommandTypeEnum.OPENWINDOW);
@@ -87,14 +99,18 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.CERTIGIER(), CommandTypeEnum.CERTIGIER);
             Add(new Cmd.SETCUSTODY(), CommandTypeEnum.SETCUSTODY);
             Add(new Cmd.SERIALCMD(), CommandTypeEnum.SERIALCMD);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.VOICELIGHTSEEKCAR(), CommandTypeEnum.VOICELIGHTSEEKCAR);
+#endif
             Add(new Cmd.AIRCONDITIONSWITCH(), CommandTypeEnum.AIRCONDITIONSWITCH);
             Add(new Cmd.CHARGESET(), CommandTypeEnum.CHARGESET);
             Add(new Cmd.SPEEDLIMIT(), CommandTypeEnum.SPEEDLIMIT);
             Add(new Cmd.STATUS(), CommandTypeEnum.STATUS);
             Add(new Cmd.CALLCAR(), CommandTypeEnum.CALLCAR);
             Add(new Cmd.PETREGIONAL(), CommandTypeEnum.PETREGIONAL);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.VIDEO(), CommandTypeEnum.VIDEO);
+#endif
             Add(new Cmd.PICTURE(), CommandTypeEnum.PICTURE);
             Add(new Cmd.SETTIMEZONE(), CommandTypeEnum.SETTIMEZONE);
             Add(new Cmd.ROLLCALL(), CommandTypeEnum.ROLLCALL);
@@ -107,18 +123,24 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.SETHOMEADDRESS_SSID(), CommandTypeEnum.SETHOMEADDRESS_SSID);
             Add(new Cmd.FLOWLIMITATION(), CommandTypeEnum.FLOWLIMITATION);
             Add(new Cmd.SETTINGTIMING(), CommandTypeEnum.SETTINGTIMING);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.TRACKINGDORMANCY(), CommandTypeEnum.TRACKINGDORMANCY);
+#endif
             Add(new Cmd.LOCATIONMODE(), CommandTypeEnum.LOCATIONMODE);
             Add(new Cmd.SATNAV(), CommandTypeEnum.SATNAV);
             Add(new Cmd.CLOSALARM(), CommandTypeEnum.CLOSALARM);
             Add(new Cmd.FAMILYNUMBERS(), CommandTypeEnum.FAMILYNUMBERS);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.WHITELIST(), CommandTypeEnum.WHITELIST);
+#endif
             Add(new Cmd.CLOSETHISALARMVOICE(), CommandTypeEnum.CLOSETHISALARMVOICE);
             Add(new Cmd.ALARMSWITCH(), CommandTypeEnum.ALARMSWITCH);
             Add(new Cmd.APPOINTMENTSATNAV(), CommandTypeEnum.APPOINTMENTSATNAV);
             Add(new Cmd.PARAM(), CommandTypeEnum.PARAM);
             Add(new Cmd.SETPARAM(), CommandTypeEnum.SETPARAM);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.TTS(), CommandTypeEnum.TTS);
+#endif
             Add(new Cmd.FLASHOFLIGHT(), CommandTypeEnum.FLASHOFLIGHT);
             Add(new Cmd.BLUETOOTHMATH(), CommandTypeEnum.BLUETOOTHMATH);
             Add(new Cmd.MODESWITCH(), CommandTypeEnum.MODESWITCH);
@@ -146,6 +168,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
         /// </summary>
         private void BMS()
         {
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new BMS.BMS_SY(), CommandTypeEnum.BMS_SY);
             Add(new BMS.BMS_LS(), CommandTypeEnum.BMS_LS);
             Add(new BMS.BMS_TS(), CommandTypeEnum.BMS_TS);
@@ -166,6 +189,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new BMS.BMS_CloseDischargeMOS(), CommandTypeEnum.BMS_CloseDischargeMOS);
             Add(new BMS.BMS_OpenSpecialCharger(), CommandTypeEnum.BMS_OpenSpecialCharger);
             Add(new BMS.BMS_CloseSpecialCharger(), CommandTypeEnum.BMS_CloseSpecialCharger);
+#endif
             Add(new MC2600.BMS_FD_Query(), CommandTypeEnum.BMS_FD_Query);
         }
 
@@ -175,8 +199,10 @@ namespace Raldatro.EquipmentCommand.BrisaRen
         protected virtual void AddCommand()
         {
             Add(new Cmd.FIND(), CommandTypeEnum.FIND);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             Add(new Cmd.SAFEON(), CommandTypeEnum.SAFEON);
             Add(new Cmd.SAFEOFF(), CommandTypeEnum.SAFEOFF);
+#endif
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
     {
         public override MacTypeEnum MacType
         {
-            get { return MacTypeEnum.SynoDex; }
+            get { return MacTypeEnum.ShouBang; }
         }
   
         /// <summary>

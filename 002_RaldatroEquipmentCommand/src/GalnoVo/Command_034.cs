@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.GalnoVo.Cmd;
 using Raldatro.EquipmentCommand.GalnoVo.LM710;
 using Raldatro.EquipmentCommand.GalnoVo.ZhengTang;

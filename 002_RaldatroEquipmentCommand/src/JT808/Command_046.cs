@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.JT808.PelmeVo;
-using Raldatro.EquipmentCommand.JT808.Zhixing;
 
 namespace Raldatro.EquipmentCommand.JT808
 {

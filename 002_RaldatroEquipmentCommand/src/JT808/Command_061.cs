@@ -1,4 +1,3 @@
-using Raldatro.EquipmentCommand.JT808.Zhixing;
 
 namespace Raldatro.EquipmentCommand.JT808
 {

@@ -26,7 +26,9 @@ namespace Raldatro.EquipmentCommand.MKT
             this.Add(new Cmd.REPAIRMODE(), CommandTypeEnum.REPAIRMODE);
             this.Add(new Cmd.SENDMESSAGE(), CommandTypeEnum.SENDMESSAGE);
             this.Add(new Cmd.PARAM(), CommandTypeEnum.PARAM);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             this.Add(new Cmd.SETSENSITIVITY(), CommandTypeEnum.SETSENSITIVITY);
+#endif
             this.Add(new Cmd.SEARCHCAR(), CommandTypeEnum.SEARCHCAR);
             this.Add(new Cmd.SETWIFINAME(), CommandTypeEnum.SETWIFINAME);
             this.Add(new Cmd.WIFISWITCH(), CommandTypeEnum.WIFISWITCH);

@@ -14,9 +14,9 @@ namespace Raldatro.EquipmentCommand.NM_ST
         }
         public Command_089()
         {
-            Add(new CLOSERELAY(), Data.CommandTypeEnum.CLOSERELAY);
-            Add(new OPENRELAY(), Data.CommandTypeEnum.OPENRELAY);
-            Add(new RESET(), Data.CommandTypeEnum.RESET);
+            Add(new CLOSERELAY(), CommandTypeEnum.CLOSERELAY);
+            Add(new OPENRELAY(), CommandTypeEnum.OPENRELAY);
+            Add(new RESET(), CommandTypeEnum.RESET);
         }
     }
 }

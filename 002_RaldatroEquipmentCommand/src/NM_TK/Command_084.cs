@@ -14,8 +14,8 @@ namespace Raldatro.EquipmentCommand.NM_TK
         }
         public Command_084()
         {
-            Add(new CLOSERELAY(), Data.CommandTypeEnum.CLOSERELAY);
-            Add(new OPENRELAY(), Data.CommandTypeEnum.OPENRELAY);
+            Add(new CLOSERELAY(), CommandTypeEnum.CLOSERELAY);
+            Add(new OPENRELAY(), CommandTypeEnum.OPENRELAY);
         }
     }
 }

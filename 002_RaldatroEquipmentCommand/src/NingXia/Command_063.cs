@@ -15,17 +15,17 @@ namespace Raldatro.EquipmentCommand.NingXia
         public Command_063()
         {
             // CHANGEIP is registered under MESSAGETOUC, not under a command type of its own.
-            Add(new CHANGEIP(), Data.CommandTypeEnum.MESSAGETOUC);
-            Add(new PARAM(), Data.CommandTypeEnum.PARAM);
-            Add(new CENTER(), Data.CommandTypeEnum.CENTER);
-            Add(new CENTERNUMQUERY(), Data.CommandTypeEnum.CENTERNUMQUERY);
-            Add(new INTERVALQUERY(), Data.CommandTypeEnum.INTERVALQUERY);
-            Add(new MACINFOQUERY(), Data.CommandTypeEnum.MACINFOQUERY);
-            Add(new MILANDOILQUERY(), Data.CommandTypeEnum.MILANDOILQUERY);
-            Add(new REMOTEUPGRADE(), Data.CommandTypeEnum.REMOTEUPGRADE);
-            Add(new RESET(), Data.CommandTypeEnum.RESET);
-            Add(new SETPARAM(), Data.CommandTypeEnum.SETPARAM);
-            Add(new TIMER(), Data.CommandTypeEnum.TIMER);
+            Add(new CHANGEIP(), CommandTypeEnum.MESSAGETOUC);
+            Add(new PARAM(), CommandTypeEnum.PARAM);
+            Add(new CENTER(), CommandTypeEnum.CENTER);
+            Add(new CENTERNUMQUERY(), CommandTypeEnum.CENTERNUMQUERY);
+            Add(new INTERVALQUERY(), CommandTypeEnum.INTERVALQUERY);
+            Add(new MACINFOQUERY(), CommandTypeEnum.MACINFOQUERY);
+            Add(new MILANDOILQUERY(), CommandTypeEnum.MILANDOILQUERY);
+            Add(new REMOTEUPGRADE(), CommandTypeEnum.REMOTEUPGRADE);
+            Add(new RESET(), CommandTypeEnum.RESET);
+            Add(new SETPARAM(), CommandTypeEnum.SETPARAM);
+            Add(new TIMER(), CommandTypeEnum.TIMER);
         }
     }
 }

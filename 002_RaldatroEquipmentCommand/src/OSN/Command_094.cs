@@ -13,9 +13,9 @@ namespace Raldatro.EquipmentCommand.OSN
         }
         public Command_094()
         {
-            Add(new CLOSERELAY(), Data.CommandTypeEnum.CLOSERELAY);
-            Add(new OPENRELAY(), Data.CommandTypeEnum.OPENRELAY);
-            Add(new TIMER(), Data.CommandTypeEnum.TIMER);
+            Add(new CLOSERELAY(), CommandTypeEnum.CLOSERELAY);
+            Add(new OPENRELAY(), CommandTypeEnum.OPENRELAY);
+            Add(new TIMER(), CommandTypeEnum.TIMER);
         }
     }
 }

@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Helper;
 using System.Collections.Generic;
 using System.Linq;
 

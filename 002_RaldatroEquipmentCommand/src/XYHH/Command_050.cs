@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Helper;
 using Raldatro.EquipmentCommand.Text;
 
 namespace Raldatro.EquipmentCommand.XYHH

@@ -30,11 +30,15 @@ namespace Raldatro.EquipmentCommand.ZGX
             this.Add(new SAFEOFF(), CommandTypeEnum.SAFEOFF);
             this.Add(new RESET(), CommandTypeEnum.RESET);
             this.Add(new GETVERSION(), CommandTypeEnum.GETVERSION);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             this.Add(new SYNCHRONOUSMIL(), CommandTypeEnum.SYNCHRONOUSMIL);
             this.Add(new SMSALARM(), CommandTypeEnum.SMSALARM);
             this.Add(new TELALARM(), CommandTypeEnum.TELALARM);
+#endif
             this.Add(new CENTER(), CommandTypeEnum.CENTER);
+#if MISSING_BUILDERS // registered builder class not in the first commit
             this.Add(new SUBIMEI(), CommandTypeEnum.SUBIMEI);
+#endif
             this.Add(new COMPOSITEMODE(), CommandTypeEnum.COMPOSITEMODE);
             this.Add(new DETECTIONTIME(), CommandTypeEnum.DETECTIONTIME);
             this.Add(new SETSENSITIVITY(), CommandTypeEnum.SETSENSITIVITY);

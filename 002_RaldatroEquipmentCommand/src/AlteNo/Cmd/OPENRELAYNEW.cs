@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 using System.Security.AccessControl;
 using System.Text;
 using System;

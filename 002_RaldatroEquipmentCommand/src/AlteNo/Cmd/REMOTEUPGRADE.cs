@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 using System.Text;
 
 namespace Raldatro.EquipmentCommand.AlteNo.Cmd

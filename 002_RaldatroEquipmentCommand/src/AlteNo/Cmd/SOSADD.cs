@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.AlteNo;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.Text;
-using Raldatro.EquipmentCommand.Mod880;
 
 namespace Raldatro.EquipmentCommand.BSJ.Cmd
 {

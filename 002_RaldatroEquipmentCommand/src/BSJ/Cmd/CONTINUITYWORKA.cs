@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.Text;
-using Raldatro.EquipmentCommand.Mod880;
 
 namespace Raldatro.EquipmentCommand.BSJ.Cmd
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.Text;
-using Raldatro.EquipmentCommand.Mod880;
 
 namespace Raldatro.EquipmentCommand.BSJ.Cmd
 {

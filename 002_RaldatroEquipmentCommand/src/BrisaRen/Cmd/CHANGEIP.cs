@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Command;
 using Raldatro.EquipmentCommand.Text;
 
 namespace Raldatro.EquipmentCommand.BrisaRen.Cmd

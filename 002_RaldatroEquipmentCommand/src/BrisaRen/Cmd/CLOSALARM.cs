@@ -1,6 +1,5 @@
 using System;
 
-using Raldatro.EquipmentCommand.Command;
 using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
 {

@@ -1,4 +1,3 @@
-using Raldatro.EquipmentCommand.Command;
 using Raldatro.EquipmentCommand.Data;
 
 namespace Raldatro.EquipmentCommand.BrisaRen.Cmd

@@ -1,4 +1,3 @@
-using Raldatro.EquipmentCommand.Command;
 using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using Raldatro.EquipmentCommand.Command;
-using Raldatro.EquipmentCommand.Config;
 using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Raldatro.EquipmentCommand.Command;
 using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
 {

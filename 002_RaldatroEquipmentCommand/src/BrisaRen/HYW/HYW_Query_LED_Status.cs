@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.BrisaRen.HYW
 {
     class HYW_Query_LED_Status : CreateCommandAbstract

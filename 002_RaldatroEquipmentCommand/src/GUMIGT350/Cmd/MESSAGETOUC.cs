@@ -8,7 +8,7 @@ namespace Raldatro.EquipmentCommand.GUMIGT350.Cmd
     /// 规格：timingBtn#
     /// 举例:timingBtn#
     /// </summary>
-    class MESSAGETOUC : GalnoVoOld2.CreateCommandAbstract
+    class MESSAGETOUC : CreateCommandAbstract
     {
         /// <summary>
         /// 创建指令

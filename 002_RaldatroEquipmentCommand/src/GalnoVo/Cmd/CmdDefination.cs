@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.ProtocolExpression.Abstraction;
 
 namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
 {
     /// <summary>
     /// Builds the VIBRATION frame; one parameter is sent as given, two are sent in reverse order.
     /// </summary>
-    internal class VIBRATION : Raldatro.ProtocolExpression.Abstraction.CreateCommandAbstract
+    internal class VIBRATION : CreateCommandAbstract
     {
         public override CmdResultData Create(ParamData parameters)
         {
@@ -44,7 +43,7 @@ namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
     /// <summary>
     /// Accepts only a two-character value from 10 to 60, e.g. "30" gives "TIMER,30#".
     /// </summary>
-    internal class TIMER : Raldatro.ProtocolExpression.Abstraction.CreateCommandAbstract
+    internal class TIMER : CreateCommandAbstract
     {
         public override CmdResultData Create(ParamData parameters)
         {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Raldatro.EquipmentCommand.Data;
-using CreateCmd = Raldatro.ProtocolExpression.Abstraction.CreateCommandAbstract;
+using CreateCmd = Raldatro.EquipmentCommand.CreateCommandAbstract;
 
 namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
 {

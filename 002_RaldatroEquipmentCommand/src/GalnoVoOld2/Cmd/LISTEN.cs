@@ -7,7 +7,7 @@ namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
     /// 规格：JT,iTime#
     /// 举例:JT,15#
     /// </summary>
-    class LISTEN : Raldatro.EquipmentCommand.GalnoVoOld2.CreateCommandAbstract
+    class LISTEN : CreateCommandAbstract
     {
         /// <summary>
         /// 创建指令

@@ -7,7 +7,7 @@ namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
     /// 规格：timingBtn#
     /// 举例:timingBtn#
     /// </summary>
-    class MESSAGETOUC : Raldatro.EquipmentCommand.GalnoVoOld2.CreateCommandAbstract
+    class MESSAGETOUC : CreateCommandAbstract
     {
         /// <summary>
         /// 创建指令

@@ -1,9 +1,10 @@
+using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
 {
     /// <summary>
     /// Builds WORKMD, followed by the raw Param.Data, with a reply expected under code 0x80.
     /// </summary>
-    class MODE : Raldatro.EquipmentCommand.GalnoVoOld2.CreateCommandAbstract
+    class MODE : CreateCommandAbstract
     {
         public override CmdResultData Create(Raldatro.EquipmentCommand.Data.ParamData parameters)
         {

@@ -1,4 +1,4 @@
-using Raldatro.EquipmentCommand.External;
+using Raldatro.EquipmentCommand.Data;
 using System.Text;
 
 namespace Raldatro.EquipmentCommand.GalteTix.Cmd

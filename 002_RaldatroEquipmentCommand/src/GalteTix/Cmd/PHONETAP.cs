@@ -1,4 +1,4 @@
-using Raldatro.EquipmentCommand.External;
+using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Contracts;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {
     /// <summary>

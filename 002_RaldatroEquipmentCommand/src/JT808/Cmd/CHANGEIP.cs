@@ -1,5 +1,4 @@
-using Raldatro.EquipmentCommand.Config;
-using Raldatro.EquipmentCommand.Data.Param;
+using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

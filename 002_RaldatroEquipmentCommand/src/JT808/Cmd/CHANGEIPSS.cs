@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.IEAdaptor;
 
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {

@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.IEAdaptor;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.IEAdaptor;
 using System.Collections.Generic;
 
 namespace Raldatro.EquipmentCommand.JT808.Cmd

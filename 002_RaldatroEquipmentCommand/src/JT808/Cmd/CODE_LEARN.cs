@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.IEAdaptor;
 
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Raldatro.EquipmentCommand.Contracts;
 using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {

@@ -1,5 +1,4 @@
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Contracts;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {
     /// <summary>

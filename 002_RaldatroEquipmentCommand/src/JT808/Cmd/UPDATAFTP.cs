@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using Raldatro.EquipmentCommand.Contracts;
 using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {

@@ -1,4 +1,3 @@
-using Raldatro.EquipmentCommand.Contracts;
 using Raldatro.EquipmentCommand.Data;
 
 namespace Raldatro.EquipmentCommand.JT808.Cmd

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Contracts;
 using Raldatro.EquipmentCommand.Exterd;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {

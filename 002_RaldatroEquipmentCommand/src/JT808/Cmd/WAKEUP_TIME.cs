@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
-using Raldatro.EquipmentCommand.Contracts;
 namespace Raldatro.EquipmentCommand.JT808.Cmd
 {
     class WAKEUP_TIME:CreateCommandAbstract

@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.MKT.Cmd
 {
     /// <summary>

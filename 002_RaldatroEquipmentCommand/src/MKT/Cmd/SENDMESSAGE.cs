@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.Text;
 using System;
 using System.Collections.Generic;

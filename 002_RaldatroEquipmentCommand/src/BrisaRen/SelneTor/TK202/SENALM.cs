@@ -1,3 +1,4 @@
+using Raldatro.EquipmentCommand.Data;
 namespace Raldatro.EquipmentCommand.BrisaRen.SelneTor.TK202
 {
     //设防开启：ARATK(设备号)AR60

@@ -1,0 +1,60 @@
+using Raldatro.EquipmentCommand;
+using Raldatro.EquipmentCommand.Data;
+using Xunit;
+
+namespace Raldatro.Tests.EquipmentCommand
+{
+    public class CommandFactoryTests
+    {
+        private static ResultData Create(MacTypeEnum mac, CommandTypeEnum cmd, string macid, string param)
+        {
+            ResultData result;
+            Assert.True(new CommandFactory().TryCreateCommand(
+                new ParamData { Macid = macid, MacType = mac, CommandType = cmd, Param = new StringData { Data = param } }, out result));
+            return result;
+        }
+
+        [Fact]
+        public void Jt808_FramesEscapesAndXorChecks()
+        {
+            // TP_SET "1,2,3,7E7D": message 0x8F31, body 01 02 03 7E 7D, phone 013800138000 in BCD.
+            var r = Create(MacTypeEnum.BSJJT808, CommandTypeEnum.TP_SET, "13800138000", "1,2,3,7E7D");
+            byte[] p = r.CmdData;
+            byte hi = p[11], lo = p[12];
+            // XOR of the fixed header and body bytes is 0x12; the serial bytes are XORed in.
+            byte ck = (byte)(0x12 ^ hi ^ lo);
+            Assert.Equal(new byte[] { 0x7E, 0x8F, 0x31, 0x00, 0x05, 0x01, 0x38, 0x00, 0x13, 0x80, 0x00, hi, lo,
+                0x01, 0x02, 0x03, 0x7D, 0x02, 0x7D, 0x01, ck, 0x7E }, p);
+            Assert.Equal("13800138000", r.Macid);
+            Assert.Equal(CommandTypeEnum.TP_SET, r.CommandType);
+        }
+
+        [Fact]
+        public void Gt06_FramesTextWithCrcItu()
+        {
+            // GETHWSTATUS sends "OBDDG#" as an 0x80 command with server flag 1 and serial 1.
+            var r = Create(MacTypeEnum.GalnoVoOld, CommandTypeEnum.GETHWSTATUS, "123456789012345", "");
+            Assert.Equal(new byte[] { 0x78, 0x78, 0x10, 0x80, 0x0A, 0x00, 0x00, 0x00, 0x01,
+                0x4F, 0x42, 0x44, 0x44, 0x47, 0x23, 0x00, 0x01, 0x15, 0x89, 0x0D, 0x0A }, r.CmdData);
+        }
+
+        [Fact]
+        public void BrisaRen_WrapsIdCodeAndDataInParentheses()
+        {
+            var r = Create(MacTypeEnum.BrisaRen, CommandTypeEnum.PASSTHROUGH_S, "123456789012", "ABC");
+            Assert.Equal("(123456789012TC00ABC)", System.Text.Encoding.ASCII.GetString(r.CmdData));
+            Assert.Equal(new byte[] { 0xCC, 0x00 }, r.RespondCode);
+        }
+
+        [Theory]
+        [InlineData(MacTypeEnum.BrisaRen, CommandTypeEnum.TP_SET)]
+        [InlineData(MacTypeEnum.Default, CommandTypeEnum.PASSTHROUGH)]
+        public void UnknownCommandOrModel_ReturnsFalse(MacTypeEnum mac, CommandTypeEnum cmd)
+        {
+            ResultData result;
+            Assert.False(new CommandFactory().TryCreateCommand(
+                new ParamData { Macid = "1", MacType = mac, CommandType = cmd, Param = new StringData { Data = "0,41" } }, out result));
+            Assert.Null(result);
+        }
+    }
+}

@@ -1,5 +1,4 @@
 using Raldatro.Application.Api.VerifyAttribute;
-using RaldatroKit.Lib.FileLib;
 using RaldatroKit.Lib.StrLib;
 using Raldatro.Authe;
 using Raldatro.LocationService.Infrastructure;
@@ -17,7 +16,6 @@ using Raldatro.GpsModel.Responses;
 using Raldatro.GpsModel.Users;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.Framework.Log;
-using RaldatroKit.Lib.GpsLib.Model;
 using Raldatro.GpsModel.AddressBooks;
 using Raldatro.Framework.Ms;
 using Raldatro.GpsBasicsBll.LocationPush;

@@ -1,6 +1,5 @@
 using System;
 using Raldatro.Application.Api.VerifyAttribute;
-using RaldatroKit.Lib.FileLib;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.Responses;
 using Raldatro.GpsModel;
@@ -20,7 +19,6 @@ using Raldatro.GpsBasicsBll.DeviceConfig;
 using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.UserServerConfigs;
 using Raldatro.Framework.ToolKit.GpsRepair;
-using RaldatroKit.Lib.GpsLib;
 using Raldatro.GpsBasicsBll.OpenData;
 using Raldatro.Framework.Cache;
 using Raldatro.Framework.Config;
@@ -29,7 +27,6 @@ using Raldatro.GpsModel.Equipment;
 
 using Raldatro.Framework.FileStore;
 using Raldatro.GpsModel.FileStore;
-using RaldatroKit.Lib.Enum;
 using Raldatro.Framework.OpenData;
 using Raldatro.Framework.ToolKit;
 using Raldatro.GpsBasicsBll.Variable;

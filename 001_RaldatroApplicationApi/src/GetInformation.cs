@@ -5,7 +5,6 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.FileStore;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsModel;
-using RaldatroKit.Lib.FileLib;
 using Raldatro.GpsModel.Responses;
 using Raldatro.GpsModel.Informations;
 using Raldatro.Authe;

@@ -24,7 +24,6 @@ using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.EquipmentWorkLogDto;
 using Raldatro.Framework.ToolKit.GpsRepair;
 using Raldatro.LocationService.Dtos.RequestDto.Revision;
-using RaldatroKit.Lib.GpsLib.Model;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.Alarming;

@@ -24,7 +24,6 @@ using Raldatro.GpsBasicsBll.DamagedBroken;
 using Raldatro.LocationService.Dtos;
 using Raldatro.GpsBasicsBll.WechatBasicsBll;
 using Raldatro.GpsModel.WechatModels.Base;
-using RaldatroKit.Lib.SafeLib;
 using System.Security.Cryptography;
 using Raldatro.GpsBasicsBll.WechatConfig;
 using Raldatro.Application.Api.VerifyAttribute;

@@ -1,8 +1,5 @@
 using DBAccess.Context;
 using DBAccess.Entity;
-using RaldatroKit.Database.Extend;
-using RaldatroKit.Database.Json.Extend;
-using RaldatroKit.Lib.Json.Extend;
 using Raldatro.Framework.Data;
 using Raldatro.Framework.Domain;
 using Raldatro.Framework.Infrastructure;

@@ -1,12 +1,10 @@
 using System;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.Framework.ToolKit;
-using RaldatroKit.Lib.Maths;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos;
 using RaldatroKit.Lib.RenrinexException;
 using Raldatro.GpsBasicsBll.UserInfo;
-using RaldatroKit.Lib.Conversion;
 using Raldatro.LocationService.Dtos.AlarmDtos;
 using Raldatro.GpsBasicsBll.Alarm;
 

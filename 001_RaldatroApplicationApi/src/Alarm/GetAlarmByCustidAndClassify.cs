@@ -7,7 +7,6 @@ using Raldatro.LocationService.Dtos;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.Alarm;
 using System.Collections.Generic;
-using RaldatroKit.Lib.Conversion;
 using Raldatro.LocationService.Dtos.UserDtos;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;

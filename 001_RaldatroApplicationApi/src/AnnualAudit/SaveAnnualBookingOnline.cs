@@ -5,10 +5,7 @@ using Raldatro.LocationService.Dtos;
 using Raldatro.Framework.Models;
 using Raldatro.LocationService.Infrastructure;
 
-using RaldatroKit.Lib.Conversion;
 using RaldatroKit.Lib.RenrinexException;
-using RaldatroKit.Lib.Jsons;
-using RaldatroKit.Lib.Security;
 using Raldatro.Framework.Extension;
 
 using System;

@@ -13,8 +13,6 @@ using Raldatro.LocationService.Infrastructure.BLL.AppBlue;
 using Raldatro.LocationService.Infrastructure.BLL.Old;
 using Raldatro.LocationService.Infrastructure.CustomModel;
 using RaldatroKit.Lib.RenrinexException;
-using RaldatroKit.Lib.Files;
-using RaldatroKit.Lib.Jsons;
 using System;
 using Raldatro.XMLSystem;
 using Raldatro.Framework.Infomation.Interface;

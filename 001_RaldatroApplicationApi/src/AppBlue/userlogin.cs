@@ -9,7 +9,6 @@ using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
-using RaldatroKit.Lib.Times;
 
 using Raldatro.XMLSystem;
 using Raldatro.Framework.Infomation.Interface;

@@ -11,7 +11,6 @@ using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
 using Signed.MongoDB.Driver.Events;
-using RaldatroKit.Lib.Security;
 using RaldatroKit.Lib.StrLib;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.UserInfos;
 using Raldatro.LocationService.Dtos.CarHardWare;
 using Raldatro.GpsBasicsBll.CarHardWare;
-using Raldatro.XMLSystem.XMLAPI;
+using static Raldatro.XMLSystem.XMLAPI;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos.OtherConfig;
 using Raldatro.GpsBasicsBll.Status;

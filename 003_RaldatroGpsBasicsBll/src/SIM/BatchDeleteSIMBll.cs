@@ -4,7 +4,6 @@ using System.Linq;
 
 using Raldatro.Framework.Infrastructure;
 using Raldatro.Framework.Util;
-using RaldatroKit.Filters;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Log;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Raldatro.GpsModel.GpsEquipmentData;
 using Raldatro.GpsModel.Logs;
-using RaldatroKit.Lib.Common;
 using Raldatro.GpsModel.GpsSim;
 using Raldatro.LocationService.Dtos.Payments;
 using Raldatro.GpsBasicsBll.Payments;

@@ -6,7 +6,6 @@ using Raldatro.GpsModel.GpsEquipmentData;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Logs;
-using RaldatroKit.Lib.Common;
 using Raldatro.GpsModel.GpsSim;
 using Raldatro.GpsModel.Responses;
 using Raldatro.LocationService.Modules;

@@ -1,0 +1,50 @@
+namespace Raldatro.Framework.Repositories.Extended
+{
+    /// <summary>
+    /// A Redis hash; without a hash id, the hash is named after the connection name.
+    /// </summary>
+    public class RedisHash
+    {
+        private readonly string connectionName;
+        private readonly string hashId;
+
+        public RedisHash(string connectionName)
+            : this(connectionName, connectionName)
+        {
+        }
+
+        public RedisHash(string connectionName, string hashId)
+        {
+            this.connectionName = connectionName;
+            this.hashId = hashId;
+        }
+
+        /// <summary>The value of field <paramref name="key"/>, or null.</summary>
+        public string Get(string key)
+        {
+            return RedisConnection.GetClient(connectionName).GetValueFromHash(hashId, key);
+        }
+
+        public bool Contains(string key)
+        {
+            return RedisConnection.GetClient(connectionName).HashContainsEntry(hashId, key);
+        }
+
+        /// <summary>Sets field <paramref name="key"/>; true if the field was new.</summary>
+        public bool Set(string key, string value)
+        {
+            return RedisConnection.GetClient(connectionName).SetEntryInHash(hashId, key, value);
+        }
+
+        /// <summary>Removes field <paramref name="key"/>; false if there was none.</summary>
+        public bool Remove(string key)
+        {
+            return RedisConnection.GetClient(connectionName).RemoveEntryFromHash(hashId, key);
+        }
+
+        public long Count()
+        {
+            return RedisConnection.GetClient(connectionName).GetHashCount(hashId);
+        }
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for the outside servers that the program calls by address: routes each request to the
+// service that answers its path. Each service keeps what it was sent in memory.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace OutsideServices
+{
+    public class OutsideServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private Thread thread;
+
+        public OutsideServer(string prefix)
+        {
+            listener.Prefixes.Add(prefix);
+        }
+
+        public WechatPay WechatPay { get; } = new WechatPay();
+        public AppPush AppPush { get; } = new AppPush();
+        public SimPlatform SimPlatform { get; } = new SimPlatform();
+
+        public void Start()
+        {
+            listener.Start();
+            thread = new Thread(Loop) { IsBackground = true };
+            thread.Start();
+        }
+
+        private void Loop()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Serve(context));
+            }
+        }
+
+        private void Serve(HttpListenerContext context)
+        {
+            var request = context.Request;
+            string body;
+            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                body = reader.ReadToEnd();
+            var path = request.Url.AbsolutePath;
+            Answer answer;
+            if (path.StartsWith("/pay/", StringComparison.OrdinalIgnoreCase))
+                answer = WechatPay.Handle(path, body);
+            else if (path.StartsWith("/push", StringComparison.OrdinalIgnoreCase))
+                answer = AppPush.Handle(request.QueryString);
+            else if (path.StartsWith("/cards/", StringComparison.OrdinalIgnoreCase))
+                answer = SimPlatform.Handle(request.HttpMethod, path, request.QueryString, body);
+            else
+                answer = new Answer(404, "text/plain", "no such service");
+            var bytes = Encoding.UTF8.GetBytes(answer.Text);
+            context.Response.StatusCode = answer.Status;
+            context.Response.ContentType = answer.ContentType + "; charset=utf-8";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            if (listener.IsListening)
+                listener.Stop();
+            listener.Close();
+        }
+    }
+
+    public class Answer
+    {
+        public Answer(int status, string contentType, string text)
+        {
+            Status = status;
+            ContentType = contentType;
+            Text = text;
+        }
+
+        public int Status { get; private set; }
+        public string ContentType { get; private set; }
+        public string Text { get; private set; }
+    }
+}

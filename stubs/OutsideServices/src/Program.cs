@@ -1,0 +1,22 @@
+// Stand-in for the outside servers that the program calls by address (WeChat Pay, the app push
+// service, the SIM-card platform): one HTTP server on 127.0.0.1, which the address settings point at.
+// Usage: OutsideServices.exe [port]   (default 8090, or the OUTSIDE_PORT variable)
+using System;
+using System.Threading;
+
+namespace OutsideServices
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            var port = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("OUTSIDE_PORT") ?? "8090";
+            using (var server = new OutsideServer("http://127.0.0.1:" + port + "/"))
+            {
+                server.Start();
+                Console.WriteLine("Outside services stand-in on http://127.0.0.1:{0}/", port);
+                new ManualResetEvent(false).WaitOne();
+            }
+        }
+    }
+}

@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.GuanAiBao;
 using Raldatro.GpsModel.States;
-using Raldatro.GpsModel.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using System;
 

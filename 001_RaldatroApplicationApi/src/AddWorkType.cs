@@ -2,8 +2,6 @@ using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.Responses;
 using Raldatro.GpsModel;
-using Raldatro.Framework.Extend;
-using Raldatro.GpsBasicsBll.Notify;
 
 namespace Raldatro.Application.Api
 {

@@ -1,4 +1,3 @@
-using Raldatro.Framework.Api;
 
 namespace Raldatro.Application.Api
 {

@@ -38,7 +38,7 @@ namespace Raldatro.Application.Api
                 Guid guid = Guid.Parse(strguid);
                 MaintenanceProcessLogging model = maintenanceOpr.Query().Where(o => o.Id == guid).Single();
 
-                if (model == null) return Response.Fail();
+                if (model == null) return Response.Fail("");
 
                 maintenanceOpr.Delete(model);
 

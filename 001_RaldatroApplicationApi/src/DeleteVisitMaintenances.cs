@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using Raldatro.Framework.FileStore;
-using Kit;
 using Raldatro.GpsModel.User4s;
 
 namespace Raldatro.Application.Api

@@ -10,28 +10,15 @@ using Raldatro.GpsBasicsBll.Report;
 using Raldatro.Framework.Infrastructure;
 using System.Net.Mail;
 using System.Net.Mime;
-using Raldatro.LocationService.Infrastructure.DbContext;
 using Raldatro.LocationService.Dtos;
 using System.Data.Linq;
-using Raldatro.Framework.Letter;
 using Raldatro.GpsBasicsBll;
-using Raldatro.GpsBasicsBll.DeviceConfig;
 using Raldatro.XMLSystem;
-using Raldatro.GpsBasicsBll.UserServerConfigs;
 using Raldatro.Framework.ToolKit.GpsRepair;
-using Raldatro.GpsBasicsBll.OpenData;
-using Raldatro.Framework.Cache;
-using Raldatro.Framework.Config;
-using Raldatro.GpsBasicsBll.Speed;
-using Raldatro.GpsModel.Equipment;
 
 using Raldatro.Framework.FileStore;
-using Raldatro.GpsModel.FileStore;
-using Raldatro.Framework.OpenData;
 using Raldatro.Framework.ToolKit;
-using Raldatro.GpsBasicsBll.Variable;
 using Raldatro.GpsModel.States;
-using Raldatro.GpsBasicsBll.DataOperating;
 namespace Raldatro.Application.Api
 {
     /// <summary>

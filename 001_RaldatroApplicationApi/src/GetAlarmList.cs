@@ -3,6 +3,7 @@ using Raldatro.Application.Api.FormatOutput.Data;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.Alarm;
 using Raldatro.LocationService.Dtos.AlarmDtos;
+using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Web;

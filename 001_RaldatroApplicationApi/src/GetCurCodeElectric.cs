@@ -1,4 +1,3 @@
-using Raldatro.GpsBasicsBll.Device;
 using Raldatro.LocationService.Dtos.YunZhiXingDtos;
 using Raldatro.LocationService.Infrastructure;
 using System;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Web;
 using Raldatro.GpsModel.Responses;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.GpsBasicsBll.UserServerConfigs;
 using Raldatro.Framework.ToolKit.GpsRepair;
 using Raldatro.XMLSystem;
 using Raldatro.GpsModel.States;

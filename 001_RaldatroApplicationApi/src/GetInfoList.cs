@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Raldatro.Framework.FileStore;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.GpsModel.FileStore;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Responses;
 using Raldatro.GpsModel.Informations;
 using Raldatro.Authe;
-using Raldatro.LocationService.Infrastructure.DbContext;
-using Raldatro.Framework.Extend;
 using Raldatro.Application.Api.VerifyAttribute;
 
 namespace Raldatro.Application.Api

@@ -1,4 +1,3 @@
-using Raldatro.Authe.Web;
 using Raldatro.GpsBasicsBll.UserSort;
 using System.Web;
 

@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.GuanAiBao;
 using Raldatro.GpsModel.States;
-using Raldatro.GpsModel.UserSort;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -44,8 +44,13 @@ namespace Raldatro.Application.Api
         /// <param name="Response"></param>
         void SetResponse(DataSimpleFactory Response);
     }
-        public enum ApiErrorCode
+        public enum ApiErrEnum
     {
+
+        /// <summary>
+        /// 请求失败
+        /// </summary>
+        Error500 = 500,
 
         /// <summary>
         /// 权限不足

@@ -32,7 +32,7 @@ namespace Raldatro.Application.Api
             var Macid = GetParameters("Macid");
             var type = Extend.ToEnum<TypeEnum>(GetParameters("DataType"));
             var content = GetParameters("Content");
-            Multimedia bll = new Multimedia();
+            var bll = new GpsBasicsBll.GuanAiBao.Multimedia();
             int num = 0;
             var fileName = "";
             switch ((int)type)

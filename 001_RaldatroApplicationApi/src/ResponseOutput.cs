@@ -4,7 +4,6 @@ using Raldatro.Framework.Data;
 using Raldatro.Framework.Log;
 using Raldatro.GpsBasicsBll;
 using Raldatro.GpsBasicsBll.Authe;
-using Raldatro.GpsModel.LogSpace;
 using Raldatro.GpsModel.Responses;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.DsnException;
@@ -153,7 +152,7 @@ namespace Raldatro.Application.Api
         protected TEntity GetParameters<TEntity>() where TEntity : new()
         {
             TEntity entity = new TEntity();
-            foreach (var item in TypePublicInstanceStore.GetPropertys(entity.GetType()))
+            foreach (var item in Gs.Top.FirstRoom.Tool.Gs.TypePublicInstanceStore.GetPropertys(entity.GetType()))
             {
                 try
                 {
@@ -162,7 +161,7 @@ namespace Raldatro.Application.Api
                     {
                         continue;
                     }
-                    item.SetValue(entity, Raldatro.Framework.Data.Extend.FromString(item.PropertyType, value), null);
+                    item.SetValue(entity, Raldatro.LocationService.Infrastructure.Extend.FromString(item.PropertyType, value), null);
                 }
                 catch (Exception ex)
                 {
@@ -318,7 +317,7 @@ namespace Raldatro.Application.Api
         {
             string json = string.Empty;
             if (!(item is IVerifyAttribute)) return json;
-            if ((item as IVerifyAttribute).IsUse(LogingSession, this) == VerificationEnum.权限已被修改)
+            if ((item as IVerifyAttribute).IsUse(LogingSession, this) == VerificationEnum.NoPower)
             {
                 return Response.Fail(lang("loginCk"), 50019).ToJson();
             }
@@ -328,7 +327,7 @@ namespace Raldatro.Application.Api
         {
             string json = string.Empty;
             if (!(item is VerifyExperienceAttribute)) return json;
-            if ((item as VerifyExperienceAttribute).IsExperience(LogingSession) == VerificationEnum.体验账号权限不足)
+            if ((item as VerifyExperienceAttribute).IsExperience(LogingSession) == VerificationEnum.ExperienceAccount)
             {
                 return Response.Fail(lang("ExperienceAccountWarn"), 401).ToJson();
             }

@@ -2,7 +2,6 @@ using Raldatro.Framework.ToolKit;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Wechat.WechatDto;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.User4s;
-using Kit;
 
 namespace Raldatro.Application.Api
 {

@@ -7,7 +7,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.FileStore;
-using Kit;
 using Raldatro.GpsModel.User4s;
 
 namespace Raldatro.Application.Api

@@ -8,7 +8,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
-using Kit;
 
 namespace Raldatro.Application.Api
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
-using Kit;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 

@@ -3,7 +3,6 @@ using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsModel.User4s;
 using Raldatro.GpsBasicsBll.User4Sinfo;
-using Kit;
 namespace Raldatro.Application.Api
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsModel.User4s;
 using Raldatro.GpsBasicsBll.User4Sinfo;
-using Kit;
 using Raldatro.LocationService.Infrastructure;
 
 namespace Raldatro.Application.Api

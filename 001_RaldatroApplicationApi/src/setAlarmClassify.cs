@@ -1,5 +1,3 @@
-using DBAccess.Common;
-using DBAccess.Dao.SQLServer;
 using Raldatro.Application.Api;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll;

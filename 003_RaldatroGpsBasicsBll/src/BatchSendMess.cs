@@ -1,8 +1,4 @@
 using Raldatro.Framework.ToolKit.RaldatroSystemToolkit;
-using NPOI.HPSF;
-using NPOI.HSSF.Util;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using System;
 using System.Data;
 

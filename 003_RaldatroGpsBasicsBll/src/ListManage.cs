@@ -38,7 +38,6 @@ using System.Text;
 
 using Raldatro.Framework.ToolKit;
 using System.Security.Cryptography;
-using Raldatro.Authe.Entitys;
 using Raldatro.GpsModel.Extends;
 
 namespace Raldatro.GpsBasicsBll

@@ -61,6 +61,10 @@ namespace Raldatro.LocationService.Repositories
             Add<VehiclesMechanicsDocument, Guid>(row => row.Id).SetUnique(row => row.PlateNumber);
             //客户
             Add<KBcustomerInfo, Guid>(row => row.Id).SetIndex(row => row.CustomerName).SetIndex(row => row.UserId);
+            //KB平台信息，每个用户一条
+            Add<KBplatformInfo, Guid>(row => row.UserId);
+            //通用配置
+            Add<GpsUniversalConfig, Guid>(row => row.Id);
             //车辆关联的身份证号码
             Add<SafetyFile, Guid>(row => row.Id).SetIndex(row => row.PlateNumber).SetIndex(row => row.MacId).SetIndex(row => row.IDNumber);
 

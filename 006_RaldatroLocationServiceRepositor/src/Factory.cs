@@ -320,11 +320,11 @@ namespace Raldatro.LocationService.Repositories
         /// 轨迹每日索引
         /// </summary>
         /// <returns></returns>
-        public IRepository<GpsInfo_DayIndex, string> CreateGpsInfo_DayIndex()
+        public IRepository<GpsModel.Info.GpsInfo_DayIndex, string> CreateGpsInfo_DayIndex()
         {
             // Same mapping as the tracks but not split by date, so the day index stays in one
             // collection across all days.
-            return new MongoRepository<GpsInfo_DayIndex, string>(
+            return new MongoRepository<GpsModel.Info.GpsInfo_DayIndex, string>(
                 (MongoContext)Uow.Get<TracksMapping, IGetTableName>(new GetTableNameNull())
                 );
         }

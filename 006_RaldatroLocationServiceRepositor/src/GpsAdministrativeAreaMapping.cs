@@ -3,7 +3,6 @@ using Raldatro.Framework.Caching;
 using Raldatro.Framework.Repositories;
 using System;
 using System.Linq.Expressions;
-using Raldatro.Framework.Caching.Redis;
 
 namespace Raldatro.LocationService.Repositories
 {

@@ -1,6 +1,5 @@
 using Raldatro.GpsModel.Tracks;
 using Raldatro.Framework.Repositories;
-using Raldatro.Framework.Repositories.Mongo;
 using Raldatro.Framework.Data;
 
 namespace Raldatro.LocationService.Repositories

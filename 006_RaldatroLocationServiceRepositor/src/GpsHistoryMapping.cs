@@ -1,8 +1,6 @@
 using Raldatro.GpsModel.Tracks;
 using Raldatro.Framework.Repositories;
-using Raldatro.Framework.Repositories.Mongo;
 using Raldatro.Framework.Data;
-using Raldatro.Framework.Repositories.Extended.Splitting;
 
 namespace Raldatro.LocationService.Repositories
 {

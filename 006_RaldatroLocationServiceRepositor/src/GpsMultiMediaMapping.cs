@@ -1,7 +1,6 @@
 using Raldatro.GpsModel.MultiMedia;
 using Raldatro.Framework.Repositories;
 using System;
-using Raldatro.Framework.Repositories.Mongo;
 using Raldatro.Framework.Data;
 
 namespace Raldatro.LocationService.Repositories

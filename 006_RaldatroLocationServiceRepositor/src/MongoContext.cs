@@ -12,7 +12,7 @@ using Raldatro.GpsModel.Route;
 using Raldatro.GpsModel.Reports;
 using Raldatro.GpsModel.ReportsState;
 using Raldatro.Framework.Data;
-using Raldatro.GpsModel.TripsTimes;
+using Raldatro.GpsModel.Info;
 namespace Raldatro.LocationService.Repositories
 {
     /// <summary>

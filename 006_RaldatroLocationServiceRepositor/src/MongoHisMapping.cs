@@ -2,8 +2,6 @@ using System;
 using System.Linq.Expressions;
 using Raldatro.Framework.Data;
 using Raldatro.Framework.Repositories;
-using Raldatro.Framework.Repositories.Extended.Splitting;
-using Raldatro.Framework.Repositories.Mongo;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Tracks;
 using Raldatro.GpsModel.Trip;

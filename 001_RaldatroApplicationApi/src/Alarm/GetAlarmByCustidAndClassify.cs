@@ -1,16 +1,13 @@
 using System;
 using System.Linq;
-using Raldatro.LocationService.Infrastructure.CustomModel.V30;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.Alarm;
 using System.Collections.Generic;
-using Raldatro.LocationService.Dtos.UserDtos;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
-using Raldatro.Framework.Extension;
 using Raldatro.GpsBasicsBll.RiskControl;
 using Raldatro.LocationService.Dtos.RiskControl;
 using Raldatro.Application.Api.VerifyAttribute;

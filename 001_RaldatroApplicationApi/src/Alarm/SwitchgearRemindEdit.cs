@@ -1,21 +1,15 @@
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.LocationService.Infrastructure.CustomModel.V30;
 using Raldatro.GpsBasicsBll;
-using Raldatro.GpsModel.Mapping;
-using Raldatro.Framework.Configuration;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
-using Raldatro.Framework.Extension;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.XMLSystem;
 using Raldatro.GpsModel;
-using Raldatro.LocationService.Infrastructure.CustomModel;
 using Raldatro.LocationService.Dtos.AlarmDtos;
 using Raldatro.GpsBasicsBll.Alarm;
-using Raldatro.Framework.Infomation.Interface;
 
 namespace Raldatro.Application.Api.Alarm
 {

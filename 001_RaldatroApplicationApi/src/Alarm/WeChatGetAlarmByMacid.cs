@@ -4,7 +4,6 @@ namespace Raldatro.Application.Api.Alarm
     using System.Linq;
     using Gs.Top.FirstRoom;
     using Raldatro.GpsBasicsBll.Alarm;
-    using Infrastructure;
     using Raldatro.Framework.ToolKit.Cache;
     using Raldatro.LocationService.Dtos.AlarmDtos;
     using Raldatro.LocationService.Infrastructure;

@@ -3,7 +3,6 @@ namespace Raldatro.Application.Api.Alarm
     using System;
     using Gs.Top.FirstRoom;
     using Raldatro.GpsBasicsBll.Alarm;
-    using Infrastructure;
     using Raldatro.Application.Api.VerifyAttribute;
     using Raldatro.LocationService.Infrastructure;
 

@@ -3,7 +3,6 @@ namespace Raldatro.Application.Api.Alarm
     using System;
     using System.Linq;
     using Gs.Top.FirstRoom;
-    using Raldatro.Application.Api.Infrastructure;
     using Raldatro.GpsBasicsBll.Alarm;
     using Raldatro.LocationService.Dtos.AlarmDtos;
     using Raldatro.LocationService.Infrastructure;

@@ -1,12 +1,8 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll;
-using Raldatro.Framework.Extension;
-using Raldatro.Framework.Infomation;
-using Raldatro.GpsBasicsBll.AnnualAudit;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos;
-using Raldatro.Framework.Models;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
 using System;

@@ -1,10 +1,7 @@
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.Framework.Extension;
-using Raldatro.Framework.Infomation;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos;
-using Raldatro.Framework.Models;
 using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
 using System;

@@ -2,16 +2,13 @@ using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos;
-using Raldatro.Framework.Models;
 using Raldatro.LocationService.Infrastructure;
 
 using RaldatroKit.Lib.RenrinexException;
-using Raldatro.Framework.Extension;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Raldatro.Framework.Infomation;
 
 namespace Raldatro.Application.Api.AnnualAudit
 {

@@ -4,7 +4,6 @@ using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.UserInfo;
 using RaldatroKit.Lib.Json;
 using RaldatroKit.Lib.DsnException;
-using Raldatro.GpsBasicsBll.Global;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;
 namespace Raldatro.Application.Api.AppBlue

@@ -1,10 +1,8 @@
 using System;
 using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.LocationService.Infrastructure.CustomModel;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.AppBlue;
-using Raldatro.LocationService.Infrastructure.CustomModel.V30;
 
 namespace Raldatro.Application.Api.AppBlue
 {

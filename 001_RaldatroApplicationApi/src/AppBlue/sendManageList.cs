@@ -1,11 +1,8 @@
 using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.Framework.CastleWindsor;
-using Raldatro.Framework.Infomation;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.Framework.Extension;
 using RaldatroKit.Lib.RenrinexException;
 using Raldatro.GpsBasicsBll;
 using Raldatro.EquipmentCommand;

@@ -1,19 +1,14 @@
 using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.Framework.CastleWindsor;
-using Raldatro.Framework.Infomation;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos;
-using Raldatro.Framework.Extension;
 using Raldatro.LocationService.Dtos.AppBlue;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Infrastructure.CustomModel.V30;
 using RaldatroKit.Lib.RenrinexException;
 using System;
 using Raldatro.GpsBasicsBll;
 using Raldatro.GpsBasicsBll.AppBlue;
 using Raldatro.XMLSystem;
-using Raldatro.Framework.Infomation.Interface;
 
 namespace Raldatro.Application.Api.AppBlue
 {

@@ -2,20 +2,12 @@ using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll;
 using Raldatro.GpsBasicsBll.AppBlue;
-using Raldatro.Framework.CastleWindsor;
-using Raldatro.Framework.Redis;
-using Raldatro.Framework.Infomation;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.GpsModel.BaseInfo;
-using Raldatro.LocationService.Infrastructure.BLL.AppBlue;
-using Raldatro.LocationService.Infrastructure.BLL.Old;
-using Raldatro.LocationService.Infrastructure.CustomModel;
 using RaldatroKit.Lib.RenrinexException;
 using System;
 using Raldatro.XMLSystem;
-using Raldatro.Framework.Infomation.Interface;
 using Raldatro.GpsBasicsBll.Enclosure;
 
 namespace Raldatro.Application.Api.AppBlue

@@ -1,21 +1,14 @@
 using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.Framework.CastleWindsor;
 using Raldatro.GpsBasicsBll;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User4s;
 using Raldatro.Framework.ToolKit;
 
 using Raldatro.LocationService.Dtos;
-using Raldatro.LocationService.Domain.User;
 using Raldatro.XMLSystem;
 using RaldatroKit.Lib.RenrinexException;
-using Raldatro.Authe.Model;
 using System.Security.Cryptography;
-using Raldatro.Application.Api.Redis;
-using Raldatro.Framework.Redis;
-using Raldatro.Framework.Infomation;
-using Raldatro.Framework.Infomation.Interface;
 using Raldatro.GpsBasicsBll.Alarm;
 
 namespace Raldatro.Application.Api.AppBlue

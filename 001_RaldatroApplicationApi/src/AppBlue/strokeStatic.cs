@@ -6,9 +6,6 @@ using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Infrastructure;
 
 using Raldatro.GpsBasicsBll.AppBlue;
-using Raldatro.GpsModel.Mapping;
-using Raldatro.Framework.Infomation;
-using Raldatro.Framework.Reports;
 
 using Raldatro.Framework.ToolKit;
 
@@ -18,7 +15,6 @@ using RaldatroKit.Lib.RenrinexException;
 using Raldatro.XMLSystem;
 using RaldatroKit.Lib.Json;
 using System.Web;
-using Raldatro.Framework.Infomation.Interface;
 
 
 namespace Raldatro.Application.Api.AppBlue

@@ -11,7 +11,6 @@ using RaldatroKit.Lib.RenrinexException;
 using System.Linq;
 using Raldatro.XMLSystem;
 using Raldatro.LocationService.Dtos.AppBlue;
-using Raldatro.Framework.Infomation.Interface;
 
 namespace Raldatro.Application.Api.AppBlue
 {

@@ -1,8 +1,5 @@
 using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.Framework.CastleWindsor;
-using Raldatro.Framework.Extension;
-using Raldatro.Framework.Infomation;
 using Raldatro.GpsBasicsBll;
 using Raldatro.GpsBasicsBll.AppBlue;
 using Raldatro.GpsModel;
@@ -11,7 +8,6 @@ using Raldatro.LocationService.Infrastructure;
 using RaldatroKit.Lib.RenrinexException;
 
 using Raldatro.XMLSystem;
-using Raldatro.Framework.Infomation.Interface;
 
 namespace Raldatro.Application.Api.AppBlue
 {

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.GuanAiBao;
 using Raldatro.Application.Api.ApiToBll;
 using Raldatro.Application.Api.FormatOutput.Data;

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsModel.Advertisings;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;

@@ -3,9 +3,7 @@ using Raldatro.GpsBasicsBll.CarScreen;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.Framework.FileStore;
 using Raldatro.GpsModel.Responses;
-using Raldatro.LocationService.Dtos.CarScreen;
 using System;
-using Raldatro.GpsBasicsBll.FileManage;
 
 namespace Raldatro.Application.Api.CarScreen
 {

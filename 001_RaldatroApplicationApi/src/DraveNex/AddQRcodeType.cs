@@ -3,6 +3,7 @@ using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.DraveNex;
 using System;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
+using Raldatro.LocationService.Infrastructure;
 
 namespace Raldatro.Application.Api.DraveNex
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Raldatro.LocationService.Dtos.CoinSystems;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.CoinSyatems;

@@ -2,6 +2,7 @@ using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.DraveNex;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
+using Raldatro.LocationService.Infrastructure;
 namespace Raldatro.Application.Api.DraveNex
 {
     /// <summary>

@@ -37,7 +37,7 @@ namespace Raldatro.Application.Api.DraveNex
                 return Response.Fail(strErrorMes, intErrorCode);
             }
             resetPasswordBll resetPassword = new resetPasswordBll();
-            bool returnFlag = resetPassword.resetPassword(telNumber, out strErrorMes, out intErrorCode);
+            bool returnFlag = resetPassword.resetPassword(telNumber, ref strErrorMes, ref intErrorCode);
             if (returnFlag) return Response.Success("");
             return Response.Fail(strErrorMes, intErrorCode);
         }

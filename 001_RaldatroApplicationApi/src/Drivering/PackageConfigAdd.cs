@@ -1,6 +1,6 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.Drivering;
-using Raldatro.GpsModel.VerifyMessage.PaymentManage;
+using static Raldatro.GpsModel.VerifyMessage.PaymentManage;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using System;
 

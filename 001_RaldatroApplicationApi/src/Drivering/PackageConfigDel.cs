@@ -1,6 +1,5 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.Drivering;
-using Raldatro.GpsModel.VerifyMessage.PaymentManage;
 using System;
 
 using Raldatro.LocationService.Dtos.ErrEnumDto;

@@ -14,7 +14,7 @@ namespace Raldatro.Application.Api.Enjoy
             string macid = GetParameters("macid");
             string code = GetParameters("code");
             string validTime = "";
-            ApiErrDto apiErr=  new BatchImportRegisterCodeBll().VerifyCode(macid, code, ref validTime);
+            ApiErrDto apiErr=  new BatchImportRegisterCodeBll().VerifyCode(macid, code, out validTime);
             if (apiErr != ApiErrDto.成功) return Response.Fail("", (int)apiErr);
             return Response.Success("", new { validTime });
         }

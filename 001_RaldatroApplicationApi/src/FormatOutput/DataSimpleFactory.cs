@@ -89,5 +89,13 @@ namespace Raldatro.Application.Api.FormatOutput
         {
             return new OutputData(false, errorCode, errorDescribe, new object[] { });
         }
+
+        /// <summary>
+        /// 状态错误返回输出（HTTP状态码）
+        /// </summary>
+        public OutputData Fail(string errorDescribe, System.Net.HttpStatusCode errorCode)
+        {
+            return Fail(errorDescribe, (int)errorCode);
+        }
     }
 }

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.Franchisee;
 using Raldatro.GpsModel.Responses;
 using Raldatro.Application.Api.ApiToBll;
@@ -39,7 +38,7 @@ namespace Raldatro.Application.Api.Franchisee
             ParametFileData fileData = GetFile("FileData");//图片
             string franchiseeAddr = GetParameters("franchiseeAddr");//地址
             AddFranchiseeBll AFBll = new AddFranchiseeBll();
-            var c = AFBll.AddFranchisee(franchiseeType, franchiseeName, lat, lon, linkNumber, out msg, out code, mapType, language, fileData, franchiseeAddr);
+            var c = AFBll.AddFranchisee(franchiseeType, franchiseeName, lat, lon, linkNumber, ref msg, ref code, mapType, language, fileData, franchiseeAddr);
             if (c)
             { return Response.Success(""); }
             else { return Response.Fail(msg, code); }

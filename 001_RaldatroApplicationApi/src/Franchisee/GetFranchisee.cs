@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.Franchisee;
 using Raldatro.LocationService.Dtos.FranchiseeDtos;
 using Raldatro.LocationService.Infrastructure;
@@ -39,7 +38,7 @@ namespace Raldatro.Application.Api.Franchisee
             string mapType = GetParameters("mapType");
             double range = double.Parse(GetParameters("range"));
             GetFranchiseeBll franchiseeBll = new GetFranchiseeBll();
-            List<GetFranchiseeDto> list = franchiseeBll.GetFranchisee(franchiseeType, mapType, LogingSession.language, lat, lon, out msg, LogingSession.mds, range);
+            List<GetFranchiseeDto> list = franchiseeBll.GetFranchisee(franchiseeType, mapType, LogingSession.language, lat, lon, ref msg, LogingSession.mds, range);
             if (list != null)
                 return Response.Success("", list.ToArray());
             return Response.Fail(msg);

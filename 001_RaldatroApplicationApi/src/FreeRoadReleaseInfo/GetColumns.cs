@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.BrandModel;
 using Raldatro.LocationService.Dtos.BrandModelsDtos;
 using Raldatro.Application.Api.ApiToBll;

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.FuelConfigs;
 using Raldatro.LocationService.Dtos.FuelConfig;
 using Raldatro.Application.Api.ApiToBll;

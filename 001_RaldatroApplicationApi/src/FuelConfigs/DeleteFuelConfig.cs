@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.FuelConfigs;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Application.Api.ApiToBll;

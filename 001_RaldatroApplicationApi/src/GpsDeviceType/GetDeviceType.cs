@@ -1,5 +1,4 @@
 using Raldatro.Framework.ToolKit.Cache;
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.LocationService.Dtos.GpsDeviceTypeDtos;
 using Raldatro.Application.Api.ApiToBll;

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.LocationService.Dtos.GpsDeviceTypeDtos;
 using Raldatro.LocationService.Infrastructure;

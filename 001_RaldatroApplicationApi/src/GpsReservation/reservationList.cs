@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.GpsReservation;
 using Raldatro.LocationService.Dtos.GpsReservationDtos;
 using Raldatro.Application.Api.ApiToBll;

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.GpsSIM;
 using Raldatro.LocationService.Dtos.GpsSIM;
 using Raldatro.Application.Api.ApiToBll;

@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsBasicsBll.Alarm;
 using Raldatro.LocationService.Dtos.GpsUser4SDtos;
 using Raldatro.Application.Api.ApiToBll;

@@ -1,7 +1,6 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.GuanAiBao;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.GpsDeviceType;
 
 namespace Raldatro.Application.Api.GuanAiBao
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Web;
-using quvri = Raldatro.Application.Api.Report.queryDrivingBehavior.Right.detailsTitle.TextContrast;
-using Raldatro.GpsModel.GpsDeviceType;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.GpsBasicsBll.Report;
 using Raldatro.GpsModel.Responses;

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using t = Raldatro.Application.Api.Report.queryDrivingBehavior.Right.detailsTitle.TextContrast;
-using Raldatro.GpsModel.GpsDeviceType;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.GpsBasicsBll.Report;
 using Raldatro.GpsModel.Responses;
@@ -10,7 +8,6 @@ using Raldatro.LocationService.Dtos.report;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.GuanAiBao;
-using Raldatro.LocationService.Dtos.Temperature;
 using System.Web;
 using Raldatro.LocationService.Dtos.CarHardWare;
 

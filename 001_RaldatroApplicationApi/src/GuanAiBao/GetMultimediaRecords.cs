@@ -1,6 +1,5 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.GuanAiBao;
-using Raldatro.GpsModel.GpsDeviceType;
 using System;
 
 namespace Raldatro.Application.Api.GuanAiBao

@@ -1,5 +1,5 @@
 using Raldatro.GpsBasicsBll.Iot;
-using Raldatro.LocationService.Dtos.Iot.QueryApiDto;
+using static Raldatro.LocationService.Dtos.Iot.QueryApiDto;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.LocationService.Infrastructure;
 using System;

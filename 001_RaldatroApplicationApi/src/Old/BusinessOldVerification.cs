@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.Extend;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.BrandModel;
 using Raldatro.LocationService.Dtos.BrandModelsDtos;

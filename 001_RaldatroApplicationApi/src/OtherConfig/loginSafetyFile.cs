@@ -1,6 +1,5 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll;
-using Raldatro.GpsModel.Member.Vehicle;
 using System.Web;
 using Raldatro.LocationService.Infrastructure;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using t = Raldatro.Application.Api.Report.queryDrivingBehavior.Right.detailsTitle.TextContrast;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.Report;
 using Raldatro.LocationService.Infrastructure;

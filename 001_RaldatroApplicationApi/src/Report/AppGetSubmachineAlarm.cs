@@ -25,7 +25,7 @@ namespace Raldatro.Application.Api.Report
             int type = int.Parse(GetParameters("type"));
             string mapType = GetParameters("mapType");
             Guid userid = string.IsNullOrEmpty(GetParameters("userid")) ? Guid.Empty : Guid.Parse(GetParameters("userid"));
-            return Response.Success(new MortgagePointRecordBll().GetSubmachineAlarm(custid, pageIndex, pageSize, Extend.GetDateTime(beginTime), Extend.GetDateTime(endTime), type, LogingSession.timeZone, ref count, LogingSession.language, userid, mapType));
+            return Response.Success(new MortgagePointRecordBll().GetSubmachineAlarm(custid, pageIndex, pageSize, Extend.GetDateTime(beginTime), Extend.GetDateTime(endTime), type, LogingSession.timeZone, out count, LogingSession.language, userid, mapType));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Raldatro.Application.Api.Report
             string Opinion = GetParameters("Opinion");
             var errCode = new ValidationVehicleInfoBll().CementTransportModify(id, Opinion);
 
-            if (errCode == ErrEnumDto.ApiErrDto.Successful)
+            if (errCode == LocationService.Dtos.ErrEnumDto.ApiErrDto.Successful)
             {
                 return Response.Success("");
             }

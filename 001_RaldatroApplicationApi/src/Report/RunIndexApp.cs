@@ -22,7 +22,7 @@ namespace Raldatro.Application.Api.Report
         {
             IRepositoryFactory factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repository = factory.CreateGpsUser();
-            RunIndex runIndex = new RunIndex();
+            var runIndex = new Raldatro.GpsBasicsBll.Report.RunIndex();
             DateTime beginTime = Extend.GetDateTime(GetParameters("beginTime"));
             DateTime endTime = Extend.GetDateTime(GetParameters("endTime"));
             Guid userid = Guid.Empty;

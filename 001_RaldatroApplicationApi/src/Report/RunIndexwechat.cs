@@ -23,7 +23,7 @@ namespace Raldatro.Application.Api.Report
         {
             var BLL = new GpsUserBll();
             //声明运行指数对象
-            RunIndex RunIndexAnalysis = new RunIndex();
+            var RunIndexAnalysis = new Raldatro.GpsBasicsBll.Report.RunIndex();
             //1查询条件初始化
             DateTime beginTime = Extend.GetDateTime(GetParameters("beginTime"));
             DateTime endTime = Extend.GetDateTime(GetParameters("endTime"));

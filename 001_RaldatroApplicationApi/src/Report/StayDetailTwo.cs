@@ -22,7 +22,7 @@ namespace Raldatro.Application.Api.Report
         {
             IRepositoryFactory factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repository = factory.CreateGpsUser();
-            StayDetail stayDetail = new StayDetail();
+            var stayDetail = new Raldatro.GpsBasicsBll.Report.StayDetail();
             DateTime beginTime = Extend.GetDateTime(GetParameters("beginTime"));
             DateTime endTime = Extend.GetDateTime(GetParameters("endTime"));
             Guid userid = Guid.Empty;

@@ -1,5 +1,4 @@
 using System;
-using t = Raldatro.Application.Api.Report.queryDrivingBehavior.Right.detailsTitle.TextContrast;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.Report;
 using Raldatro.LocationService.Infrastructure;

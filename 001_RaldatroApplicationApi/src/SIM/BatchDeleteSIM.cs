@@ -1,6 +1,5 @@
 using System;
 using Raldatro.Application.Api.FormatOutput.Data;
-using Raldatro.Application.Api.FormatOutput.Resource;
 using Raldatro.GpsBasicsBll.SIM;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;

@@ -1,7 +1,6 @@
 using Raldatro.Application.Api.FormatOutput.Data;
 using Raldatro.GpsBasicsBll.WeiXin;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.GpsBasicsBll.Cache;
 using Raldatro.GpsBasicsBll.SIM;
 
 namespace Raldatro.Application.Api.SIM

@@ -21,7 +21,7 @@ namespace Raldatro.Application.Api.SIM
             var mobile = GetParameters("sim");
             var iccid= GetParameters("iccid");
             var userid = Guid.Parse(GetParameters("userid"));
-            String resultSTr = new YueXiangSimQueryBll().GetSimState(mobile, iccid,userid);
+            var resultSTr = new YueXiangSimQueryBll().GetSimState(mobile, iccid,userid);
 
             return Response.Success("", resultSTr);
         }

@@ -13,7 +13,7 @@ namespace Raldatro.Application.Api.UserSort
      [VerifyModularOperation(OperationAuthorityType.TwoPledge)]
     public class DeletePledge : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.DeletePledge; }
         }

@@ -11,7 +11,7 @@ namespace Raldatro.Application.Api.UserSort
      [VerifyAuth(true)]
     public class GetLeaseMange : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.GetLeaseMange; }
         }

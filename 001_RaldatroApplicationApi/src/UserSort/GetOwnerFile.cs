@@ -12,7 +12,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(true)]
     public class GetOwnerFile:ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.GetOwnerFile; }
         }

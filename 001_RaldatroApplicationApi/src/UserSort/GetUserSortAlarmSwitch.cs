@@ -1,9 +1,7 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UserSort;
-using Raldatro.GpsBasicsBll.UserSort.Extend;
 using Raldatro.LocationService.Infrastructure;
 using System;
-using Raldatro.GpsModel.UserSort;
 
 namespace Raldatro.Application.Api.UserSort
 {

@@ -1,6 +1,5 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UserSort;
-using Raldatro.GpsBasicsBll.UserSort.Extend;
 
 namespace Raldatro.Application.Api.UserSort
 {

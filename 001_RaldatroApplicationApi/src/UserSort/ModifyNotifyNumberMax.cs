@@ -11,7 +11,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(true)]
     public class ModifyNotifyNumberMax : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.ModifyNotifyNumberMax; }
         }

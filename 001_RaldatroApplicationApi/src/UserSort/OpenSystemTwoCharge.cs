@@ -9,7 +9,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(true)]
     public class OpenSystemTwoCharge : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.OpenSystemTwoCharge; }
         }

@@ -10,7 +10,7 @@ namespace Raldatro.Application.Api.UserSort
      [VerifyAuth(true)]
     public class RaldatroGetCustInformation : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.RaldatroGetCustInformation; }
         }

@@ -14,7 +14,7 @@ namespace Raldatro.Application.Api.UserSort
       [VerifyAuth(true)]
     public class RaldatroSettingCustHead : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.RaldatroSettingCustHead; }
         }

@@ -14,7 +14,7 @@ namespace Raldatro.Application.Api.UserSort
         [VerifyModularOperation(OperationAuthorityType.TwoPledge)]
     public class SaveTwoPoints : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.SaveTwoPoints; }
         }

@@ -1,4 +1,3 @@
-using DataAccess;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.Application.Api.VerifyAttribute;

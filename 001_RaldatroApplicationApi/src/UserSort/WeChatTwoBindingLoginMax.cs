@@ -9,7 +9,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(false)]
     public class WeChatTwoBindingLoginMax : ResponseOutput
     {
-        public override ResponseOutput.MethodEnum Method
+        public override MethodEnum Method
         {
             get { return MethodEnum.WeChatTwoBindingLoginMax; }
         }

@@ -769,7 +769,7 @@ namespace Raldatro.Application.Api.UserSort
         {
             string msg = "";
             GetServiceProviderInfoBll getServiceProviderInfoBll = new GetServiceProviderInfoBll();
-            GetServiceProviderInfoDto getServiceProviderInfoDto = getServiceProviderInfoBll.GetServiceProviderInfo(LogingSession.id, LogingSession.LoginType,out msg);
+            GetServiceProviderInfoDto getServiceProviderInfoDto = getServiceProviderInfoBll.GetServiceProviderInfo(LogingSession.id, LogingSession.LoginType,ref msg);
             return getServiceProviderInfoDto != null ? Response.Success("", getServiceProviderInfoDto) : Response.Fail(msg, 500);
         }
     }

@@ -3,24 +3,13 @@ using System.Linq;
 using System.Text;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.Framework.FileStore;
-using Raldatro.GpsBasics;
-using Raldatro.GpsBasicsBll.Appoinment;
-using Raldatro.GpsBasicsBll.AppoinmentRecord;
-using Raldatro.GpsBasicsBll.Population;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel;
 using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.CarHardWare;
 using Raldatro.LocationService.Dtos.UserSort;
-using Raldatro.LocationService.Dtos.Appoinment;
-using Raldatro.GpsBasicsBll.UnReadMsg;
-using Raldatro.LocationService.Dtos.UnReadNumDto;
-using Raldatro.LocationService.Dtos.AppoinmentRecord;
-using Raldatro.GpsModel.UserSort;
 using Raldatro.GpsBasicsBll.Status;
-using Raldatro.GpsBasicsBll.GpsFiles;
 using Raldatro.GpsModel.Trip;
-using Raldatro.GpsBasicsBll.Trip;
 using Raldatro.GpsBasicsBll;
 
 namespace Raldatro.Application.Api.UserSort

@@ -17,7 +17,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.Framework.ToolKit;
 using Raldatro.GpsBasicsBll.Fence;
 using Raldatro.Framework.Log;
-using Raldatro.GpsFileNormal.FileWriteToZipBll;
 namespace Raldatro.Application.Api.UserSort
 {
     [VerifyAuth(true)]

@@ -1,6 +1,5 @@
 using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
-using Raldatro.GpsFileNormal.FileName;
 using Raldatro.XMLSystem;
 
 namespace Raldatro.Application.Api.UserSort

@@ -1,7 +1,5 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UserSort;
-using Raldatro.GpsBasicsBll.Whole;
-using Raldatro.LocationService.Dtos.WholeDto;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;
 using System;
@@ -14,6 +12,8 @@ namespace Raldatro.Application.Api.UserSort
     /// </summary>
     public class macActivating : ResponseOutput
     {
+        public override MethodEnum Method => MethodEnum.macActivating;
+
          protected override object HandleRequest()
          {
              var repistory = ServiceLocator.Instance.GetService<IRepositoryFactory>();

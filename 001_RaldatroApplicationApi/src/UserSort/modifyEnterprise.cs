@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UserSort;
-using Raldatro.LocationService.Dtos.CurrencyDto;
 
 namespace Raldatro.Application.Api.UserSort
 {

@@ -7,7 +7,8 @@ namespace Raldatro.Application.Api.VerifyAttribute
     {
         bool _IsAuth = false;
 
-        public VerifyAuthAttribute(bool isAuth)
+        // isAdmin is taken as written; ResponseOutput checks only IsAuth, which it keeps (true by default).
+        public VerifyAuthAttribute(bool isAuth = true, bool isAdmin = false)
         {
             _IsAuth = isAuth;
         }
@@ -15,6 +16,15 @@ namespace Raldatro.Application.Api.VerifyAttribute
         public bool IsAuth
         {
             get { return _IsAuth; }
+        }
+
+        /// <summary>
+        /// Set to false where a call needs no login (registering, resetting a password): the same switch as IsAuth
+        /// </summary>
+        public bool IsExperienceAccount
+        {
+            get { return _IsAuth; }
+            set { _IsAuth = value; }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Raldatro.Application.Api.VerifyAttribute
             }
             else
             {
-                return VerificationEnum.UnUse;
+                return VerificationEnum.NoPower;
             }
         }
     }

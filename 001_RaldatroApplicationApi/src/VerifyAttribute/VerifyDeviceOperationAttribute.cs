@@ -24,7 +24,7 @@ namespace Raldatro.Application.Api.VerifyAttribute
             }
             else
             {
-                return VerificationEnum.UnUse;
+                return VerificationEnum.NoPower;
             }
         }
     }

@@ -9,7 +9,12 @@ namespace Raldatro.Application.Api.VerifyAttribute
     {
         bool _IsExperience { get; set; }
 
-        public VerifyExperienceAttribute(bool isExperience)
+        /// <summary>
+        /// Whether experience (trial) accounts are turned away: the switch the constructor sets
+        /// </summary>
+        public bool IsFilter { get { return _IsExperience; } set { _IsExperience = value; } }
+
+        public VerifyExperienceAttribute(bool isExperience = true)
         {
             _IsExperience = isExperience;
         }
@@ -19,7 +24,7 @@ namespace Raldatro.Application.Api.VerifyAttribute
             if (_IsExperience)
                 return new BusinessVerification().IsExperienceAccount(session);
             else
-                return VerificationEnum.Used;
+                return VerificationEnum.Success;
         }
     }
 }

@@ -16,11 +16,11 @@ namespace Raldatro.Application.Api.VerifyAttribute
         {
             if (session.CamOperation(OperationAuthority))
             {
-                return VerificationEnum.Used;
+                return VerificationEnum.Success;
             }
             else
             {
-                return VerificationEnum.UnUse;
+                return VerificationEnum.NoPower;
             }
         }
     }

@@ -22,7 +22,7 @@ namespace Raldatro.Application.Api.WeiXing
         {
             GetWeiXinTokenInfoBll getinfo = new GetWeiXinTokenInfoBll();
             string id = GetParameters("id");
-            WeiXinTokenInfoDto dto = getinfo.GetWeiXinTokenInfo(id);
+            var dto = getinfo.GetWeiXinTokenInfo(id);
             return Response.Success("",dto);
         }
     }

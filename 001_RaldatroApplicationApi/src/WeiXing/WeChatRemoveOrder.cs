@@ -9,6 +9,8 @@ namespace Raldatro.Application.Api.WeiXing
     [VerifyAuth(true)]
     public class WeChatRemoveOrder : ResponseOutput
     {
+        public override MethodEnum Method => MethodEnum.WeChatRemoveOrder;
+
         protected override object HandleRequest()
         {
             WechatRemoveOrderBll removebll = new WechatRemoveOrderBll();

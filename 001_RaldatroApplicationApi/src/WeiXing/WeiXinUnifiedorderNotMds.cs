@@ -1,7 +1,5 @@
-using Raldatro.LocationService.Wechat.Common.HTTP;
 using System;
 using Raldatro.LocationService.Wechat.Payments;
-using Raldatro.LocationService.Wechat.Common.XML;
 using Raldatro.LocationService.Dtos.WeiXinDtos;
 using Raldatro.LocationService.Infrastructure;
 

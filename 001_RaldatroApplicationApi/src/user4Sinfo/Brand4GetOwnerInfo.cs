@@ -1,5 +1,4 @@
 using Raldatro.Application.Api.FormatOutput.Data;
-using Raldatro.Application.Api.Security;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 

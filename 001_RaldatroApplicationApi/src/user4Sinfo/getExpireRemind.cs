@@ -22,7 +22,7 @@ namespace Raldatro.Application.Api.user4Sinfo
         {
             Guid custId = new Guid(GetParameters("custid"));          
             Raldatro.GpsBasicsBll.User4Sinfo.GetExpireRemindBll GetBll = new Raldatro.GpsBasicsBll.User4Sinfo.GetExpireRemindBll();
-            return new f<bool, Raldatro.LocationService.Dtos.User4Sinfo.GetExpireRemindDto>(true, GetBll.GetExpireInfo(custId));        
+            return new DataInfo<bool, Raldatro.LocationService.Dtos.User4Sinfo.GetExpireRemindDto>(true, GetBll.GetExpireInfo(custId));        
         }
     }
 }

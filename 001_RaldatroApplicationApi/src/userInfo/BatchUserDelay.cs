@@ -4,7 +4,6 @@ using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Infrastructure;
 using System;
-using Raldatro.LocationService.Dtos.FileStore;
 
 namespace Raldatro.Application.Api.userInfo
 {

@@ -10,7 +10,7 @@ namespace Raldatro.Application.Api.userInfo
     /// 删除从设备
     /// </summary>
     [VerifyAuth(true)]
-    [VerifyModularOperation(OperationAuthorityType.DeviceDel)]
+    [VerifyModularOperation(OperationAuthorityType.DeviceDelete)]
     public class DeleteMachine : ResponseOutput
     {
         public override MethodEnum Method

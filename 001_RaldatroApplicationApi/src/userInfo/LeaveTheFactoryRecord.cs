@@ -3,9 +3,7 @@ namespace Raldatro.Application.Api.userInfo
     using Raldatro.Application.Api.VerifyAttribute;
     using Raldatro.Framework;
     using Raldatro.Framework.Caching;
-    using Raldatro.Framework.KeyValueDataBase;
     using Raldatro.GpsBasicsBll.UserInfo;
-    using Raldatro.GpsModel.GpsEntitys;
     using Raldatro.LocationService.Dtos.ErrEnumDto;
     using Raldatro.LocationService.Dtos.OtherConfig;
     using Raldatro.LocationService.Infrastructure;

@@ -23,7 +23,7 @@ namespace Raldatro.Application.Api.userInfo
             int amount = string.IsNullOrEmpty(GetParameters("amount")) ? 0 : Int32.Parse(GetParameters("amount"));
             string packageId = GetParameters("packageid");
             PlaceOrderNotMdsBll bll = new PlaceOrderNotMdsBll();
-            bool placeOrder = bll.PlaceOrderNotMds(appId, body, amount, packageId, out goodsOutTradeNo, out tradeNo, out requestUrl, attach);
+            bool placeOrder = bll.PlaceOrderNotMds(appId, body, amount, packageId, ref goodsOutTradeNo, ref tradeNo, ref requestUrl, attach);
             if (placeOrder)
                 return Response.Success(new { tradeNo = tradeNo, requestUrl = requestUrl,
                     qrcodeUrl = string.Format("{0}/GetDateServices.asmx/GetDate?method=QRMakerUrl&url={1}", requestUrl, tradeNo) });

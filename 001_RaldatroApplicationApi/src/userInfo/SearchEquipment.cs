@@ -3,7 +3,6 @@ namespace Raldatro.Application.Api.userInfo
     using Raldatro.Application.Api.VerifyAttribute;
     using Raldatro.GpsBasicsBll.UserInfo;
     using Raldatro.GpsModel.Responses;
-    using Raldatro.GpsModel.UserInfo;
     using System;
 
 

@@ -1,10 +1,7 @@
 namespace Raldatro.Application.Api.userInfo
 {
     using Raldatro.Application.Api.VerifyAttribute;
-    using Raldatro.Framework.KeyValueDataBase;
     using Raldatro.GpsBasicsBll.UserInfo;
-    using Raldatro.GpsBasicsBll.VehicleTeam;
-    using Raldatro.GpsModel.GpsEntitys;
     using Raldatro.LocationService.Dtos.ErrEnumDto;
     using Raldatro.LocationService.Infrastructure;
     using System;

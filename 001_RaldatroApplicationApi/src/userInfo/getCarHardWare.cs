@@ -2,7 +2,6 @@ namespace Raldatro.Application.Api.userInfo
 {
     using Raldatro.Application.Api.VerifyAttribute;
     using Raldatro.GpsBasicsBll.Report;
-    using Raldatro.LocationService.Dtos.GpsServeerDto;
     using Raldatro.LocationService.Infrastructure;
     //获取车况
 

@@ -1,5 +1,4 @@
 using Raldatro.GpsBasicsBll.GpsTracks;
-using Raldatro.LocationService.Dtos.GetHistoryMByMUtcDto;
 using System;
 using System.Linq;
 using System.Web;

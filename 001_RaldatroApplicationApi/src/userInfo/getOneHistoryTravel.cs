@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.Account;
 using Raldatro.GpsBasicsBll.GpsTracks;
-using Raldatro.LocationService.Dtos.GetHistoryMByMUtcDto;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Linq;

@@ -31,7 +31,7 @@ namespace Raldatro.Application.Api.userInfo
             if (fieldName != "platenumber")
                 return result ? Response.Success("信息修改成功") : Response.Fail("信息修改失败", 500);
             else
-                return result ? Response.Success("车牌号修改成功") : Response.Fail("车牌号已存在，修改失败", (int)ErrorMessage.车牌号已存在);
+                return result ? Response.Success("车牌号修改成功") : Response.Fail("车牌号已存在，修改失败", (int)LocationService.Dtos.ErrEnumDto.ApiErrDto.GpsPlateNumberExist);
         }
     }
 }

@@ -1,7 +1,6 @@
 namespace Raldatro.Application.Api.userInfo
 {
     using Raldatro.Application.Api.FormatOutput.Data;
-    using Raldatro.Application.Api.Security;
     using Raldatro.Application.Api.VerifyAttribute;
     using Raldatro.GpsBasicsBll.UserInfo;
     using System;

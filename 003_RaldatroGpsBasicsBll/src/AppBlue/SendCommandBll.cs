@@ -1,4 +1,3 @@
-using ComTCP;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 using Raldatro.GpsModel;
@@ -6,7 +5,6 @@ using Raldatro.GpsModel.Cmd;
 using Raldatro.GpsModel.Search;
 using Raldatro.LocationService.Commands;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Queries;
 using Raldatro.LocationService.VehicleMaintenance;
 using System;
 using System.Linq;

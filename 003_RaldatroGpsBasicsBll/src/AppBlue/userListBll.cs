@@ -9,7 +9,6 @@ using Raldatro.LocationService.Dtos.AppBlue;
 using Raldatro.LocationService.Dtos.YunZhiXingDtos;
 using Raldatro.XMLSystem;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Queries;
 using Raldatro.GpsModel.Cmd;
 
 namespace Raldatro.GpsBasicsBll.AppBlue

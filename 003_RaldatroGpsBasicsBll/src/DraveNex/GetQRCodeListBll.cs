@@ -7,14 +7,8 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
-using Raldatro.LocationService.Infrastructure.Enums;
 using Raldatro.Framework.Log;
 using Raldatro.Framework.FileStore;
-using Raldatro.OpenApi.WeiXin.Extended.Enum;
-using TopSdk.Request;
-using TopSdk.Response;
-using TopSdk.Api;
-using Raldatro.OpenApi.WeiXin.Models;
 
 
 

@@ -10,7 +10,6 @@ using System.Linq;
 using Raldatro.GpsBasicsBll.Location;
 using Raldatro.LocationService.Dtos.OutputDtos;
 using Raldatro.GpsModel.Location;
-using Raldatro.LocationService.Infrastructure.Command;
 
 
 using System.Net.Http;

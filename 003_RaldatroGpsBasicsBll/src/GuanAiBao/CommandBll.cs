@@ -7,7 +7,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Location;
-using Raldatro.LocationService.Infrastructure.Command;
 
 namespace Raldatro.GpsBasicsBll.GuanAiBao
 {

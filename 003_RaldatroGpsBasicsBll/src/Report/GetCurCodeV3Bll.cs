@@ -5,7 +5,6 @@ using Raldatro.LocationService.Dtos.CarHardWare;
 using Raldatro.LocationService.Infrastructure.Data;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.States;
-using Raldatro.GpsBasicsBll.ShopMalls;
 using Raldatro.LocationService.Dtos.report;
 
 

@@ -1,7 +1,6 @@
 using Raldatro.Framework.Log;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Resources;
 using System;
 
 namespace Raldatro.GpsBasicsBll.SIM

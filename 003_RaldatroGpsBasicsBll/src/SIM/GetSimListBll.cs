@@ -4,7 +4,6 @@ using Raldatro.Framework.Repositories;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Dtos.SIMDtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using Raldatro.Framework.Log;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Dtos.SIMDtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Resources;
 using System;
 using System.Linq;
 

@@ -6,17 +6,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Raldatro.GpsModel;
-using Raldatro.LocationService.Infrastructure.CacheExpand;
 using Raldatro.Framework.Repositories;
 using System.Drawing.Drawing2D;
-using NPOI.SS.UserModel;
 using System.Web;
 using Raldatro.Framework.FileStore;
 using Raldatro.LocationService.Command;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.CardManager.RemoteService;
-using Raldatro.CardManager.RemoteService.UniAccount;
 
 namespace Raldatro.GpsBasicsBll.UserInfo
 {

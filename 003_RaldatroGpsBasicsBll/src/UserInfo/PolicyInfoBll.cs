@@ -6,7 +6,6 @@ using Raldatro.LocationService.Dtos.User4Sinfo;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Infrastructure.Lang;
 using Raldatro.Framework.Repositories;
 using GpsVms.Library.FileToData;
 using Signed.MongoDB.Driver.Bson;

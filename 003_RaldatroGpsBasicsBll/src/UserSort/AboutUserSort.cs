@@ -270,7 +270,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 repositoryFactory.GetUnitOfWork().Commit();
             }
 
-            if (!Authe.TokenManags.Insert(logingSession))
+            if (!Raldatro.Authe.TokenManags.Insert(logingSession))
             {
                 return new LoginResultDto()
                 {
@@ -367,7 +367,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 repositoryFactory.GetUnitOfWork().Commit();
             }
 
-            if (!Authe.TokenManags.Insert(logingSession))
+            if (!Raldatro.Authe.TokenManags.Insert(logingSession))
             {
                 return new LoginResultDto()
                 {

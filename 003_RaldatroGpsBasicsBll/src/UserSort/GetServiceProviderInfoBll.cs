@@ -3,7 +3,6 @@ using Raldatro.Framework.ToolKit;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.LocationService.Infrastructure.Attributes;
 using Raldatro.GpsBasicsBll.Events.Datas.UserSorts;
 using Raldatro.Framework.ToolKit.Event;
 using Raldatro.LocationService.Infrastructure;
@@ -20,7 +19,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             try
             {
                 GetServiceProviderInfoDto userSortInfo = new GetServiceProviderInfoDto();
-                var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+                var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
                 var repo = repositoryFactory.CreateGpsUserSort();
                 var bll = new GpsUserBll();
                 GpsUserSort gpsUserSort = new GpsUserSort();

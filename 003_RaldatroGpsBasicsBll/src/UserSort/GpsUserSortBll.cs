@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
-using Raldatro.LocationService.Infrastructure.Attributes;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Dtos.UserInfo;
 
@@ -35,7 +34,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         public Dictionary<Guid, GpsUserSort> GetDict(System.Guid[] ids)
         {
             Dictionary<Guid, GpsUserSort> result = new Dictionary<Guid, GpsUserSort>();
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             GpsUserSort[] userSorts = repo.Load(ids);
             foreach (GpsUserSort item in userSorts)
@@ -55,7 +54,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         int GetBabyCount(Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
 
             return repositoryFactory.CreateBaby().Query().Where(o => o.UserId == id).Count();
         }
@@ -166,7 +165,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public GpsUserSortCountDto GetUserSortCount(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
             return arithmometer.Get<GpsUserSortCountDto>(id.ToString());
         }
@@ -178,7 +177,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public GpsUserSortCountDto[] GetUserSortCount(System.Guid[] ids)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
             string[] ids_str = new string[ids.Length];
             for (int i = 0; i < ids.Length; i++)
@@ -196,7 +195,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public long GetActivationCount(System.Guid id, DateTime time)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
             return arithmometer.Get(id.ToString(), string.Format("ActivationCount:{0}", DateTime.UtcNow.ToString("yyyyMMdd")));
         }
@@ -207,7 +206,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public long GetActivationCount(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
             return arithmometer.Get(id.ToString(), "TotalActivationCount");
         }
@@ -218,7 +217,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <param name="id"></param>
         public void RemoveeArithmomete(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
             arithmometer.Remove(id.ToString());
         }
@@ -230,7 +229,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public GpsUserSort Load(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             return repo.Load(id);
         }
@@ -242,7 +241,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public List<GpsUserSort> GetSubset(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             return repo.Query().Where(row => row.ParentID == id).ToList();
         }
@@ -253,7 +252,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public int GetSubsetCount(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             return repo.Query().Where(row => row.ParentID == id).Count();
         }
@@ -264,7 +263,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public string getGpsusersortDate(System.Guid id)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             Raldatro.GpsModel.GpsUserSort gpsusersortInfo = repo.Load(id);//加载客户账户信息
             return "{success:true,data:{id:\"" + gpsusersortInfo.Id.ToString() + "\",name:\"" + gpsusersortInfo.deptname + "\",phone:\"" + gpsusersortInfo.tel + "\",addr:\"" + gpsusersortInfo.addr + "\",contact:\"" + gpsusersortInfo.contact + "\",loginName:\"" + gpsusersortInfo.username + "\",company:\"" + gpsusersortInfo.deptname + "\",state:\"0\",area:\"0\",permission:\"" + gpsusersortInfo.deepth.ToString() + "\",grade:\"" + gpsusersortInfo.grade.ToString() + "\",artificial_person:\"" + gpsusersortInfo.username + "\",office_tel:\"" + gpsusersortInfo.tel + "\",office_phone:\"" + gpsusersortInfo.tel + "\",credit_grade:\"0\",status:\"" + gpsusersortInfo.alarmSwitch.ToString() + "\",balance:\"0\",helpTel:\"\",alarmSound:\"" + gpsusersortInfo.alarmSound.ToString() + "\"}}";

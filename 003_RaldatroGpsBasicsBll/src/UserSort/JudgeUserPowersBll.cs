@@ -2,7 +2,6 @@ using Raldatro.GpsBasicsBll.Account;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
-using MongoDB.Driver.Builders;
 using System;
 
 namespace Raldatro.GpsBasicsBll.UserSort

@@ -3,7 +3,6 @@ using System;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
-using Raldatro.LocationService.Infrastructure.Attributes;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {
@@ -18,7 +17,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         {
             if (Guid.Empty == id)
                 return null;
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             GpsUserSort gpsUserSort = repositoryFactory.CreateGpsUserSort().Load(id);
             return gpsUserSort == null ? new GpsUserSort() { Id = id } : gpsUserSort;
         }

@@ -3,7 +3,6 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.Framework.ToolKit;
 using Raldatro.LocationService.Dtos.LoginDtos;
-using Raldatro.LocationService.Infrastructure.Attributes;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {

@@ -7,7 +7,6 @@ using Signed.ServiceStack.Text;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.Framework.ToolKit.Event;
-using Raldatro.LocationService.Infrastructure.Attributes;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {
@@ -15,7 +14,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
     {
         public int MacActivatingsInfo(System.Guid login_id, string password, string reg_pass, string macid, string reg_num, string sim)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             var temp = repositoryFactory.CreateGpsUser();
             var authority = repo.Query().FirstOrDefault(o => o.Id == login_id && o.password == password);
@@ -83,7 +82,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <returns></returns>
         public int MacActivatingsInfoLx(System.Guid login_id, string password, string reg_pass, string macid, string fullName, string sim)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repositoryFactory.CreateGpsUserSort();
             var temp = repositoryFactory.CreateGpsUser();
             var authority = repo.Query().FirstOrDefault(o => o.Id == login_id && o.password == password);

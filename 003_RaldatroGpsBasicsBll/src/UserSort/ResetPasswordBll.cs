@@ -5,7 +5,6 @@ using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.Framework.ToolKit;
-using Raldatro.LocationService.Infrastructure.Attributes;
 using RaldatroKit.HttpUtils;
 
 namespace Raldatro.GpsBasicsBll.UserSort
@@ -14,7 +13,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
     {
         public System.Boolean ResetPassword(string email, string serverName)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var re = repositoryFactory.CreateGpsUserSort();
 
             var authority = re.Query().Where(row => row.username == email);

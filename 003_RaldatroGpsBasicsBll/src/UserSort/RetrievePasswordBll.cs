@@ -6,7 +6,6 @@ using System.Web;
 using Raldatro.Framework.Repositories;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Infrastructure.Attributes;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {
@@ -14,7 +13,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
     {
         public void RetrievePassword(string email, string tel, string qq)
         {
-            var repositoryFactory = Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var re = repositoryFactory.CreateGpsUserSort();
 
             var authority = re.Query().Where(o => o.tel == tel).ToList();

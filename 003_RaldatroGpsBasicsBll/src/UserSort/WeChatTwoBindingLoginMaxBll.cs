@@ -3,7 +3,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos.LoginDtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Infrastructure.Entity;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {

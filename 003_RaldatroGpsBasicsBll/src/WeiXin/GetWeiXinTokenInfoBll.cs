@@ -1,6 +1,5 @@
 using Raldatro.Framework.Data;
 using Raldatro.LocationService.Dtos.WeiXinDtos;
-using Raldatro.LocationService.Infrastructure.Application;
 using Raldatro.LocationService.Infrastructure;
 using System;
 

@@ -1,7 +1,6 @@
 using Raldatro.Framework.Data;
 using Raldatro.LocationService.Dtos.WeiXinDtos;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Infrastructure.Application;
 using Raldatro.GpsModel.WeiXin;
 using System.Collections.Generic;
 using System.Linq;

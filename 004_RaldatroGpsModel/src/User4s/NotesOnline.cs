@@ -1,0 +1,47 @@
+using System;
+
+namespace Raldatro.GpsModel.User4s
+{
+    /// <summary>
+    /// 4s网上留言
+    /// </summary>
+    public class NotesOnline
+    {
+        /// <summary>
+        /// 流水Id
+        /// </summary>
+        public Guid Id { get; set; }
+        /// <summary>
+        /// 用户Id
+        /// </summary>
+        public Guid UserId { get; set; }
+        /// <summary>
+        /// 设备ID
+        /// </summary>
+        public string Macid { get; set; }
+        /// <summary>
+        /// 姓名
+        /// </summary>
+        public string Name { get; set; }
+        /// <summary>
+        /// 手机号
+        /// </summary>
+        public string Phone { get; set; }
+        /// <summary>
+        /// 车牌号
+        /// </summary>
+        public string PlateNumber { get; set; }
+        /// <summary>
+        /// 留言
+        /// </summary>
+        public string Notes { get; set; }
+        /// <summary>
+        /// 处理状态
+        /// </summary>
+        public disposedStatus Isdisposed { get; set; }
+        /// <summary>
+        /// 创建时间
+        /// </summary>
+        public long CreateTime { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Raldatro.LocationService.Dtos.report
+{
+    /// <summary>
+    /// One point of a running-index chart: the period start in Unix seconds and its value.
+    /// </summary>
+    public class RunIndexData
+    {
+        public long date { get; set; }
+        public double value { get; set; }
+    }
+}

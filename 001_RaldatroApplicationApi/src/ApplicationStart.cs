@@ -28,9 +28,9 @@ namespace Raldatro.Application.Api
 
         public static void Start()
         {
-            ServiceLocator.Instance.Register<IRepositoryFactory>(new Raldatro.LocationService.Repositories.Factory());
-            ServiceLocator.Instance.Register<IDalFactory>(new DalFactory());
-            ServiceLocator.Instance.Register<IFileStoreFactory>(new FileStoreFactory());
+            ServiceLocator.Instance.Register<IRepositoryFactory>(() => new Raldatro.LocationService.Repositories.Factory());
+            ServiceLocator.Instance.Register<IDalFactory>(() => new DalFactory());
+            ServiceLocator.Instance.Register<IFileStoreFactory>(() => new FileStoreFactory());
             RegisterEvents.Register();
             new ApiServersMapping().Stat();
         }

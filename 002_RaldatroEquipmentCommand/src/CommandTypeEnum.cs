@@ -828,5 +828,41 @@ namespace Raldatro.EquipmentCommand
         /// belong after it so that earlier values are not disturbed.
         /// </summary>
         SOUNDNEWS,
+        /// <summary>
+        /// 导航点下发 (a "lat,lon" point sent to the device)
+        /// </summary>
+        SD,
+        /// <summary>
+        /// 铃声设定
+        /// </summary>
+        铃声设定,
+        /// <summary>
+        /// 取消监护辅助求助 (cancel SOS)
+        /// </summary>
+        CT_監護輔助求助,
+        /// <summary>
+        /// 指令密码
+        /// </summary>
+        CommandPassWord,
+        /// <summary>
+        /// 隐藏实时信息设置
+        /// </summary>
+        New_HIDE_REALINFO_SETTINGS,
+        /// <summary>
+        /// 设防
+        /// </summary>
+        Fortify,
+        /// <summary>
+        /// 撤防
+        /// </summary>
+        UnInstallDefense,
+        /// <summary>
+        /// 跨界报警开关
+        /// </summary>
+        跨界报警开关,
+        /// <summary>
+        /// 指令关闭蜂鸣器
+        /// </summary>
+        指令关闭蜂鸣器,
     }
 }

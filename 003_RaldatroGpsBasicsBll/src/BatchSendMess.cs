@@ -1,4 +1,3 @@
-using Raldatro.Framework.ToolKit.RaldatroSystemToolkit;
 using System;
 using System.Data;
 

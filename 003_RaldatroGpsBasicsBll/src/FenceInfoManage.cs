@@ -4,7 +4,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.Enclosure;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Repositories.EntityFramework;
 using System;
 using System.Text;
 

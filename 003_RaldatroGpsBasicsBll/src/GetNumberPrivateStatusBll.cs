@@ -1,15 +1,11 @@
-using Raldatro.Framework.FileStore.FileStoreService;
-using Raldatro.Framework.ToolKit.RaldatroSystemToolkit;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
-using Raldatro.LocationService.Dtos.RealTime;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
 using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.Redis.Generic;
 using System;
 using System.Data.SqlClient;
 

@@ -5,20 +5,14 @@ using Raldatro.Framework.Domain;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.FastTransaction.Data;
-using Raldatro.FastTransaction.DataDefinition;
 using Raldatro.GpsBasicsBll.Command;
 using Raldatro.GpsBasicsBll.CoinSyatems;
-using Raldatro.GpsBasicsBll.Log.Gps;
 using Raldatro.GpsBasicsBll.Status;
-using Raldatro.GpsBasicsBll.StrategyConfigs;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
-using Raldatro.GpsModel.DataModels;
-using Raldatro.GpsModel.EquipmentServer;
 using Raldatro.GpsModel.GpsPOIList;
-using Raldatro.GpsModel.PayList;
 using Raldatro.GpsModel.Payments;
 using Raldatro.GpsModel.States;
 using Raldatro.GpsModel.WeiXin;
@@ -26,7 +20,6 @@ using Raldatro.GpsPush;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Dtos.WeiXinDtos;
-using Raldatro.LocationService.EquipmentCommand;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
 using System;
@@ -38,7 +31,6 @@ using System.Text;
 
 using Raldatro.Framework.ToolKit;
 using System.Security.Cryptography;
-using Raldatro.GpsModel.Extends;
 
 namespace Raldatro.GpsBasicsBll
 {

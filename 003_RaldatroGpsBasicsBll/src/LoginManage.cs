@@ -11,7 +11,6 @@ using System.Linq;
 using Raldatro.Authe;
 using Raldatro.Framework.Repositories.Extended;
 using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.CacheAccess;
 
 namespace Raldatro.GpsBasicsBll
 {
@@ -323,7 +322,7 @@ namespace Raldatro.GpsBasicsBll
                     Role = role,
                     id = item.Id,
                     language = param.language,
-                    LoginType = LoginTypeEnum.enterprise,
+                    LoginType = LoginTypeEnum.ENTERPRISE,
                     loginUrl = param.loginUrl,
                     login_ip = param.login_ip,
                     mds = null,

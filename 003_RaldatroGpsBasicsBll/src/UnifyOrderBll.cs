@@ -90,11 +90,11 @@ namespace Raldatro.GpsBasicsBll
                 CommodityType = CommodityTypeEnum.Service,
                 Id = orderId,
                 ProductId = orderId,
-                TerminalType = TerminalTypeEnum.微信,
+                TerminalType = TerminalTypeEnum.WeiXin,
                 TotalFee = totalFee,
                 UserId = login_id,
                 AccounOfId = accountOfId,
-                TradeState = TradeType.未交易,
+                TradeState = TradeType.NOTPAY,
                 AppName=appname
             };
             rep.Set(paymentsInfo, new TimeSpan(2, 0, 0));

@@ -18,6 +18,7 @@ namespace Raldatro.GpsModel
         /// <summary>
         /// 企业执法账户
         /// </summary>
-        Enforcement = 2
+        Enforcement = 2,
+        Lower = Normal,
     }
 }

@@ -12,6 +12,7 @@ namespace Raldatro.GpsModel
         /// <summary>
         /// 男
         /// </summary>
-        Male
+        Male,
+        Man = Male,
     }
 }

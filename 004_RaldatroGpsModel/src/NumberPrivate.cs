@@ -18,6 +18,11 @@ namespace Raldatro.GpsModel
         /// <summary>
         /// 公开（大家可见）
         /// </summary>
-        Public = 2
+        Public = 2,
+        Default = Public,
+        /// <summary>
+        /// 根据用户设置分配隐私号
+        /// </summary>
+        Separate = 3,
     }
 }

@@ -251,6 +251,14 @@ namespace Raldatro.GpsModel
         /// <summary>
         /// 短信话费充值
         /// </summary>
-        SmsTelRecharge
+        SmsTelRecharge,
+        /// <summary>
+        /// 过期设备操作
+        /// </summary>
+        OverdueDeviceOperation,
+        /// <summary>
+        /// 全部操作
+        /// </summary>
+        AllOperation,
     }
 }

@@ -18,5 +18,10 @@ namespace Raldatro.GpsModel
         /// WiFi定位
         /// </summary>
         Wifi = 1,
+
+        /// <summary>
+        /// 里程报警点
+        /// </summary>
+        MileageAlarm = 2,
     }
 }

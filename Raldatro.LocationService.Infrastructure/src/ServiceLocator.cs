@@ -4,28 +4,29 @@ using System.Collections.Concurrent;
 namespace Raldatro.LocationService.Infrastructure
 {
     /// <summary>
-    /// The services of the application (repository factory, DAL factory, file stores, ...), one
-    /// instance per service type, registered at the start and looked up by type.
+    /// The services of the application (repository factory, DAL factory, file stores, ...),
+    /// registered at the start and looked up by type. Each lookup makes a new instance, so each
+    /// caller gets its own unit of work.
     /// </summary>
     public class ServiceLocator
     {
         public static ServiceLocator Instance { get; } = new ServiceLocator();
 
-        private readonly ConcurrentDictionary<Type, object> services = new ConcurrentDictionary<Type, object>();
+        private readonly ConcurrentDictionary<Type, Func<object>> services = new ConcurrentDictionary<Type, Func<object>>();
 
-        /// <summary>Registers the instance that GetService&lt;T&gt; gives, in place of any earlier one.</summary>
-        public void Register<T>(T service) where T : class
+        /// <summary>Registers how GetService&lt;T&gt; makes the service, in place of any earlier one.</summary>
+        public void Register<T>(Func<T> create) where T : class
         {
-            if (service == null)
-                throw new ArgumentNullException("service");
-            services[typeof(T)] = service;
+            if (create == null)
+                throw new ArgumentNullException("create");
+            services[typeof(T)] = create;
         }
 
         public T GetService<T>() where T : class
         {
-            object service;
-            if (services.TryGetValue(typeof(T), out service))
-                return (T)service;
+            Func<object> create;
+            if (services.TryGetValue(typeof(T), out create))
+                return (T)create();
             throw new InvalidOperationException(string.Format("No service registered for {0}.", typeof(T).FullName));
         }
     }

@@ -46,6 +46,20 @@ namespace Raldatro.Tests.Framework
         }
     }
 
+    public class FrameworkCode
+    {
+        public string Id { get; set; }
+        public string Code { get; set; }
+    }
+
+    internal class FrameworkCodeMapping : RedisContext
+    {
+        public FrameworkCodeMapping()
+        {
+            Add<FrameworkCode, string>(row => row.Id);
+        }
+    }
+
     public class RepositoryTests
     {
         private static IRepository<FrameworkTrack, Guid> Tracks(UnitOfWorkManage uow, DateTime day)
@@ -160,6 +174,24 @@ namespace Raldatro.Tests.Framework
             Assert.Equal(5, arithmometer.Get<CountDto>(id).Count);
             arithmometer.Remove(id);
             Assert.Equal(0, arithmometer.Get(id, "Count"));
+        }
+
+        [Fact]
+        public void RedisSetWritesTheEntityAsItIsAtCommitAndLetsItExpire()
+        {
+            var uow = new UnitOfWorkManage();
+            var codes = new Raldatro.Framework.Repositories.Extend.RedisRepository<FrameworkCode, string>((RedisContext)uow.Get<FrameworkCodeMapping>());
+            var row = new FrameworkCode { Id = Guid.NewGuid().ToString("N") };
+
+            codes.Set(row, TimeSpan.FromSeconds(1));
+            row.Code = "1234";
+            Assert.Null(codes.Load(row.Id));
+            Assert.Equal(1, uow.Commit());
+            Assert.Equal("1234", codes.Load(row.Id).Code);
+            Assert.Equal(new[] { "1234", null }, codes.Load(new[] { row.Id, "missing" }).Select(r => r == null ? null : r.Code));
+
+            System.Threading.Thread.Sleep(1500);
+            Assert.Null(codes.Load(row.Id));
         }
 
         public class CountDto

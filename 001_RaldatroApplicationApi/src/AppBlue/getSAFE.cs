@@ -1,7 +1,6 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.Alarm;
-using Raldatro.GpsBasicsBll.BusinessShareBll;
 using Raldatro.GpsBasicsBll.Enclosure;
 using Raldatro.GpsBasicsBll.UserInfo;
 using RaldatroKit.Lib.Json;

@@ -4,7 +4,6 @@ using System.Linq;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.Alarm;
-using Raldatro.GpsBasicsBll.BusinessShareBll;
 using Raldatro.LocationService.Dtos.AppBlue;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;

@@ -2,8 +2,6 @@ using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.XMLSystem;
 using Raldatro.GpsBasicsBll.Alarm;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsBasicsBll.BusinessShareBll;
-using Raldatro.GpsBasicsBll.Global;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;

@@ -1,7 +1,6 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.XMLSystem;
 using RaldatroKit.Lib.DsnException;
-using Raldatro.GpsBasicsBll.BusinessShareBll;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;

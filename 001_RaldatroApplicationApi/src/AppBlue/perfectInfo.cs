@@ -1,8 +1,6 @@
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.XMLSystem;
-using Raldatro.GpsBasicsBll.BusinessShareBll;
 using Raldatro.GpsBasicsBll.Alarm;
-using Raldatro.GpsBasicsBll.Global;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;

@@ -5,7 +5,6 @@ using Raldatro.GpsBasicsBll.Enclosure;
 using Raldatro.Framework.ToolKit;
 using RaldatroKit.Lib.Json;
 using RaldatroKit.Lib.DsnException;
-using Raldatro.GpsBasicsBll.Global;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;
 namespace Raldatro.Application.Api.AppBlue

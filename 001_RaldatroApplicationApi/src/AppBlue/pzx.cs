@@ -4,7 +4,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.Enclosure;
 using RaldatroKit.Lib.Json;
 using Raldatro.Framework.ToolKit;
-using Raldatro.GpsBasicsBll.Global;
 using Raldatro.Application.Api.Old;
 using Raldatro.GpsBasicsBll.AppBlue;
 namespace Raldatro.Application.Api.AppBlue

@@ -10,7 +10,7 @@ namespace Raldatro.Application.Api.DraveNex
     /// 二维码
     /// </summary>
     [VerifyAuth(true)]
-    [VerifyModularOperation(OperationAuthorityType.CreateDraveNexQrCode)]
+    [VerifyModularOperation(OperationAuthorityType.QRcodeAdd)]
     public class AddQRCode : ResponseOutput
     {
         /// <summary>

@@ -28,7 +28,7 @@ namespace Raldatro.Application.Api.OtherConfig
                     Raldatro.GpsModel.Responses.ParametFileData file = this.GetFile("file");
                     if (file != null)
                     {
-                        return Response.Success("", new Raldatro.GpsBasicsBll.OtherConfig.PictureServer().SaveGoFile(file.FileData, file.FileName));
+                        return Response.Success("", new Raldatro.GpsBasicsBll.Utils.FileServerBll().SaveGoFile(file.FileData, file.FileName));
                     }
                     return Raldatro.Application.Api.Response.Fail("未接收到文件，请检查。", 500);
                 

@@ -10,7 +10,7 @@ namespace Raldatro.Application.Api.UserSort
     /// 删除授权
     /// </summary>
      [VerifyAuth(true)]
-     [VerifyModularOperation(OperationAuthorityType.TwoPledge)]
+     [VerifyModularOperation(OperationAuthorityType.MortgagePoint)]
     public class DeletePledge : ResponseOutput
     {
         public override MethodEnum Method

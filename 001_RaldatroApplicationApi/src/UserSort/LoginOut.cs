@@ -25,7 +25,7 @@ namespace Raldatro.Application.Api.UserSort
 
             if (LogingSession.apply.ToLower() == "app")
             {
-                if (LogingSession.LoginType == LoginTypeEnum.Sort)
+                if (LogingSession.LoginType == LoginTypeEnum.ENTERPRISE)
                 {
                     var factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
                     var userSortRepository = factory.CreateGpsUserSort();

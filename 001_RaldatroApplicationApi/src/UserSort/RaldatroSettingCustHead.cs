@@ -23,7 +23,7 @@ namespace Raldatro.Application.Api.UserSort
             ParametFileData Parameters = GetFile("fileData");
             SettingPictureDto Dto = new RaldatroSettingCustHeadBll().SettingCustHead(LogingSession.id, Parameters);
 
-            if (Dto.ErrorCode != 200) return Response.Fail("", System.Net.HttpStatusCode.InternalServerError);
+            if ((int)Dto.ErrorCode != 200) return Response.Fail("", System.Net.HttpStatusCode.InternalServerError);
 
             var ipSet = XMLAPI.confings("LOGIN_SITE");
             return Response.Success("", new

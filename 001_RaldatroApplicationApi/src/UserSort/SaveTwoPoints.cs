@@ -11,7 +11,7 @@ namespace Raldatro.Application.Api.UserSort
     /// 设置两点报警
     /// </summary>
         [VerifyAuth(true)]
-        [VerifyModularOperation(OperationAuthorityType.TwoPledge)]
+        [VerifyModularOperation(OperationAuthorityType.MortgagePoint)]
     public class SaveTwoPoints : ResponseOutput
     {
         public override MethodEnum Method

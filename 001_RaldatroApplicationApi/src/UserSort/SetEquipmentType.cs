@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Raldatro.Application.Api.UserSort
 {
     [VerifyAuth(IsExperienceAccount = true)]
-    [VerifyModularOperation(OperationAuthorityType.Vehicle_EDIT)]//车辆修改权限
+    [VerifyModularOperation(OperationAuthorityType.DeviceModify)]//车辆修改权限
     public class SetEquipmentType : ResponseOutput
     {
         public override MethodEnum Method

@@ -321,7 +321,7 @@ namespace Raldatro.Application.Api.UserSort
         protected override object HandleRequest()
         {
             object obj = new object();
-            if (LogingSession.LoginType == LoginTypeEnum.gpsuser)
+            if (LogingSession.LoginType == LoginTypeEnum.USER)
             {
                 GetUserSortInfoBll getUserSortInfoBll = new GetUserSortInfoBll();
                 obj = getUserSortInfoBll.GetUserSortById(LogingSession.id);

@@ -8,7 +8,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(true)]
     [VerifyExperience(true)]
     [VerifyCompanyOperation("custid")]
-    [VerifyModularOperation(GpsModel.OperationAuthorityType.EquipmentManagement)]
+    [VerifyModularOperation(GpsModel.OperationAuthorityType.DeviceDelete)]
     public class batchDeleteProduct : ResponseOutput
     {
         public override MethodEnum Method

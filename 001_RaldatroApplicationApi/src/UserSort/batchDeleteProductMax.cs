@@ -6,7 +6,7 @@ namespace Raldatro.Application.Api.UserSort
 {
     [VerifyAuth(true)]
     [VerifyCompanyOperation("custid")]
-    [VerifyModularOperation(GpsModel.OperationAuthorityType.EquipmentManagement)]
+    [VerifyModularOperation(GpsModel.OperationAuthorityType.DeviceDelete)]
     public class batchDeleteProductMax : ResponseOutput
     {
         public override MethodEnum Method

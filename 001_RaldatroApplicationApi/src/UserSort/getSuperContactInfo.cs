@@ -2,20 +2,14 @@ using System;
 using System.Web;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.CarHardWare;
-using Raldatro.GpsBasicsBll.Population;
-using Raldatro.GpsBasicsBll.Reservation;
 using Raldatro.GpsBasicsBll.UnReadMsg;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
-using Raldatro.LocationService.Dtos.ReservationDto;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Infrastructure;
-using Raldatro.GpsBasicsBll.AppoinmentRecord;
-using Raldatro.LocationService.Dtos.AppoinmentRecord;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.Framework.ToolKit;
-using Raldatro.GpsBasicsBll.Fence;
 using Raldatro.Framework.Log;
 namespace Raldatro.Application.Api.UserSort
 {

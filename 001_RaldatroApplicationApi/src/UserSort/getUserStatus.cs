@@ -2,7 +2,6 @@ using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UnReadMsg;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Dtos.UnReadNumDto;
 namespace Raldatro.Application.Api.UserSort
 {
     /// <summary>

@@ -8,7 +8,7 @@ namespace Raldatro.Application.Api.UserSort
     [VerifyAuth(IsExperienceAccount = true)]
     [VerifyExperience(IsFilter = true)]
     [VerifyDeviceIdOperation("user_id")]
-    [VerifyModularOperation(OperationAuthorityType.Vehicle_ADD_EDIT)]
+    [VerifyModularOperation(OperationAuthorityType.EquipmentInfoModify)]
     public class modifyUser : ResponseOutput
     {
         public override MethodEnum Method

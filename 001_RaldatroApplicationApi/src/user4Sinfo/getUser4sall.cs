@@ -15,8 +15,8 @@ namespace Raldatro.Application.Api.user4Sinfo
         protected override object HandleRequest()
         {
             var custid = int.Parse(GetParameters("custid"));
-            var allUser = new GetUser4sallBll();
-            var getAllUser = allUser.GetUser4sAllById(custid);
+            var allUser = new getUser4sBll();
+            var getAllUser = allUser.GetListByCustid(custid);
             return getAllUser.ToArray();
         }
     }

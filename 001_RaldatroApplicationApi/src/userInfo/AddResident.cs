@@ -12,7 +12,7 @@ namespace Raldatro.Application.Api.userInfo
     /// 增加常驻地
     /// </summary>
     [VerifyAuth(true)]
-    [VerifyModularOperation(OperationAuthorityType.RegularStop)]
+    [VerifyModularOperation(OperationAuthorityType.Resident)]
     public class AddResident : ResponseOutput
     {
         public override MethodEnum Method

@@ -10,7 +10,7 @@ namespace Raldatro.Application.Api.userInfo
     /// 删除常驻地
     /// </summary>
     [VerifyAuth(true)]
-    [VerifyModularOperation(OperationAuthorityType.RegularStop)]
+    [VerifyModularOperation(OperationAuthorityType.Resident)]
     public class DeleteResident : ResponseOutput
     {
         public override MethodEnum Method

@@ -12,7 +12,7 @@ namespace Raldatro.Application.Api.userInfo
     /// </summary>
     [VerifyAuth(true)]
     [VerifyExperience(true)]
-    [VerifyModularOperation(Raldatro.GpsModel.OperationAuthorityType.RemoteControl)]
+    [VerifyModularOperation(Raldatro.GpsModel.OperationAuthorityType.SendCmd)]
     public class SendCommands : ResponseOutput
     {
         public override MethodEnum Method

@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.LocationExpandService.Address;
-using Raldatro.LocationService.Dtos.Address;
 using Raldatro.LocationService.Dtos.AlarmDtos;
 using Raldatro.GpsModel.Warn;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos.RiskControl;
 using Raldatro.GpsModel;
+using Raldatro.GpsBasicsBll.UserInfo;
 
 namespace Raldatro.GpsBasicsBll.Alarm
 {

@@ -2,25 +2,16 @@ using System;
 using System.Collections.Generic;
 using Raldatro.Framework.FileStore;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Common;
 using Raldatro.GpsModel.States;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsModel.Warn;
-using Raldatro.LocationService.Repositories.Repositories;
 using Raldatro.LocationExpandService.Address;
 
-using Raldatro.LocationService.Dtos.Address;
 using Raldatro.LocationService.Dtos.AlarmDtos;
-using Raldatro.LocationService.Dtos.CommonDtos;
 using Raldatro.GpsModel.Push;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.GpsModel.Analyses;
 using Raldatro.LocationService.Infrastructure.Data;
-using Raldatro.GpsModel.Remote;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.GpsSolution;
-using Raldatro.GpsModel.GpsLicence;
-using Raldatro.GpsModel.Volume;
 
 namespace Raldatro.GpsBasicsBll.Alarm
 {

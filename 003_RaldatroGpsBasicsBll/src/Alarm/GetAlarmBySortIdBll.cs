@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Raldatro.GpsModel.Warn;
 using Raldatro.LocationExpandService.Address;
-using Raldatro.LocationService.Dtos.Address;
 using Raldatro.LocationService.Dtos.AlarmDtos;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsBasicsBll.Optimization.Alarm;

@@ -14,13 +14,13 @@ namespace Raldatro.GpsBasicsBll.Alarm {
     public class SwitchgearRemindBll {
 
         /// <summary>
-        /// True only when neither type 16 nor 81 is filtered. Accounts of type FenXiao read the
+        /// True only when neither type 16 nor 81 is filtered. Accounts of type ENTERPRISE read the
         /// list from their GpsUserSort; all others read it from the device of their user.
         /// </summary>
         public bool GetState(Guid loginId, LoginTypeEnum loginTypeEnum, string appid) {
             bool state = false;
             IRepositoryFactory repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            if (loginTypeEnum == LoginTypeEnum.FenXiao) {
+            if (loginTypeEnum == LoginTypeEnum.ENTERPRISE) {
                 var usersortRepository = repository.CreateGpsUserSort();
                 GpsUserSort userInfo = usersortRepository.Load(loginId);
 
@@ -64,7 +64,7 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             //从过滤列表中移除该报警类型
             try {
                 IRepositoryFactory repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-                if (loginTypeEnum == LoginTypeEnum.FenXiao) {
+                if (loginTypeEnum == LoginTypeEnum.ENTERPRISE) {
                     var usersortRepository = repository.CreateGpsUserSort();
                     GpsUserSort userInfo = usersortRepository.Load(loginId);
                     if (userInfo.filterAlarmTypes.Contains(alarmNum)) {
@@ -99,7 +99,7 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             //将该报警类型加入过滤列表
             try {
                 IRepositoryFactory repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-                if (loginTypeEnum == LoginTypeEnum.FenXiao) {
+                if (loginTypeEnum == LoginTypeEnum.ENTERPRISE) {
                     var usersortRepository = repository.CreateGpsUserSort();
                     GpsUserSort userInfo = usersortRepository.Load(loginId);
                     if (!userInfo.filterAlarmTypes.Contains(alarmNum)) {

@@ -1,19 +1,13 @@
 using System;
-using BD09LL_To_GCJT_02_Position;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.Maintenance;
-using Raldatro.GpsModel.Qrtz;
-using Raldatro.GpsModel.System;
 using Raldatro.GpsModel.Warn;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.AppBlue;
 using RaldatroKit.Lib.Json;
 using Raldatro.LocationService.Dtos.YunZhiXingDtos;
 using Raldatro.GpsModel;
-using Raldatro.LocationService.Services;
-using Raldatro.GpsBasicsBll.Location;
 using Raldatro.GpsModel.User;
 using Raldatro.LocationService.Infrastructure;
 

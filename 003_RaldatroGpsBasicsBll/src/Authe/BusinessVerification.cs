@@ -18,7 +18,7 @@ namespace Raldatro.GpsBasicsBll.Authe
             // lookup.
             if (session.grade == -1) return VerificationEnum.ExperienceAccount;
 
-            if (session.LoginType == LoginTypeEnum.公司)
+            if (session.LoginType == LoginTypeEnum.ENTERPRISE)
             {
                 if (session.Role.Usertype == -1)
                 {
@@ -32,7 +32,7 @@ namespace Raldatro.GpsBasicsBll.Authe
                     return VerificationEnum.Success;
                 }
             }
-            else if (session.LoginType == LoginTypeEnum.设备)
+            else if (session.LoginType == LoginTypeEnum.USER)
             {
                 // A device login is an experience account when the company (sort) the device
                 // belongs to has grade -1.
@@ -67,11 +67,11 @@ namespace Raldatro.GpsBasicsBll.Authe
         {
             // A company may use devices of its own or of any company below it; a device may use
             // only itself.
-            if (session.LoginType == LoginTypeEnum.公司)
+            if (session.LoginType == LoginTypeEnum.ENTERPRISE)
             {
                 return new Verifications().CompanyUseUserByMacid(session.id, macid);
             }
-            else if (session.LoginType == LoginTypeEnum.设备)
+            else if (session.LoginType == LoginTypeEnum.USER)
             {
                 return new Verifications().EquipmentUseUserByMacid(session.id, macid);
             }
@@ -87,11 +87,11 @@ namespace Raldatro.GpsBasicsBll.Authe
         /// <returns></returns>
         public VerificationEnum IsUseEquipment(LogingSession session, System.Guid userId)
         {
-            if (session.LoginType == LoginTypeEnum.公司)
+            if (session.LoginType == LoginTypeEnum.ENTERPRISE)
             {
                 return new Verifications().CompanyUseUserByUserId(session.id, userId);
             }
-            else if (session.LoginType == LoginTypeEnum.设备)
+            else if (session.LoginType == LoginTypeEnum.USER)
             {
                 return new Verifications().EquipmentUseUserByUserId(session.id, userId);
             }
@@ -105,11 +105,11 @@ namespace Raldatro.GpsBasicsBll.Authe
         /// <returns></returns>
         public VerificationEnum IsUseCompany(LogingSession session, System.Guid userId)
         {
-            if (session.LoginType == LoginTypeEnum.公司)
+            if (session.LoginType == LoginTypeEnum.ENTERPRISE)
             {
                 return new Verifications().CompanyUseUserSortByUserId(session.id, userId);
             }
-            else if (session.LoginType == LoginTypeEnum.设备)
+            else if (session.LoginType == LoginTypeEnum.USER)
             {
                 // A device session only passes when the requested id is its own id.
                 return session.id == userId ? VerificationEnum.Success : VerificationEnum.NoPower;

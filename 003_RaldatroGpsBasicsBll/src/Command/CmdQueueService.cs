@@ -1,7 +1,5 @@
-using Raldatro.Framework.Mongodb.Extended;
 using Raldatro.Framework.Repositories.Extended;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.EquipmentConfigureHead.EquipmentCommand;
 using Raldatro.LocationService.Infrastructure;
 using Signed.ServiceStack.Redis;
 using System;

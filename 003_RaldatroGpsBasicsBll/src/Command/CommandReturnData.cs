@@ -1,5 +1,4 @@
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.EquipmentConfigureHead.EquipmentCommand;
 using System;
 
 namespace Raldatro.GpsBasicsBll.Command

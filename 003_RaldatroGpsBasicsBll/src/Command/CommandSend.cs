@@ -1,5 +1,6 @@
 using Raldatro.EquipmentCommand;
 using Raldatro.EquipmentCommand.Data;
+using Raldatro.EquipmentCommand.Text;
 using Raldatro.Framework.Data;
 using Raldatro.Framework.Infrastructure.Extend;
 using Raldatro.Framework.Log;
@@ -96,7 +97,7 @@ namespace Raldatro.GpsBasicsBll.Command
             if (new CommandFactory().IsAuthPassWord(commandType))
             {
                 IRepositoryFactory repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-                if (LoginType == LoginTypeEnum.Children)
+                if (LoginType == LoginTypeEnum.ENTERPRISE)
                 {
                     var userRepo = repositoryFactory.CreateGpsUserSort();
                     var user = userRepo.Load(login_id);
@@ -217,9 +218,9 @@ namespace Raldatro.GpsBasicsBll.Command
 
         #region 记录指令数据
 
-        private Raldatro.EquipmentCommand.ParamData CreateParamData(string macid, CommandTypeEnum commandType, string param)
+        private Raldatro.EquipmentCommand.Data.ParamData CreateParamData(string macid, CommandTypeEnum commandType, string param)
         {
-            return new Raldatro.EquipmentCommand.ParamData
+            return new Raldatro.EquipmentCommand.Data.ParamData
             {
                 Macid = macid,
                 CommandType = commandType,
@@ -309,7 +310,7 @@ namespace Raldatro.GpsBasicsBll.Command
         /// </summary>
         /// <param name="paramDatas"></param>
         /// <returns></returns>
-        private Dictionary<string, GpsUser> RecordCommand(Dictionary<string, Raldatro.EquipmentCommand.ParamData> paramDatas)
+        private Dictionary<string, GpsUser> RecordCommand(Dictionary<string, Raldatro.EquipmentCommand.Data.ParamData> paramDatas)
         {
             var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var bllEquipment = new GpsEquipmentBll();
@@ -376,7 +377,7 @@ namespace Raldatro.GpsBasicsBll.Command
                 command.Id = Guid.NewGuid();
                 command.SendTime = SendTime;
                 command.Macid = resultData.Macid;
-                command.IsReceive = resultData.CanReply == ReplyEnum.Yes;
+                command.IsReceive = resultData.CanReply == ReplyEnum.YES;
                 //命令的字符串记录
                 command.Data = resultData.CmdData;
                 //由于终端指令回复乱序，指令时间采用服务器时间
@@ -612,7 +613,7 @@ namespace Raldatro.GpsBasicsBll.Command
             var retCommandInfo = new Dictionary<string, CommandReturnData>();
 
             var distinctMacids = macids.Distinct();
-            var paramDataDict = new Dictionary<string, Raldatro.EquipmentCommand.ParamData>();
+            var paramDataDict = new Dictionary<string, Raldatro.EquipmentCommand.Data.ParamData>();
             foreach (var macid in distinctMacids)
             {
                 paramDataDict[macid] = CreateParamData(macid, commandType, param);
@@ -977,7 +978,7 @@ namespace Raldatro.GpsBasicsBll.Command
 
 
             var distinctMacids = macids.Distinct();
-            var paramDatas = new Dictionary<string, Raldatro.EquipmentCommand.ParamData>();
+            var paramDatas = new Dictionary<string, Raldatro.EquipmentCommand.Data.ParamData>();
             foreach (var macid in distinctMacids)
             {
                 paramDatas[macid] = CreateParamData(macid, commandType, param);

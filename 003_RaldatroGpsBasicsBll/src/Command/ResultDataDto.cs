@@ -12,7 +12,7 @@ namespace Raldatro.GpsBasicsBll.Command
         /// </summary>
         public ResultDataDto()
         {
-            this.CanReply = ReplyEnum.NoReply;
+            this.CanReply = ReplyEnum.NO;
             // ExtData is never null after construction unless a caller assigns null.
             this.ExtData = new Dictionary<string, string>();
         }

@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel.DraveNex;
-using Raldatro.GpsModel.UserSort;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Infrastructure;

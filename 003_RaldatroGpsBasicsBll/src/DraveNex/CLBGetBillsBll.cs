@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.CoinSyatems;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
-using Raldatro.FastTransaction.DataDefinition;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;

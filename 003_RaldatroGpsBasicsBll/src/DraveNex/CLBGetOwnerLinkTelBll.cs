@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.UserSort;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;

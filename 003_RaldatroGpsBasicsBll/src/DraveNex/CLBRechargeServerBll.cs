@@ -1,6 +1,6 @@
 using Raldatro.GpsBasicsBll.CoinSyatems;
+using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
-using Raldatro.GpsModel.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Raldatro.GpsModel.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using System.Linq;
 using Raldatro.Framework.Log;

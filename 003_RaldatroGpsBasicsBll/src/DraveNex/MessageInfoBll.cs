@@ -3,7 +3,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
-using Raldatro.LocationService.Repositories.Redis;
 using System;
 using System.Collections.Generic;
 using System.Linq;

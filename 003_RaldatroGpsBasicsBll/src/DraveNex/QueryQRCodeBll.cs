@@ -4,6 +4,7 @@ using Raldatro.GpsBasicsBll.Events.Datas.QRCodes;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
 using Raldatro.LocationService.Dtos;
+using ErrEnumDto = Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
 using Raldatro.LocationService.Infrastructure;
 using System;

@@ -1,6 +1,5 @@
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsBasicsBll.UserSort;
-using Raldatro.GpsBasicsBll.VehicleBiz;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.DraveNex;
 using Raldatro.LocationService.Infrastructure;

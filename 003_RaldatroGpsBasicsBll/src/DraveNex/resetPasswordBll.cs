@@ -1,6 +1,7 @@
 using Raldatro.Framework.Log;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos;
+using ErrEnumDto = Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsModel.States;
-using Raldatro.LocationService.Dtos.AccessEquipment;
 
 namespace Raldatro.GpsBasicsBll.Drivering
 {

@@ -12,8 +12,6 @@ using Raldatro.GpsBasicsBll.VerifyMessage;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.GpsBasicsBll.Registers;
-using Raldatro.GpsModel.Aggregates.UserSortAgg;
-using Raldatro.Framework.Extensions;
 using Raldatro.Framework.Http;
 using Raldatro.Framework.Http.Web;
 using Raldatro.Framework.Util;

@@ -3,7 +3,6 @@ using Raldatro.Framework.Data;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Aggregates.EquipmentAgg;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.DriveringDtos;
 using Raldatro.LocationService.Infrastructure;

@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Aggregates.UserSortAgg;
 using Raldatro.LocationService.Dtos.DriveringDtos;
 using Raldatro.LocationService.Infrastructure;
 using System;

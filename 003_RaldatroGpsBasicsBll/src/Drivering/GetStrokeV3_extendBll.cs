@@ -1,7 +1,4 @@
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Category;
-using Raldatro.GpsModel.Driver;
-using Raldatro.GpsModel.InputOutput;
 using Raldatro.GpsModel.Trip;
 using Raldatro.LocationService.Dtos.DriveringDtos;
 using Raldatro.LocationService.Infrastructure;

@@ -613,7 +613,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
             try
             {
                 #region 数据插入
-                VerifyMessage message = new VerifyMessage();
+                GpsModel.VerifyMessage.VerifyMessage message = new GpsModel.VerifyMessage.VerifyMessage();
                 string IsSuccess = IsVerifyMessageType(telNumber, verifyCode);
 
                 if (IsSuccess == "true")

@@ -1,5 +1,6 @@
 using Raldatro.GpsModel.VerifyMessage;
 using Raldatro.LocationService.Dtos;
+using ErrEnumDto = Raldatro.LocationService.Dtos.ErrEnumDto;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,7 @@
 using Raldatro.GpsBasicsBll.OtherConfig;
 using Raldatro.GpsModel.VerifyMessage;
 using Raldatro.LocationService.Dtos;
+using ErrEnumDto = Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Infrastructure;
 
 namespace Raldatro.GpsBasicsBll.Drivering

@@ -1,5 +1,6 @@
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos;
+using ErrEnumDto = Raldatro.LocationService.Dtos.ErrEnumDto;
 using System;
 using System.Linq;
 using Raldatro.GpsModel.VerifyMessage;

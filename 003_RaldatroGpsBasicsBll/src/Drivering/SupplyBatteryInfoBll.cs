@@ -2,19 +2,14 @@ using Raldatro.GpsBasicsBll.Command;
 using Raldatro.GpsBasicsBll.GpsTracks;
 using Raldatro.GpsBasicsBll.OtherConfig;
 using Raldatro.GpsBasicsBll.Status;
-using Raldatro.GpsBasicsBll.Tags;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.GpsDescribe.Tags;
 using Raldatro.GpsModel.States;
 using Raldatro.GpsModel.Tracks;
 using Raldatro.LocationService.Dtos;
-using Raldatro.LocationService.Dtos.Data;
 using Raldatro.LocationService.Dtos.DriveringDtos;
 using Raldatro.EquipmentCommand;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Infrastructure.Data;
-using Raldatro.LocationService.Repositories.States;
-using Raldatro.LocationService.Repositories.Tags;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -322,7 +317,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
                 }
                 // Values above 19999999999 are taken as milliseconds; smaller ones as seconds,
                 // times 1000. E.g. 1600000000 becomes 1600000000000.
-                results.Add(new JY_HistoryInfoDto { lat = lat, dir = row.Dir, lon = lon, speed = row.Speed,time=(row.GpsTime>19999999999?row.GpsTime:row.GpsTime*1000) });
+                results.Add(new JY_HistoryInfoDto { lat = lat, dir = (int)row.Dir, lon = lon, speed = row.Speed,time=(row.GpsTime>19999999999?row.GpsTime:row.GpsTime*1000) });
             }
             #endregion
             return results;

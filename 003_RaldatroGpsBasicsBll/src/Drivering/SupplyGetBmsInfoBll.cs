@@ -2,7 +2,6 @@ using Raldatro.GpsBasicsBll.Command;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.DriveringDtos;
-using Raldatro.LocationService.EquipmentCommand;
 using Raldatro.LocationService.Infrastructure;
 
 namespace Raldatro.GpsBasicsBll.Drivering

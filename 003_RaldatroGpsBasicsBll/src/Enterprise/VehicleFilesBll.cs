@@ -5,8 +5,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.Enterprise;
 using Raldatro.LocationService.Dtos.Enterprise;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Repositories.EntityFramework;
-using Raldatro.LocationService.Repositories.EntityFramework.EntityFramework;
 using System;
 using System.Collections.Generic;
 using System.Linq;

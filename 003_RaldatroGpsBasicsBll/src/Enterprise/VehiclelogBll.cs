@@ -3,8 +3,6 @@ using Raldatro.Framework.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.LocationService.Dtos.Enterprise;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Repositories.EntityFramework;
-using Raldatro.LocationService.Repositories.EntityFramework.EntityFramework;
 using Raldatro.GpsModel.Enterprise;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ namespace Raldatro.GpsBasicsBll.Events
     using Raldatro.GpsBasicsBll.RedisPipelineServices;
     using Raldatro.Framework.Log;
     using Raldatro.Framework.ToolKit.Event;
-    using Raldatro.GpsBasicsBll.RedisPipelineServices.InteractionGpsService;
     using Raldatro.LocationService.Infrastructure;
 
     /// <summary>

@@ -6,7 +6,6 @@ using Raldatro.Framework.ToolKit.GpsRepair;
 using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
-using Signed.MongoDB.Driver.Events;
 using System;
 using System.Linq;
 using RaldatroKit.Lib.StrLib;
@@ -32,7 +31,7 @@ namespace Raldatro.GpsBasicsBll.Franchisee
                 // Input coordinates are converted with MarsToLatLong for the given map type before
                 // both the search and the stored point, so stored points are all in the converted
                 // system.
-                Raldatro.Framework.ToolKit.GpsRepair.PointD pointBD = Raldatro.Framework.ToolKit.GpsRepair.Revision.MarsToLatLong(lon, lat, mapType, language);
+                Raldatro.Framework.ToolKit.GpsRepair.PointD pointBD = Revision.MarsToLatLong(lon, lat, mapType, language);
                 // DistanceMultiplier 6378137 (earth radius in metres) turns spherical radian
                 // distances into metres. MaxDistance is 0 here, so the meaning of "near" depends
                 // on how the driver treats a zero limit.

@@ -9,7 +9,6 @@ using Raldatro.LocationService.Dtos.FranchiseeDtos;
 using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
-using Signed.MongoDB.Driver.Events;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +41,7 @@ namespace Raldatro.GpsBasicsBll.Franchisee
                     franciseeTypeList.Add(int.Parse(franciseeTypes[i]));
                 }
                 var query = new QueryBuilder<Raldatro.GpsModel.Franchisee.Franchisee>().Where(c => franciseeTypeList.Contains((int)c.FranchiseeType));
-                Raldatro.Framework.ToolKit.GpsRepair.PointD pointBD = Raldatro.Framework.ToolKit.GpsRepair.Revision.MarsToLatLong(lon, lat, mapType, language);
+                Raldatro.Framework.ToolKit.GpsRepair.PointD pointBD = Revision.MarsToLatLong(lon, lat, mapType, language);
                 // range is in metres; dividing by 6378137 converts it to radians for the spherical
                 // search. For example 5000 m gives about 0.000784 rad.
                 var args = new GeoNearArgs() { Near = new XYPoint(pointBD.Longitude, pointBD.Latitude), Limit = 100, MaxDistance = (range) / 6378137, Spherical = true, DistanceMultiplier = 6378137, Query = query };
@@ -59,7 +58,7 @@ namespace Raldatro.GpsBasicsBll.Franchisee
 
                         // Stored points are [longitude, latitude] in the converted system and are
                         // turned back into the map type the caller asked for.
-                        Raldatro.Framework.ToolKit.GpsRepair.PointD pointD = Raldatro.Framework.ToolKit.GpsRepair.Revision.LatLongToMars(item.Document.Point.coordinates[0], item.Document.Point.coordinates[1], mapType, language);
+                        Raldatro.Framework.ToolKit.GpsRepair.PointD pointD = Revision.LatLongToMars(item.Document.Point.coordinates[0], item.Document.Point.coordinates[1], mapType, language);
                         dto.Lon = pointD.Longitude;
                         dto.Lat = pointD.Latitude;
                         dto.LinkNumber = item.Document.LinkNumber;

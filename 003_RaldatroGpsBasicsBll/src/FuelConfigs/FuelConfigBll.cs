@@ -1,6 +1,5 @@
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.GpsXml;
 using Raldatro.GpsModel.States;
 using Raldatro.Framework.ToolKit;
 using Raldatro.Framework.ToolKit.GpsRepair;
@@ -10,7 +9,6 @@ using Raldatro.LocationService.Dtos.FuelConfig;
 using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
-using Signed.MongoDB.Driver.Events;
 using RaldatroKit.Lib.StrLib;
 using System;
 using System.Collections.Generic;

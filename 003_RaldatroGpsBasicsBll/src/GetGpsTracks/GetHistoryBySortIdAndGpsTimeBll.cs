@@ -1,7 +1,6 @@
 using Raldatro.Framework.Log;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Enum;
 using Raldatro.GpsModel.Reports;
 using Raldatro.LocationService.Dtos.GetTracksDtos;
 using Raldatro.LocationService.Infrastructure;

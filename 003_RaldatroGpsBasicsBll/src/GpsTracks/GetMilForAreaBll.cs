@@ -171,11 +171,11 @@ namespace Raldatro.GpsBasicsBll.GpsTracks
                                 Lat = row.Lat,//纬度
                                 Lng = row.Lon//经度
                             };
-                            // Unless playLBS is set, LBS and Track_A fixes are excluded from the
+                            // Unless playLBS is set, LBS and MileageAlarm points are excluded from the
                             // distance.
-                            if (!playLBS && row.SType == GpsModel.SignalTypeEnum.Track_LBS)//如果type是lbs定位点
+                            if (!playLBS && row.SType == GpsModel.SignalTypeEnum.LBS)//如果type是lbs定位点
                                 continue;//略过
-                            if (!playLBS && row.SType == GpsModel.SignalTypeEnum.Track_A)
+                            if (!playLBS && row.SType == GpsModel.SignalTypeEnum.MileageAlarm)
                                 continue;//略过
                             if (!row.GpsTime.IsLegalTime(beginLong, endLong))
                                 continue;
@@ -229,9 +229,9 @@ namespace Raldatro.GpsBasicsBll.GpsTracks
                         Lat = cacheRow.Lat,//纬度
                         Lng = cacheRow.Lon//经度
                     };
-                    if (!playLBS && cacheRow.SType == GpsModel.SignalTypeEnum.Track_LBS)//如果type是lbs定位点
+                    if (!playLBS && cacheRow.SType == GpsModel.SignalTypeEnum.LBS)//如果type是lbs定位点
                         continue;//略过
-                    if (!playLBS && cacheRow.SType == GpsModel.SignalTypeEnum.Track_A)
+                    if (!playLBS && cacheRow.SType == GpsModel.SignalTypeEnum.MileageAlarm)
                         continue;//略过
                     if (!cacheRow.GpsTime.IsLegalTime(beginLong, endLong))
                         continue;

@@ -497,7 +497,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
         {
             CommandBll commandBll = new CommandBll();
             Baby baby = Get(id);
-            commandBll.SendCmd(Raldatro.EquipmentCommand.CommandTypeEnum.上报定位, baby.Macid);
+            commandBll.SendCmd(Raldatro.EquipmentCommand.CommandTypeEnum.CALLTHEROLL, baby.Macid);
         }
 
         /// <summary>

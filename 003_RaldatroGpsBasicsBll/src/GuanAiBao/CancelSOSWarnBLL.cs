@@ -7,13 +7,10 @@ using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Raldatro.GpsBasicsBll.Location;
 using Raldatro.LocationService.Dtos.OutputDtos;
-using Raldatro.GpsModel.Location;
 
 
 using System.Net.Http;
-using Raldatro.LocationService.Dtos.WebApi;
 using Newtonsoft.Json;
 
 namespace Raldatro.GpsBasicsBll.GuanAiBao

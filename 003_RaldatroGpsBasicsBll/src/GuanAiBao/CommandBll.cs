@@ -6,7 +6,6 @@ using Raldatro.GpsBasicsBll.Command;
 using Raldatro.GpsBasicsBll.UserInfo;
 
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Location;
 
 namespace Raldatro.GpsBasicsBll.GuanAiBao
 {

@@ -17,13 +17,8 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsBasicsBll.Account;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.Authe;
-using Raldatro.GpsBasicsBll.Optimization.Photo;
-using Raldatro.GpsBasicsBll.Optimization.Voice;
 
 using Raldatro.LocationService.Dtos.report;
-using Raldatro.LocationService.Dtos.Photo;
-using Raldatro.LocationService.Dtos.Voice;
-using Raldatro.LocationService.Dtos.Setting;
 
 namespace Raldatro.GpsBasicsBll.GuanAiBao
 {

@@ -86,13 +86,13 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             // every family number on the device.
             if (pcfg.FamilyNumberList.Count == 0)
             {
-                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.SetAllFamilyNumber, "");
+                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.FAMILYNUMBERS, "");
             }
             else
             {
                 // Only Tel is sent, in list order, so names never reach the device.
                 var paramlist = pcfg.FamilyNumberList.Select(row => row.Tel).ToArray();
-                return bll.SendCmd(CommandTypeEnum.SetAllFamilyNumber, pcfg.Macid, paramlist);
+                return bll.SendCmd(CommandTypeEnum.FAMILYNUMBERS, pcfg.Macid, paramlist);
             }
         }
     }

@@ -1,11 +1,9 @@
 using Raldatro.Framework.ToolKit.GpsRepair;
 using Raldatro.GpsBasicsBll.Optimization.Alarm;
-using Raldatro.GpsBasicsBll.Optimization.Photo;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Warn;
 using Raldatro.LocationService.Dtos.AlarmDtos;
-using Raldatro.LocationService.Dtos.Photo;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;
 using System;

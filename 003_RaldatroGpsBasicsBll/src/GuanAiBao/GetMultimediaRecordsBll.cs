@@ -15,11 +15,7 @@ using Raldatro.LocationService.Infrastructure;
 
 using Raldatro.GpsBasicsBll.Account;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsBasicsBll.Optimization.Voice;
-using Raldatro.GpsBasicsBll.Optimization.Photo;
 
-using Raldatro.LocationService.Dtos.Voice;
-using Raldatro.LocationService.Dtos.Setting;
 using Raldatro.LocationService.Dtos.OutputDtos;
 using Raldatro.XMLSystem;
 

@@ -91,7 +91,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             // device.
             if (pcfg.QuietTime.Count == 0)
             {
-                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.SetAllQuietTime, "");
+                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.SILENCETIME, "");
             }
             else
             {
@@ -102,7 +102,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
                     // WeekRepeat are not sent.
                     quietTimeList.Add(string.Format("{0}-{1}", EquipmentQuietTime.QuietTimeFormat(t.BeginTime), EquipmentQuietTime.QuietTimeFormat(t.EndTime)));
                 }
-                return bll.SendCmd(CommandTypeEnum.SetAllQuietTime, pcfg.Macid, quietTimeList.ToArray());
+                return bll.SendCmd(CommandTypeEnum.SILENCETIME, pcfg.Macid, quietTimeList.ToArray());
             }
         }
     }

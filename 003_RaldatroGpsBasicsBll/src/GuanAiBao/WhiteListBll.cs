@@ -84,13 +84,13 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             if (pcfg.WhiteList.Count == 0)
             {
                 //发送清空上行白名单命令
-                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.SetAllWhiteList, "");
+                return new CommandSend().SendData(pcfg.Macid, DateTime.UtcNow, CommandTypeEnum.WHITELIST, "");
             }
             else
             {
                 // Only Tel numbers are sent, in stored order; names stay on the server.
                 var paramlist = pcfg.WhiteList.Select(row => row.Tel).ToArray();
-                return bll.SendCmd(CommandTypeEnum.SetAllWhiteList, pcfg.Macid, paramlist);
+                return bll.SendCmd(CommandTypeEnum.WHITELIST, pcfg.Macid, paramlist);
             }
         }
     }

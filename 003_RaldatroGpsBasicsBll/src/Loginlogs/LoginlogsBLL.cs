@@ -2,11 +2,8 @@ using Raldatro.Framework.Data;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.User;
-using Raldatro.LocationService.Domain;
 using Raldatro.LocationService.Dtos.LoginLogs;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Repositories.EntityFramework.Position;
-using Raldatro.LocationService.Repositories.EntityFramework.User;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,7 +41,7 @@ namespace Raldatro.GpsBasicsBll.Loginlogs
             }
             page = page - 1;
             var data = _logsbll.Skip(pagesize * page).Take(pagesize).ToList();
-            if (loginType == LoginTypeEnum.CUST.ToString())
+            if (loginType == LoginTypeEnum.USER.ToString())
             {
                 username= _userService.CreateGpsUser().Load(userid).macid;
             }

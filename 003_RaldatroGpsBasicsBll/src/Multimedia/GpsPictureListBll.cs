@@ -7,7 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using RaldatroKit.Lib.StrLib;
 using System.Drawing.Imaging;
-using Raldatro.GpsModel.GpsEquipmentData;
 
 namespace Raldatro.GpsBasicsBll.Multimedia
 {

@@ -208,7 +208,7 @@ namespace Raldatro.GpsBasicsBll.Optimization
             var newsList = repo.Query().Where(row => ids.Contains(row.Id)).ToList();
             #region 删除图片文件
 
-            PictureServer pServer = new PictureServer();
+            Utils.FileServerBll pServer = new Utils.FileServerBll();
 
             #endregion
             foreach (var news in newsList)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.CacheAccess;
 using Signed.ServiceStack.Redis;
 
 namespace Raldatro.GpsBasicsBll.Optimization

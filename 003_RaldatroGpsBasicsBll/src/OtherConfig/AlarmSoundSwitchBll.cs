@@ -13,7 +13,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
         public ApiErrDto Set(Guid loginId, int state, LoginTypeEnum loginType)
         {
             IRepositoryFactory service = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            if (loginType == LoginTypeEnum.车辆用户)
+            if (loginType == LoginTypeEnum.USER)
             {
                 GpsUserBll bll = new GpsUserBll();
                 GpsUser user = bll.LoadById(loginId);
@@ -42,7 +42,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
         public int GetState(Guid loginId, LoginTypeEnum loginType)
         {
             int num = 0;
-            if (loginType == LoginTypeEnum.车辆用户)
+            if (loginType == LoginTypeEnum.USER)
             {
                 GpsUserBll bll = new GpsUserBll();
                 GpsUser user = bll.LoadById(loginId);

@@ -22,7 +22,7 @@ namespace Raldatro.GpsBasicsBll.Report
         {
             // Any login type other than ordinary user is looked up by the device macid of the user
             // record.
-            if (loginType == LoginTypeEnum.普通用户)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 GpsUserSortConfigBll gpsUserSortConfigBll = new UserSort.GpsUserSortConfigBll();
                 GpsUserSortConfig gpsUserSortConfig = gpsUserSortConfigBll.LoadOrDefault(userId);
@@ -48,7 +48,7 @@ namespace Raldatro.GpsBasicsBll.Report
             var repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             // Only ordinary and own-type users are written; any other login type changes nothing
             // and the commit below then reports whether anything else was pending.
-            if (loginType == LoginTypeEnum.普通用户)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 GpsUserSortConfigBll gpsUserSortConfigBll = new UserSort.GpsUserSortConfigBll();
                 GpsUserSortConfig gpsUserSortConfig = gpsUserSortConfigBll.LoadOrAdd(userId);
@@ -56,7 +56,7 @@ namespace Raldatro.GpsBasicsBll.Report
                 gpsUserSortConfig.ShowAlarm = alarmTypes;
                 tempRepository.Update(gpsUserSortConfig);
             }
-            else if (loginType == LoginTypeEnum.自有用户)
+            else if (loginType == LoginTypeEnum.USER)
             {
                 GpsUserBll gpsUserBll = new UserInfo.GpsUserBll();
                 var gpsUser = gpsUserBll.LoadById(userId);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.GpsModel.UserInfos;
 using Raldatro.LocationService.Dtos.CarHardWare;
 using Raldatro.GpsBasicsBll.CarHardWare;
 using static Raldatro.XMLSystem.XMLAPI;

@@ -212,7 +212,7 @@ namespace Raldatro.GpsBasicsBll.Report
             return result;
         }
 
-        private GpsDeviceType GetModelSet(string macname)
+        private GpsModel.GpsDeviceType GetModelSet(string macname)
         {
             IRepositoryFactory repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var gpsDeviceTypeBll = repositoryFactory.CreateGpsDeviceType();
@@ -224,7 +224,7 @@ namespace Raldatro.GpsBasicsBll.Report
         /// Builds a "label:value;" string per point; each field appears only when the device type
         /// supports it and the status slot is not empty.
         /// </summary>
-        private string GetStateData(Route data,GpsDeviceType dat,string lg)
+        private string GetStateData(Route data,GpsModel.GpsDeviceType dat,string lg)
         {
             StringBuilder result = new StringBuilder();
             result.Append(string.Format("{0}:{1};", GetLanguage(lg, "dir"), data.Dir)); //方向

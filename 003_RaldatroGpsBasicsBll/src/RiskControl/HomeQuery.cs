@@ -1,4 +1,3 @@
-using Raldatro.Framework.Api;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsBasicsBll.Optimization.EquipmentList;
 using Raldatro.GpsBasicsBll.Status;

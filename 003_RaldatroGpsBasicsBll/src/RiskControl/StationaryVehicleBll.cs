@@ -75,7 +75,7 @@ namespace Raldatro.GpsBasicsBll.RiskControl
                     var point = Revision.LatLongToMars(item.Wlon??0, item.Wlat??0, mapType, language);
                     return new Point { Lat = point.Latitude, Lon = point.Longitude };
 
-                case SignalTypeEnum.AGps:
+                case SignalTypeEnum.LBS:
                     var point2 = Revision.LatLongToMars(item.Llon ?? 0, item.Llat ?? 0, mapType, language);
                     return new Point { Lat = point2.Latitude, Lon = point2.Longitude };
                 default:

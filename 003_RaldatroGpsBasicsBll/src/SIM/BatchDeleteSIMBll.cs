@@ -9,7 +9,6 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Log;
 
 using System.Linq.Expressions;
-using Raldatro.Framework.Infrastructure.Data;
 using Raldatro.Framework.ToolKit.Event;
 using Raldatro.GpsBasicsBll.Events.Datas.Sims;
 

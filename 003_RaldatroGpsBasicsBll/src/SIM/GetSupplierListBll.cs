@@ -1,6 +1,5 @@
 using Raldatro.Framework.Data;
 using Raldatro.Framework.Log;
-using Raldatro.Framework.Spec;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Dtos.SIMDtos;
 using Raldatro.LocationService.Infrastructure;

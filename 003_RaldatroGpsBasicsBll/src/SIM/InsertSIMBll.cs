@@ -2,6 +2,7 @@ using Raldatro.Framework.Log;
 using Raldatro.GpsBasicsBll.Events.Datas.Sims;
 using Raldatro.GpsModel.SIM;
 using Raldatro.LocationService.Dtos.SIMDtos;
+using SimType = Raldatro.GpsModel.SIM.SimType;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;

@@ -13,7 +13,7 @@ namespace Raldatro.GpsBasicsBll.ShopMalls
         {
             // All public overloads differ only in PayType. Only the Wap overload passes a real
             // openId; the others send an empty one.
-            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.SaoMa, "");
+            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.NATIVE, "");
         }
 
         /// <summary>
@@ -27,12 +27,12 @@ namespace Raldatro.GpsBasicsBll.ShopMalls
         /// <returns></returns>
         public RechargeModel Recharge(Guid wareId, int count, Guid accountId, string userHost, string payAppId)
         {
-            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.Apps, "");
+            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.APP, "");
         }
 
         public RechargeModel Recharge(Guid wareId, int count, Guid accountId, string userHost, string payAppId, string openId)
         {
-            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.Wap, openId);
+            return Recharge(wareId, count, accountId, userHost, payAppId, PayType.JSAPI, openId);
         }
 
         private RechargeModel Recharge(Guid wareId, int count, Guid accountId, string userHost, string payAppId, PayType payType, string openId)

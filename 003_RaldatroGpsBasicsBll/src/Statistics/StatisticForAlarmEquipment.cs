@@ -1,6 +1,5 @@
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories.Extended;
-using Raldatro.LocationService.Repositories.Extended;
 using Signed.ServiceStack.Redis;
 using System.Collections.Generic;
 

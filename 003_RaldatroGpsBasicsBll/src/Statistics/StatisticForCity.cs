@@ -1,7 +1,6 @@
 using Raldatro.LocationService.Dtos.Statistics;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories.Extended;
-using Raldatro.LocationService.Repositories.Extended;
 using Signed.ServiceStack.Redis;
 using System;
 using System.Collections.Generic;

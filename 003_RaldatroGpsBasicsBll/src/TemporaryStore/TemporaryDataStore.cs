@@ -1,6 +1,5 @@
 using Raldatro.Framework.Repositories.Extended;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.CacheAccess;
 using Signed.ServiceStack.Redis;
 using Signed.ServiceStack.Redis.Pipeline;
 using System;

@@ -7,7 +7,6 @@ using Raldatro.LocationService.Dtos.User4Sinfo;
 using Raldatro.LocationService.Repositories;
 using DBAccess.Context;
 using DBAccess.Entity;
-using DBAccess.Filter;
 
 namespace Raldatro.GpsBasicsBll.User4Sinfo
 {

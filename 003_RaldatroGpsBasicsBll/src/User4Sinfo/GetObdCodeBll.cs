@@ -6,7 +6,6 @@ using Raldatro.LocationService.Dtos.GpsUser4SDtos;
 using Raldatro.LocationService.Repositories;
 using DBAccess.Context;
 using DBAccess.Entity;
-using DBAccess.Filter;
 
 namespace Raldatro.GpsBasicsBll.User4Sinfo
 {

@@ -6,7 +6,6 @@ using Raldatro.LocationService.Dtos.User4Sinfo;
 using Raldatro.LocationService.Repositories;
 using DBAccess.Entity;
 using DBAccess.Context;
-using DBAccess.Filter;
 
 namespace Raldatro.GpsBasicsBll.User4Sinfo
 {

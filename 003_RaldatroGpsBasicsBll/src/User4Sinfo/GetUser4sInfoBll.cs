@@ -5,7 +5,6 @@ using Raldatro.LocationService.Dtos.User4Sinfo;
 using Raldatro.LocationService.Infrastructure;
 using DBAccess.Entity;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.Enum;
 
 namespace Raldatro.GpsBasicsBll.User4Sinfo
 {

@@ -42,7 +42,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             var userBll = new GpsUserBll();
             GpsUserSort gpsUserSort = new GpsUserSort();
             GpsUserSortConfig gpsUserSortConfig = new GpsUserSortConfig();
-            if (loginType == LoginTypeEnum.User)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 gpsUserSortConfig = new GpsUserSortConfigBll().LoadOrAdd(id);
                 gpsUserSort = rep.Load(id);

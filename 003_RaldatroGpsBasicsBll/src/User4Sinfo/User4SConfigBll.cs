@@ -11,7 +11,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.Optimization.ServiceProviders;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Dtos.YunZhiXingDtos;
-using Raldatro.GpsModel.Collections;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsBasicsBll.OtherConfig;
 

@@ -6,7 +6,6 @@ using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Collections;
 using Raldatro.GpsModel.User4s;
 using Raldatro.LocationService.Dtos.BetteryVConfig;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
@@ -114,6 +113,26 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             policy.IsAudit = 1;
 
             return Updata(policy) > 0 ? ApiErrDto.Success : ApiErrDto.Error;
+        }
+
+        /// <summary>
+        /// 客户发起补充保险申请：保险记录回到未审核(0)，进入 PolicyTTList 的待录入列表
+        /// </summary>
+        public ApiErrDto PolicyInitiate(string macid, Guid loginId, ref string errMsg)
+        {
+            var policy = GetVehiclePolicy(macid);
+            if (policy == null)
+            {
+                errMsg = "保险信息不存在";
+                return ApiErrDto.Error;
+            }
+            if (policy.UserId == Guid.Empty)
+                policy.UserId = loginId;
+            policy.IsAudit = 0;
+            if (Updata(policy) > 0)
+                return ApiErrDto.Success;
+            errMsg = "保存失败";
+            return ApiErrDto.Error;
         }
 
         public ApiErrDto PolicyChoice(string macid, int policyType, string policyPrice)

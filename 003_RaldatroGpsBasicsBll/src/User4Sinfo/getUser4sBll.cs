@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBAccess.Entity;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.Enum;
 
 namespace Raldatro.GpsBasicsBll.User4Sinfo
 {

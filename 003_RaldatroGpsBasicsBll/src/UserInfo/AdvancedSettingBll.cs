@@ -4,7 +4,6 @@ using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsModel.States;
-using Raldatro.Framework.Cache;
 using Raldatro.GpsModel;
 using System;
 

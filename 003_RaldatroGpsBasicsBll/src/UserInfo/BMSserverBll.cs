@@ -10,7 +10,6 @@ using Raldatro.Framework.Repositories;
 using System.Drawing.Drawing2D;
 using System.Web;
 using Raldatro.Framework.FileStore;
-using Raldatro.LocationService.Command;
 using Raldatro.Framework.Log;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.CardManager.RemoteService;

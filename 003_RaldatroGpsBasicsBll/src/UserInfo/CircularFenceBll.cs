@@ -3,6 +3,7 @@ using Raldatro.Framework.ToolKit.GpsRepair;
 using Raldatro.GpsBasicsBll.Events.Datas.TwoCharge;
 using Raldatro.GpsModel.Enclosure;
 using Raldatro.LocationService.Dtos.UserInfo;
+using DefenceStatusEnum = Raldatro.GpsModel.Enclosure.DefenceStatusEnum;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Raldatro.GpsBasicsBll.Up;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DBAccess.Entity;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Dtos;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;

@@ -4,11 +4,8 @@ namespace Raldatro.GpsBasicsBll.UserInfo
     using Raldatro.GpsBasicsBll.Status;
     using Raldatro.GpsModel;
     using Raldatro.GpsModel.States;
-    using Raldatro.LocationService.Cache;
-    using Raldatro.LocationService.Dtos.Alarm;
     using Raldatro.LocationService.Dtos.UserInfo;
     using System;
-    using Raldatro.GpsModel.Extend;
 
     using System.Collections.Generic;
 

@@ -54,7 +54,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                     newenc.fenceType = enc.DeType;
                     newenc.param = string.Join(",", str);
                     newenc.deType = enc.DeType;//围栏颜色
-                    newenc.defenceStatus = enc.DefenceStatus; //报警策略
+                    newenc.defenceStatus = (Raldatro.LocationService.Dtos.UserInfo.FenceTypeEnum)enc.DefenceStatus; //报警策略
                     // NorthEast and SouthWest are written as "lat,lon", the reverse of the pair
                     // order in param.
                     newenc.NorthEast = neLatLon.Latitude + "," + neLatLon.Longitude;//渲染视野的东北方向点

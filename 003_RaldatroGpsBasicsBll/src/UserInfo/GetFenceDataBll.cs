@@ -60,7 +60,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                     newenc.fenceType = enc.DeType;
                     newenc.param = string.Join(",", str);
                     newenc.deType = enc.DeType;//围栏颜色
-                    newenc.defenceStatus = enc.DefenceStatus; //报警策略
+                    newenc.defenceStatus = (Raldatro.LocationService.Dtos.UserInfo.FenceTypeEnum)enc.DefenceStatus; //报警策略
                     newenc.NorthEast = neLatLon.Latitude + "," + neLatLon.Longitude;//渲染视野的东北方向点
                     newenc.SouthWest = swLatLon.Latitude + "," + swLatLon.Longitude; //渲染视野的西南方向点
                     result.Add(newenc);

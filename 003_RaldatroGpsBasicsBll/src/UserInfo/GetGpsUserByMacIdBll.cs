@@ -67,7 +67,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             //pda有贷款信息
             if (XMLAPI.confings("MachineFile") == "Open" && gpsUserData.VINNumber != "")
             {
-                var machinefile = new MachineServerBll().GetMachineInfoByVINNumber(gpsUserData.VINNumber);
+                var machinefile = new User4Sinfo.MachineServerBll().GetMachineInfoByVINNumber(gpsUserData.VINNumber);
                 if (machinefile != null)
                 {
                     var loaninfo = machinefile.LoanInfo == null ? new GpsModel.User4s.LoanInfo() : machinefile.LoanInfo;

@@ -6,7 +6,6 @@ using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos.GpsUserDto;
 using System;
 using System.Linq;
-using Raldatro.FastTransaction.Framework.ToolKit;
 using Raldatro.Framework.ToolKit.Cache;
 using System.Web;
 

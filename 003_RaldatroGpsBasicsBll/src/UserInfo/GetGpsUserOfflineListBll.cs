@@ -1,10 +1,8 @@
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
-using Raldatro.GpsModel.Repositories;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.XMLSystem;
 using Raldatro;
-using Raldatro.GpsModel.DataAccessFactory;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos.GpsUserDto;
 using Raldatro.Framework.Infrastructure;

@@ -1,10 +1,7 @@
 using Raldatro.GpsModel.User4s;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Dtos.PDADtos;
-using Raldatro.LocationService.Dtos.DTOs.UserInformationDtos;
 using Raldatro.LocationService.Dtos.GpsUserDtos;
-using Raldatro.LocationService.Dtos.MachineServerDtos;
 using Raldatro.XMLSystem;
 
 namespace Raldatro.GpsBasicsBll.UserInfo

@@ -2,7 +2,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsBasicsBll.Status;
-using Raldatro.LocationService.Dtos.DTOs.GpsBasics;
 using Raldatro.LocationService.Dtos.GpsUserDtos;
 using Raldatro.GpsBasicsBll.User4Sinfo;
 using Raldatro.XMLSystem;

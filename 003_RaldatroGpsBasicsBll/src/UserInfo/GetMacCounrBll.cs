@@ -7,7 +7,6 @@ using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
-using Raldatro.GpsModel.Dtos;
 using System;
 
 namespace Raldatro.GpsBasicsBll.UserInfo

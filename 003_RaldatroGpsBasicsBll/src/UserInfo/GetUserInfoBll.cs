@@ -2,7 +2,6 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Repositories.LucenceExtended;
 using System;
 using Raldatro.Framework.Log;
 using Raldatro.GpsBasicsBll.Status;

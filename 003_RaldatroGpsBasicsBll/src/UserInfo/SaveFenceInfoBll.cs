@@ -34,7 +34,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             var rep = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var ru = rep.CreateGpsUser();
             var reb = rep.CreateGpsEquipmentFenceBinding();
-            Framework.ToolKit.GpsRepair.PointD model = Framework.ToolKit.GpsRepair.Revision.MarsToLatLong(lng, lat, mapType, language);
+            Framework.ToolKit.GpsRepair.PointD model = Revision.MarsToLatLong(lng, lat, mapType, language);
             lng = model.Longitude;
             lat = model.Latitude;
             var gpsUser = ru.Load(user_id);

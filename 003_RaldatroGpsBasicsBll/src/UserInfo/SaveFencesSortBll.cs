@@ -47,7 +47,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             {
                 gpsEnc = iRepository.Load(dto.fenceid.Value);
                 gpsEnc.FenceName = dto.fenceName;
-                gpsEnc.DefenceStatus = dto.fenceStatus;
+                gpsEnc.DefenceStatus = (Raldatro.GpsModel.Enclosure.DefenceStatusEnum)dto.fenceStatus;
                 gpsEnc.DeType = dto.fenceType;
                 gpsEnc.PolygonParam = string.Join(",", ParamAryStr);
                 gpsEnc.MaxLat = maxLat;
@@ -61,7 +61,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 gpsEnc = new GpsEnclosure();
                 gpsEnc.UserId = dto.sortid;
                 gpsEnc.FenceName = dto.fenceName;
-                gpsEnc.DefenceStatus = dto.fenceStatus;
+                gpsEnc.DefenceStatus = (Raldatro.GpsModel.Enclosure.DefenceStatusEnum)dto.fenceStatus;
                 gpsEnc.DeType = dto.fenceType;
                 gpsEnc.PolygonParam = string.Join(",", ParamAryStr);
                 gpsEnc.MaxLat = maxLat;

@@ -26,7 +26,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             if (isFilterWeakPwd == "true")
                 return true;
             Regex continuousRegular = new Regex(@"([0-9a-zA-Z])\1{5}");
-            if (loginType == LoginTypeEnum.SortUser)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 var ownsort = new UserSort.GpsUserSortBll().Load(loginId);
                 if (ownsort.password == "123456")
@@ -37,7 +37,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                         return false;
                 }
             }
-            else if (loginType == LoginTypeEnum.MacidUser)
+            else if (loginType == LoginTypeEnum.USER)
             {
                 return true;
             }

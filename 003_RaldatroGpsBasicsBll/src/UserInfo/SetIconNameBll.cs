@@ -1,7 +1,5 @@
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
-using Raldatro.LocationService.Dtos.PDADtos;
-using Raldatro.LocationService.Dtos.DTOs.UserInformationDtos;
 using System.Linq;
 using Raldatro.FastTransaction.DataDefinition;
 using Raldatro.XMLSystem;

@@ -3,7 +3,6 @@ using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsBasicsBll.Optimization.ServiceProviders;
-using Raldatro.LocationService.Dtos.DTOs.GpsBasics;
 using Raldatro.LocationService.Dtos.GpsUserDtos;
 using System;
 using System.Linq;

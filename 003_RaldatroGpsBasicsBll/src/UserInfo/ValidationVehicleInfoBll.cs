@@ -20,6 +20,7 @@ using Raldatro.Framework.Log;
 using Raldatro.Framework.ToolKit.Linq;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel.Enclosure;
+using CityLevel = Raldatro.GpsModel.Enclosure.LevelEnum;
 
 namespace Raldatro.GpsBasicsBll.UserInfo
 {

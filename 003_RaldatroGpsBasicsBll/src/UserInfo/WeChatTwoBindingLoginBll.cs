@@ -33,7 +33,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             {
                 LoginPassword = password,
                 LoginName = username,
-                LoginType = LoginEnum.ENTERPRISE.ToString(),
+                LoginType = LoginTypeEnum.ENTERPRISE.ToString(),
                 language = "cn",
                 timeZone = 8,
                 apply = apply,

@@ -2,9 +2,7 @@ using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.XMLSystem;
 using Raldatro;
-using Raldatro.GpsModel.DataAccessFactory;
 using Raldatro.Framework.Infrastructure;
-using Raldatro.GpsModel.Repositories;
 using System;
 using System.Linq;
 using System.Text;
@@ -185,7 +183,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
         /// 获取机型设置
         /// </summary>
         /// <returns></returns>
-        private GpsDeviceType GetModelSet(string macname)
+        private GpsModel.GpsDeviceType GetModelSet(string macname)
         {
             IRepositoryFactory repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var deviceTypeString = repositoryFactory.CreateGpsDeviceType();
@@ -208,7 +206,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                     // just "LBS".
                     StrExtend.AppendFormat("LBS{0}", (stat.LPrecision > 0 ? string.Format("({0})", GetLanguage(lg, "Precision") + stat.LPrecision.ToString()) : ""));
                     break;
-                case SignalTypeEnum.WIFI://WIFI
+                case SignalTypeEnum.Wifi://WIFI
                     StrExtend.AppendFormat("WIFI{0}", (stat.LPrecision > 0 ? string.Format("({0})", GetLanguage(lg, "Precision") + stat.LPrecision.ToString()) : ""));
                     break;
                 // Any signal type other than LBS and WIFI is shown as GPS with BeiDou.
@@ -248,7 +246,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             return timestr.ToString();
 
         }
-        public string GetExtend(GpsStatus stat, GpsDeviceType dat, string lg)
+        public string GetExtend(GpsStatus stat, GpsModel.GpsDeviceType dat, string lg)
         {
 
             StringBuilder StrExtend = new StringBuilder();

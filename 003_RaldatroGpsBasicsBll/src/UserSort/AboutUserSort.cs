@@ -4,7 +4,6 @@ using Raldatro.Framework.Log;
 using Raldatro.Framework.ToolKit.Event;
 using Raldatro.Framework.Util;
 using Raldatro.GpsBasicsBll.Account;
-using Raldatro.GpsBasicsBll.Events.Datas.UserInfos;
 using Raldatro.GpsBasicsBll.Events.Datas.UserSorts;
 using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.RedisPipelineServices;
@@ -16,7 +15,6 @@ using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Dtos.LoginDtos;
 using Raldatro.LocationService.Dtos.RegistereDtos;
 using Raldatro.LocationService.Dtos.UserSort;
-using Raldatro.LocationService.EquipmentCommand.Command;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;
 using Newtonsoft.Json;
@@ -38,7 +36,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         {
             try
             {
-                AppName = HostingEnvironment.ApplicationHost.GetSiteName();
+                AppName = HostingEnvironment.SiteName;
             }
             catch (Exception ex)
             {
@@ -249,7 +247,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 Role = system_User,
                 id = user.Id,
                 language = param.language,
-                LoginType = LoginTypeEnum.EnterpriseLogin,
+                LoginType = LoginTypeEnum.ENTERPRISE,
                 loginUrl = param.loginUrl,
                 login_ip = param.login_ip,
                 mds = null,
@@ -349,7 +347,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 id = user.Id,
                 Role = system_User,
                 language = param.language,
-                LoginType = LoginTypeEnum.UserLogin,
+                LoginType = LoginTypeEnum.USER,
                 loginUrl = param.loginUrl,
                 login_ip = param.login_ip,
                 mds = null,

@@ -7,8 +7,6 @@ using Raldatro.GpsBasicsBll.Command;
 using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.GpsBasicsBll.UserInfo;
-using Raldatro.GpsModel.Events.Data.Users;
-using Raldatro.GpsModel.Extended;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;

@@ -14,7 +14,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         public List<string> BatchFlowLimitInfo(string[] sim_idAry, string flows)
         {
             var command = new CommandSend();
-            var list = command.SendData(sim_idAry.ToList(), DateTime.UtcNow, EquipmentCommand.CommandTypeEnum.FLOW_CONFIGURATION, flows);
+            var list = command.SendData(sim_idAry.ToList(), DateTime.UtcNow, EquipmentCommand.CommandTypeEnum.FLOWLIMITATION, flows);
             List<string> individuals = new List<string>();
             foreach (var item in list[CmmmandSendResultType.SEND_OK])
             {

@@ -2,16 +2,10 @@ using Raldatro.LocationService.Infrastructure;
 using System;
 using System.Linq.Expressions;
 using Raldatro.Framework.Repositories;
-using Raldatro.GpsModel.GpsEquipmentData;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Logs;
-using Raldatro.GpsModel.GpsSim;
 using Raldatro.GpsModel.Responses;
-using Raldatro.LocationService.Modules;
 using Raldatro.Framework.Log;
-using Raldatro.GpsModel.Messages;
-using Raldatro.GpsModel.LocalFile;
 using Raldatro.LocationService.Dtos.UserSort;
 
 namespace Raldatro.GpsBasicsBll.UserSort

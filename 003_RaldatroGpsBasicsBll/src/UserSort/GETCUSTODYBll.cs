@@ -3,7 +3,6 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserSort;
-using Raldatro.LocationService.Dtos.UserVerification;
 using Raldatro.LocationService.Infrastructure;
 using System;
 

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DBAccess.Entity;
-using DBAccess.DataContext;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Raldatro.FastTransaction.Data;
-using Raldatro.FastTransaction.DataDefinition;
 using Raldatro.GpsBasicsBll.CoinSyatems;
 using Raldatro.LocationService.Dtos.DraveNexDtos;
 using Newtonsoft.Json.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Raldatro.FastTransaction.Data;
 using Raldatro.Framework.Log;
-using Raldatro.GpsBasicsBll.BaseInfo;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.UserInfo;
@@ -13,6 +12,7 @@ using System.IO;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {
+    using GpsDeviceType = Raldatro.GpsModel.GpsDeviceType;
     /// <summary>
     /// 获取设备类型命令
     /// </summary>

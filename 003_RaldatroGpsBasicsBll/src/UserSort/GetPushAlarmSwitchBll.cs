@@ -14,7 +14,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         {
             List<int> filterAlarmTypes = new List<int>();
             IRepositoryFactory factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            if (loginTypeEnum == LoginTypeEnum.Custom) //客户登录
+            if (loginTypeEnum == LoginTypeEnum.ENTERPRISE) //客户登录
             {
                 var gpsUserSortRepo = factory.CreateGpsUserSort();
                 var gpsUserSort = gpsUserSortRepo.Load(loginId);

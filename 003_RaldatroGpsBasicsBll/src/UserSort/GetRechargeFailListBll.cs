@@ -8,7 +8,6 @@ using Raldatro.GpsModel.Payments;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
-using Raldatro.FastTransaction.DataDefinition;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {

@@ -23,7 +23,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 var repo = repositoryFactory.CreateGpsUserSort();
                 var bll = new GpsUserBll();
                 GpsUserSort gpsUserSort = new GpsUserSort();
-                if (loginType == Raldatro.GpsModel.LoginTypeEnum.SubordinateUser)
+                if (loginType == Raldatro.GpsModel.LoginTypeEnum.ENTERPRISE)
                 {
                     Raldatro.GpsModel.GpsUserSort sourceUserSort = repo.Load(loginId);
                     if (sourceUserSort == null)//客户不存在

@@ -30,7 +30,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             var model = new GetUserNotifyAlarmInfoDto();
             // Accounts read their own config record. Any other login type is treated as a device
             // user and uses the server config of that user's device.
-            if (loginType == LoginTypeEnum.UserSort)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 var view = GetUserSortConfigInfo(objectId, type);
                 model.AcceptWarns.AddRange(view.AcceptWarns);

@@ -71,8 +71,8 @@ namespace Raldatro.GpsBasicsBll.UserSort
             //加载 GpsUserSortInfoBLL
             GpsUserSortCountDto countInfo = new GpsUserSortBll().GetUserSortCount(id);
             //判断 QRManage,SimManage权限
-            bool QRManage = Role.OperationAuthority.Contains(OperationAuthorityType.QRManage);
-            bool SimManage = Role.OperationAuthority.Contains(OperationAuthorityType.SimManage);
+            bool QRManage = Role.OperationAuthority.Contains(OperationAuthorityType.QRCodeGet);
+            bool SimManage = Role.OperationAuthority.Contains(OperationAuthorityType.SimGet);
             StringBuilder str = new StringBuilder();
             str.AppendFormat("{0}[", deptname);
             var sb = 0;
@@ -118,8 +118,8 @@ namespace Raldatro.GpsBasicsBll.UserSort
             Dictionary<Guid, string> result = new Dictionary<Guid, string>();
 
             //判断 QRManage,SimManage权限
-            bool QRManage = Role.OperationAuthority.Contains(OperationAuthorityType.QRManage);
-            bool SimManage = Role.OperationAuthority.Contains(OperationAuthorityType.SimManage);
+            bool QRManage = Role.OperationAuthority.Contains(OperationAuthorityType.QRCodeGet);
+            bool SimManage = Role.OperationAuthority.Contains(OperationAuthorityType.SimGet);
             for (int i = 0; i < list.Count; i++)
             {
 

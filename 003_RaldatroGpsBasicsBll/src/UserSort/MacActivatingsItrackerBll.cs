@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Raldatro.GpsModel;
-using Signed.ServiceStack.Text;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.Framework.ToolKit.Event;

@@ -21,7 +21,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         {
             IRepositoryFactory rFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();         //数据库
 
-            if (loginType == LoginTypeEnum.UserSort)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 //更新账户
                 var repo = rFactory.CreateGpsUserSortConfig();

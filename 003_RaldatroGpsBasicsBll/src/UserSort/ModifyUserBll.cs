@@ -9,20 +9,11 @@ using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.GpsDeviceType;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Events.Data.Message;
-using Raldatro.GpsModel.Events.Data.Users;
-using Raldatro.GpsModel.Extended;
-using Raldatro.GpsModel.Message.MessageSendAlarm;
-using Raldatro.GpsModel.Message.MessageSendAlarm.Configuration;
-using Raldatro.GpsModel.Message.MessageSendAlarmLog;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos.UserInfo;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Log;
 using Raldatro.Framework.ToolKit.Event;
-using Raldatro.LocationService.Dtos.Message.MessageSendAlarm;
-using Raldatro.LocationService.Dtos.Message.MessageSendAlarm.Configuration;
-using Raldatro.LocationService.Dtos.Message.MessageSendAlarmLog;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {

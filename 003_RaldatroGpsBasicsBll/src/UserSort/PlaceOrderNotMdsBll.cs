@@ -55,7 +55,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             if (weixinReturnData.result_code == "SUCCESS" && weixinReturnData.return_code == "SUCCESS")//返回状态码
             {
                 paymentsRepository = client.CreatePaymentsInfo();
-                payment = new PaymentsInfo() { Id = outTradeNo, TotalFee = amount, UserId = Guid.Empty, AccounOfId=weiXinTokenInfo.UserId.Value, Body = body, Attach=attach, ProductId = product_id, CommodityType = CommodityTypeEnum.AlarmNotify,  TerminalType = TerminalTypeEnum.WeiXinPC, TradeState = TradeType.Nopay };
+                payment = new PaymentsInfo() { Id = outTradeNo, TotalFee = amount, UserId = Guid.Empty, AccounOfId=weiXinTokenInfo.UserId.Value, Body = body, Attach=attach, ProductId = product_id, CommodityType = CommodityTypeEnum.AlarmNotify,  TerminalType = TerminalTypeEnum.WeiXin, TradeState = TradeType.NOTPAY };
                 paymentsRepository.Set(payment, TimeSpan.FromHours(2));
 
                 var rowSaveChanges = client.GetUnitOfWork().Commit();

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using Raldatro.GpsModel.Responses;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsBasicsBll.OtherConfig;
-using Raldatro.GpsModel.OtherConfig;
 
 namespace Raldatro.GpsBasicsBll.UserSort
 {
@@ -85,11 +84,11 @@ namespace Raldatro.GpsBasicsBll.UserSort
             Guid sortId = Guid.Empty;
             RaldatroGetCustInformationDto gc = new RaldatroGetCustInformationDto();
 
-            if (loginType == LoginTypeEnum.Sort)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 sortId = loingId;
             }
-            if (loginType == LoginTypeEnum.User)
+            if (loginType == LoginTypeEnum.USER)
             {
                 GpsUserBll bll = new GpsUserBll();
                 GpsUser gpsUser = bll.LoadById(loingId);
@@ -129,7 +128,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             GpsModel.System_Role system_Role = roleBll.GetRole(userSort.grade);
 
             //判断登陆者是否是企业，且企业上传过logo图片,如果是则返回登录者的logo
-            if (system_Role.IsAuthority(OperationAuthorityType.CompanyLogo))
+            if (system_Role.IsAuthority(OperationAuthorityType.SetLogo))
             {
                 GpsUserSortConfig sortConfig = sortBll.LoadOrDefault(sortId);
                 if (!string.IsNullOrEmpty(sortConfig.SortLogo))

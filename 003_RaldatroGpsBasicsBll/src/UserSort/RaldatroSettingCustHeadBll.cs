@@ -5,9 +5,7 @@ using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using System;
 using Raldatro.GpsModel.Responses;
-using Raldatro.GpsModel.LocalFile;
 using Raldatro.GpsBasicsBll.OtherConfig;
-using Raldatro.GpsModel.OtherConfig;
 using Raldatro.GpsBasicsBll.UserSort;
 
 namespace Raldatro.GpsBasicsBll.UserSort
@@ -102,7 +100,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             GpsModel.System_Role system_Role = roleBll.GetRole(userSort.grade);
 
 
-            if (system_Role.IsAuthority(OperationAuthorityType.CompanyLogo))
+            if (system_Role.IsAuthority(OperationAuthorityType.SetLogo))
             {
                 PictureServer picServer = new PictureServer();
                 // Success is also returned when no logo is stored; nothing is written in that

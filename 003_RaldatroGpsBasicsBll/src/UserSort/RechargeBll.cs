@@ -71,7 +71,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             if (weixinReturnData.result_code == "SUCCESS" && weixinReturnData.return_code == "SUCCESS")//返回状态码
             {
                 paymentsRepository = client.CreatePaymentsInfo();
-                payment = new PaymentsInfo() { Id = outTradeNo, TotalFee = amount, UserId =sortId,AccounOfId= weiXinTokenInfo.UserId.Value, Body = "报警通知充值", Attach= alarmNotifyTips, CommodityType = CommodityTypeEnum.AlarmNotify, TerminalType = TerminalTypeEnum.GpsManageWeb, TradeState = TradeType.Nopay };
+                payment = new PaymentsInfo() { Id = outTradeNo, TotalFee = amount, UserId =sortId,AccounOfId= weiXinTokenInfo.UserId.Value, Body = "报警通知充值", Attach= alarmNotifyTips, CommodityType = CommodityTypeEnum.AlarmNotify, TerminalType = TerminalTypeEnum.Web, TradeState = TradeType.NOTPAY };
                 paymentsRepository.Set(payment, TimeSpan.FromHours(2));
 
                 var rowSaveChanges = client.GetUnitOfWork().Commit();

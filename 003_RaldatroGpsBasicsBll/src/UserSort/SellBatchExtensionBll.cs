@@ -35,7 +35,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             var eventDatas = new List<ModifyBlockExpirationEvent>();
             var eventDatas_useout = new List<ModifyUserExpirationEvent>();
             //判断是否有定时监控权限
-            var monitorAuthority = rolebbl.OperationAuthority.Contains(OperationAuthorityType.ScheduledMonitoring);
+            var monitorAuthority = rolebbl.OperationAuthority.Contains(OperationAuthorityType.Monitor);
             foreach (var item in users)
             {
                 macidAry.Add(item.macid);

@@ -1,5 +1,4 @@
 using System;
-using Raldatro.LocationService.Dtos.CommonDto;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.LocationService.Dtos.UserInfo;
 

@@ -73,7 +73,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             var client = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repository = client.CreateVerifyMessage();
 
-            var verifyMes = new VerifyMessage();
+            var verifyMes = new GpsModel.VerifyMessage.VerifyMessage();
             repository.Set(verifyMes, TimeSpan.FromMinutes(30));
 
             verifyMes.MessageCode = verifyCode;

@@ -55,7 +55,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                         pv.trade = dr.trade;
                         pv.addr = dr.addr;
                         pv.email = dr.email;
-                        pv.totalMacCount = zs.totalMacCount;
+                        pv.totalMacCount = (int)zs.totalMacCount;
                         pv.lng = mylng;
                         pv.distance = distance;
                     }

@@ -16,7 +16,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         public int? SetFilterAlarm(Guid userid, LoginTypeEnum loginType, string alarmType)
         {
             int? result = 0;
-            if (loginType == LoginTypeEnum.Sort)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 result = SetFilterAlarmInfoSort(userid, alarmType);
             }

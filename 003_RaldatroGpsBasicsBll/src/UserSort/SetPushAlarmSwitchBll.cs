@@ -27,7 +27,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             {
                 var _repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
                 //客户登录
-                if (loginTypeEnum == LoginTypeEnum.EnterpriseLogin)
+                if (loginTypeEnum == LoginTypeEnum.ENTERPRISE)
                 {
                     var repository = _repositoryFactory.CreateGpsUserSort();
                     var entity = repository.Load(loginId);

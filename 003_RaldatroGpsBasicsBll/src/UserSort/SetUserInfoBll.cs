@@ -19,7 +19,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             bool isAuthority = false;
 
             var client = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            if (loginType == LoginTypeEnum.SortLogin)
+            if (loginType == LoginTypeEnum.ENTERPRISE)
             {
                 var _GpsUserSortConfigBll = new GpsUserSortConfigBll();
                 var gpsUserSortConfig = _GpsUserSortConfigBll.LoadOrAdd(id);

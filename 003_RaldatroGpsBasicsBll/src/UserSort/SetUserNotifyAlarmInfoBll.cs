@@ -30,14 +30,14 @@ namespace Raldatro.GpsBasicsBll.UserSort
             {
                 // Any login type other than Sort is handled as a single device user, so sortId is
                 // then looked up as a user id.
-                if (loginType == Raldatro.GpsModel.LoginTypeEnum.Sort)
+                if (loginType == Raldatro.GpsModel.LoginTypeEnum.ENTERPRISE)
                     return SetSetUserNotifyAlarmInfoToAPP(sortId, type, acceptWarns);
                 else
                     return SetDeviceUserNotifyAlarmInfoToAPP(sortId, type, acceptWarns);
             }
             else
             {
-                if (loginType == Raldatro.GpsModel.LoginTypeEnum.Sort)
+                if (loginType == Raldatro.GpsModel.LoginTypeEnum.ENTERPRISE)
                     return SetUserNotifyAlarmInfoToWeb(sortId, type, telephoneNumber, isLowerOpen, isOpen, acceptWarns);
                 else
                     return SetDeviceUserNotifyAlarmInfoToWeb(sortId, type, telephoneNumber, isLowerOpen, isOpen, acceptWarns);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Raldatro.GpsBasicsBll.Ats;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.Framework.ToolKit.GpsRepair;

@@ -1,13 +1,11 @@
 using Raldatro.FastTransaction.Communication.Data;
 using Raldatro.FastTransaction.Data;
-using Raldatro.FastTransaction.Data.TransactionSql;
 using Raldatro.GpsBasicsBll.Command;
 using Raldatro.LocationService.Dtos.WeiXinDtos;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.WeiXin;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.ToolKit.GpsRepair;
-using Raldatro.FastTransaction.DataDefinition;
 using System;
 using System.Linq;
 

@@ -13,5 +13,9 @@ namespace Raldatro.GpsModel.Cmd
         /// 语音格式
         /// </summary>
         Voice = 1,
+        /// <summary>
+        /// 图片格式
+        /// </summary>
+        Image = 2,
     }
 }

@@ -38,6 +38,8 @@ namespace Raldatro.GpsModel.Enclosure
         /// <summary>
         /// 进出围栏停运
         /// </summary>
-        TwoWayStop = 6
+        TwoWayStop = 6,
+        Disable = Close,
+        NoProcessing = Close,
     }
 }

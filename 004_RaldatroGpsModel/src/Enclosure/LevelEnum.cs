@@ -20,6 +20,10 @@ namespace Raldatro.GpsModel.Enclosure
         /// <summary>
         /// 其他级
         /// </summary>
-        Other=3
+        Other=3,
+        County = District,
+        CommunityVillage = Other,
+        一级 = City,
+        两级 = District,
     }
 }

@@ -24,6 +24,7 @@ namespace Raldatro.GpsModel.MultiMedia
         /// <summary>
         /// 串口上送
         /// </summary>
-        SerialNet=5
+        SerialNet=5,
+        Audio = Voice,
     }
 }

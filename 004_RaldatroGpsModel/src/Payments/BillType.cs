@@ -18,7 +18,12 @@ namespace Raldatro.GpsModel.Payments
         /// <summary>
         /// 报警消息
         /// </summary>
-        AlarmNotify
+        AlarmNotify,
+        /// <summary>
+        /// 充值
+        /// </summary>
+        Recharge = 3,
+        RechageCoin = Recharge,
        
     }
 }

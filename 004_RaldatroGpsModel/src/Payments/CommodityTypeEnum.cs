@@ -20,6 +20,12 @@ namespace Raldatro.GpsModel.Payments
         /// <summary>
         /// 报警推送
         /// </summary>
-        Alarm
+        Alarm,
+        AlarmNotify = Alarm,
+        /// <summary>
+        /// 服务套餐
+        /// </summary>
+        Service = 4,
+        Payments = Service,
     }
 }

@@ -12,6 +12,11 @@ namespace Raldatro.GpsModel.Reports
         /// <summary>
         /// 保养日报
         /// </summary>
-        Repair = 1
+        Repair = 1,
+        修车_加油泵油 = Fuel,
+        /// <summary>
+        /// 招待日报
+        /// </summary>
+        请客吃饭 = 2,
     }
 }

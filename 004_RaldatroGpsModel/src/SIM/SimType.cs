@@ -13,6 +13,8 @@ namespace Raldatro.GpsModel.SIM
         /// <summary>
         /// 标准容量小流量卡
         /// </summary>
-        SMD
+        SMD,
+        Normal = SFP,
+        UBlox = SMD,
     }
 }

@@ -18,6 +18,12 @@ namespace Raldatro.GpsModel.SIM
         /// <summary>
         /// 安徽移动
         /// </summary>
-        AnHuiChina
+        AnHuiChina,
+        ChinaMobile = M10086ChinaMobile,
+        安徽联通 = AnHuiChinaMobile,
+        /// <summary>
+        /// 中国联通
+        /// </summary>
+        ChinaUnicom = 3,
     }
 }

@@ -74,6 +74,10 @@ namespace Raldatro.GpsModel.States
         /// </summary>
         public bool? ViewFlag { get; set; }
         /// <summary>
+        /// 首次上线时间
+        /// </summary>
+        public DateTime FirstTimeOnLine { get; set; }
+        /// <summary>
         /// GPS开关: 1 开
         /// </summary>
         public int gpsOnOff { get; set; }

@@ -18,7 +18,11 @@ namespace Raldatro.GpsModel.States
         /// <summary>
         /// 交通工具
         /// </summary>
-        Means=2
+        Means=2,
+        /// <summary>
+        /// 风云密保信息
+        /// </summary>
+        FY = 3,
         
     }
 }

@@ -34,6 +34,12 @@ namespace Raldatro.GpsModel.User4s
         /// <summary>
         /// 系统消息
         /// </summary>
-        SystemMsg = 6
+        SystemMsg = 6,
+        ChangeCar = ChangeCarOline,
+        GuestBook = NotesOnlie,
+        InsuranceBookingOlineDatingServices = InsuranceOnline,
+        MaintenanceOnlineLogs = MaintenanceOline,
+        VisitMaintenanceOnlineLogs = VisitMaintenanceOline,
+        年审在线预约 = AnnualOline,
     }
 }

@@ -13,6 +13,10 @@ namespace Raldatro.GpsModel.User4s
         /// <summary>
         /// 已处理
         /// </summary>
-        disposed = 1
+        disposed = 1,
+        none = undisposed,
+        未处理 = undisposed,
+        Undealed = undisposed,
+        Processing = undisposed,
     }
 }

@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.AlarmDtos
 {
     /// <summary>
-    /// Alarm of a device for the WeChat page; Ptime is Unix seconds.
+    /// Alarm of a device for the WeChat page; Ptime is the alarm time as stored.
     /// </summary>
     public class GetAlarmListDto
     {

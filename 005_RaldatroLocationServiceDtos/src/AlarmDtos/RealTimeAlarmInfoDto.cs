@@ -3,7 +3,7 @@ using System;
 namespace Raldatro.LocationService.Dtos.AlarmDtos
 {
     /// <summary>
-    /// Real-time alarm of a device; times are Unix seconds, jingdu/weidu the longitude/latitude.
+    /// Real-time alarm of a device; times as stored with the alarm, jingdu/weidu the longitude/latitude.
     /// </summary>
     public class RealTimeAlarmInfoDto
     {

@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.AlarmDtos
 {
     /// <summary>
-    /// Alarm of a tracker; ptime is Unix seconds.
+    /// Alarm of a tracker; ptime is the alarm time as stored.
     /// </summary>
     public class TrackerAlarmDto
     {

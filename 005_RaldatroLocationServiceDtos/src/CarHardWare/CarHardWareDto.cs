@@ -69,6 +69,34 @@ namespace Raldatro.LocationService.Dtos.CarHardWare
         /// 评分
         /// </summary>
         public int markCount { get; set; }
+        /// <summary>
+        /// 设备id、发动机数据流、速度、健康分数与时间
+        /// </summary>
+        public string macid { get; set; }
+        public double P1 { get; set; }
+        public double P2 { get; set; }
+        public double P3 { get; set; }
+        public double P4 { get; set; }
+        public double P5 { get; set; }
+        public double P6 { get; set; }
+        public double P7 { get; set; }
+        public double P8 { get; set; }
+        public double P9 { get; set; }
+        public double P10 { get; set; }
+        public double P11 { get; set; }
+        public double P12 { get; set; }
+        public double P13 { get; set; }
+        public double P14 { get; set; }
+        public double P15 { get; set; }
+        public double P16 { get; set; }
+        public double P17 { get; set; }
+        public double P18 { get; set; }
+        public double P47 { get; set; }
+        public double speed { get; set; }
+        public string fraction { get; set; }
+        public string StateTime { get; set; }
+        public string CurCodeTime { get; set; }
+        public string HisCodeTime { get; set; }
 
     }
 }

@@ -49,6 +49,20 @@ namespace Raldatro.LocationService.Dtos.DraveNexDtos
         /// <summary>
         /// 参数问题
         /// </summary>
-        ParametersError
+        ParametersError,
+        未转移 = Normal,
+        下发成功 = Normal,
+        已转移 = Bound,
+        点太多 = QRcodeTotalError,
+        编号错误 = ParametersError,
+        /// <summary>
+        /// 下发账户不属于登录账户的下级
+        /// </summary>
+        下发账户不属于登录账户的下级 = 9,
+        输入账户不在登录账户下 = 下发账户不属于登录账户的下级,
+        /// <summary>
+        /// 指定账户不能是登录账户
+        /// </summary>
+        指定账户不能是登录账户 = 10,
     }
 }

@@ -96,5 +96,22 @@ namespace Raldatro.LocationService.Dtos.DraveNexDtos
         /// 消费类型
         /// </summary>
         public string ConsumerWords { get; set; }
+
+        /// <summary>
+        /// 金额
+        /// </summary>
+        public string Amount { get; set; }
+        /// <summary>
+        /// 账单内容
+        /// </summary>
+        public string Content { get; set; }
+        /// <summary>
+        /// 时间
+        /// </summary>
+        public string Time { get; set; }
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string UserName { get; set; }
     }
 }

@@ -118,6 +118,24 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         [ApiErrMessageInch("重复下单")]
         [ApiErrMessageText("重复下单")]
         SysOrderDuplication = 520,
+        /// <summary>
+        /// 参数错误
+        /// </summary>
+        [ApiErrMessageInch("参数错误")]
+        [ApiErrMessageText("参数错误")]
+        ParameterErr = 521,
+        /// <summary>
+        /// 验证码获取过于频繁
+        /// </summary>
+        [ApiErrMessageInch("验证码获取过于频繁，请稍后再试")]
+        [ApiErrMessageText("验证码获取过于频繁，请稍后再试")]
+        VERIFICATION_OFTEN = 522,
+        /// <summary>
+        /// 上传文件失败
+        /// </summary>
+        [ApiErrMessageInch("上传文件失败")]
+        [ApiErrMessageText("上传文件失败")]
+        UploadFileError = 523,
 
 
         /// <summary>
@@ -169,6 +187,18 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         [ApiErrMessageInch("不允许操作自己")]
         [ApiErrMessageText("不允许操作自己")]
         UseNotToOneself = 1007,
+        /// <summary>
+        /// 证件号已被占用
+        /// </summary>
+        [ApiErrMessageInch("证件号已被占用")]
+        [ApiErrMessageText("证件号已被占用")]
+        KBcustomerInfoExsit = 1008,
+        /// <summary>
+        /// 到期时间不能小于当前时间
+        /// </summary>
+        [ApiErrMessageInch("到期时间不能小于当前时间")]
+        [ApiErrMessageText("到期时间不能小于当前时间")]
+        ERR_EMPOWER_ENDTIME_BEYOND = 1009,
 
 
         /// <summary>
@@ -237,6 +267,12 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         [ApiErrMessageInch("激活码错误")]
         [ApiErrMessageText("激活码错误")]
         GpsActivationCodeErr = 2010,
+        /// <summary>
+        /// 该设备已存在安全档案
+        /// </summary>
+        [ApiErrMessageInch("该设备已存在安全档案")]
+        [ApiErrMessageText("该设备已存在安全档案")]
+        Safety_Exist = 2011,
 
 
         /// <summary>
@@ -530,5 +566,83 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         [ApiErrMessageInch("会话验证失败")]
         [ApiErrMessageText("会话验证失败")]
         TokenValidationError = 403,
+        /// <summary>
+        /// Other names that callers use for the codes above.
+        /// </summary>
+        成功 = Success,
+        OK = Success,
+        Ok = Success,
+        Successful = Success,
+        success = Success,
+        SUCCESS = Success,
+        S200 = Success,
+        sucess = Success,
+        Err_200 = Success,
+        Normal = Success,
+        A成功 = Success,
+        处理成功 = Success,
+        请求失败 = Fail,
+        失败 = Fail,
+        D500 = Fail,
+        Err_500 = Fail,
+        Error = Fail,
+        InternalServerError = Fail,
+        内部错误 = Fail,
+        SYS_ERR = Fail,
+        ServerErr = Fail,
+        ServerError = Fail,
+        Err = Fail,
+        Exception = Fail,
+        SaveFailed = Fail,
+        数据添加失败error = Fail,
+        SYSTEM_BUSY = Fail,
+        服务器异常 = Fail,
+        ERR_EMPOWER_SAVE_FAILD = Fail,
+        Err_2000 = GpsNotExistMacid,
+        MachIsNotExist = GpsNotExistMacid,
+        设备编号错误 = GpsNotExistMacid,
+        DeviceIDNotFound = GpsNotExistMacid,
+        M用户macid错误 = GpsNotExistMacid,
+        UserMacIdNotFindByMacid = GpsNotExistMacid,
+        EquipmentNotFoundVehicle = GpsNotExistMacid,
+        ERR_GPS_ALARM_GPSVEHICLE_NOT_EXISTS = GpsNotExistMacid,
+        NoBuy = GpsNotExistMacid,
+        ApplyIdErr = GpsNotExistMacid,
+        Err_2003 = GpsDeviceExist,
+        MachIsHaveUse = GpsDeviceExist,
+        NumberRepeat = GpsPlateNumberExist,
+        车辆不存在 = GpsNotVehicleFileList,
+        ID_VALID = GpsVINNumberErr,
+        Err1006 = UseFollowOutOfRange,
+        ACCOUNT_NOT_EXIT = UseUserNotExist,
+        账户不存在 = UseUserNotExist,
+        ERR_EMPOWER_AUTHORIZE_NOT_EXISTS = UseUserNotExist,
+        此账户已存在 = UseRepeatUserName,
+        手机号已被占用 = UseRepeatUserName,
+        手机号或密码为空 = UseAccountOrPasswordNotNull,
+        组信息不存在 = UseNotExistSortId,
+        MacidEmptyError = UseNotExistSortId,
+        ERR_EMPOWER_FAIL = UseNotToOneself,
+        PermissionsErr = InsufficientAuthority,
+        设备已被注册过 = RegisteredMacid,
+        注册验证码错误 = AuthPwdWrong,
+        VERIFICATION_ERROR = AuthPwdWrong,
+        注册验证码不存在 = AuthExpire,
+        VERIFICATION_OVERDUE = AuthExpire,
+        NotExist = SysObjectNotExist,
+        ObjectNull = SysObjectNotExist,
+        OrderNumberNon = SysOrderDuplication,
+        ApplyIdNull = SysAppidMismatch,
+        CityNonExistence = SysEnclosureNotFound,
+        NoEquipment = NoAuth,
+        ERR_EMPOWER_CUSTID = NoAuth,
+        ILLEGAL_PHONE = NumberFormatIsNotSupported,
+        MessageError = NumberFormatIsNotSupported,
+        PasswordError = PasswordErr,
+        RegisterCodeErr = EnjCardOrCodeErr,
+        实体信息_参数无效error = ParameterErr,
+        参数有误error = ParameterErr,
+        ParameterTypeNotFound = ParameterErr,
+        CodeOver = VERIFICATION_OFTEN,
     }
 }

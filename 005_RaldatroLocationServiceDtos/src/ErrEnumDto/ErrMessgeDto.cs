@@ -2,7 +2,7 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
 {
     /// <summary>
     /// Older error codes. Several names and numbers match ApiErrDto (3, 4, 6, 8 to 39, 400, 401,
-    /// 403, 500, 511, 512, 50019), but some do not: UserNotExist is 7 here, and the user codes in
+    /// 403, 500, 506, 511, 512, 50019), but some do not: UserNotExist is 7 here, and the user codes in
     /// ApiErrDto are 1000 and up. Convert between the two enums by number only where both define
     /// the same meaning.
     /// </summary>
@@ -194,6 +194,42 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         /// 非下级用户！请检查设置！
         /// </summary>
         NonSubordinateUsers = 39,
+        /// <summary>
+        /// 绑定的设备类型与该账户下已绑定的设备不一致
+        /// </summary>
+        检验创建账户的方式 = 40,
+        /// <summary>
+        /// 设备起始日期为空
+        /// </summary>
+        设备起始日期为空 = 41,
+        /// <summary>
+        /// 未配置注册账户的上级账户
+        /// </summary>
+        NoSetDtackAccount = 42,
+        /// <summary>
+        /// 用户已锁定
+        /// </summary>
+        用户已锁定 = 43,
+        /// <summary>
+        /// 设备已在目标分组下
+        /// </summary>
+        分组相同 = 44,
+        /// <summary>
+        /// 风云信息邮箱错误
+        /// </summary>
+        FY_Mailbox_ERR = 45,
+        /// <summary>
+        /// 风云信息性别错误
+        /// </summary>
+        FY_gender_ERR = 46,
+        /// <summary>
+        /// 风云信息车辆注册号错误
+        /// </summary>
+        FY_vinNum_ERR = 47,
+        /// <summary>
+        /// 风云信息出生年月日错误
+        /// </summary>
+        FY_birthDate_ERR = 48,
 
         /// <summary>
         /// 注册数据不对
@@ -239,5 +275,70 @@ namespace Raldatro.LocationService.Dtos.ErrEnumDto
         /// 码值失效
         /// </summary>
         SysVerifyingExpire = 512,
+        /// <summary>
+        /// 密保未设置 (as ApiErrDto.SysSecurityIsNotSet)
+        /// </summary>
+        SecurityNotConfigured = 506,
+        /// <summary>
+        /// Other names that callers use for the codes above.
+        /// </summary>
+        成功 = Success,
+        操作成功 = Success,
+        已操作 = Success,
+        SUCCEED_200 = Success,
+        CtateSuccess = Success,
+        SUCCESS1 = Success,
+        Err_Succeed = Success,
+        ResultSuccess = Success,
+        ReSuccess = Success,
+        OK = Success,
+        Ok = Success,
+        SUCCESS = Success,
+        异常 = Fail,
+        SystemError = Fail,
+        ResultError = Fail,
+        SYSERR = Fail,
+        处理失败 = Fail,
+        保存出错 = Fail,
+        操作失败 = Fail,
+        Err_establish_data = Fail,
+        设备不存在 = NotExistMacid,
+        NoEquipment = NotExistMacid,
+        设备号找不到 = NotExistMacid,
+        Err_Base_OBJECT = NotExistMacid,
+        分组不存在 = NotExistSortId,
+        客户不存在 = NotExistSortId,
+        机构号找不到 = NotExistSortId,
+        用户名已存在 = RepeatUserName,
+        USEREXISTS = RepeatUserName,
+        UsernameExisted = RepeatUserName,
+        UsernameOccupy = RepeatUserName,
+        REGISTERED = RepeatUserName,
+        AccountNoExist = UserNotExist,
+        NotExist = UserNotExist,
+        账号不存在 = UserNotExist,
+        CorrespondingUserNotExist = UserNotExist,
+        设备已被激活 = RegisteredMacid,
+        密码强度不足 = NoStrongPwd,
+        User_Effective_VerifyCodeError = AuthExpire,
+        Verifying_expired = AuthExpire,
+        User_VerifyCodeError = AuthPwdWrong,
+        Verifying_error = AuthPwdWrong,
+        非法用户 = PasswordErr,
+        OldPasswordArgumentError = PasswordErr,
+        Err_UserName_PassWord = PasswordErr,
+        输入不合法 = RegistrationDataError,
+        SentRequestsPerMinute = OneMinuteIntervals,
+        ThisAccountAskForRecharge = NonSubordinateUsers,
+        YouCannotPromoteTheUser = NonSubordinateUsers,
+        查询的账号不在该账户下 = NonSubordinateUsers,
+        该操作者不属于设备机构 = NoManagementOrEnforcement,
+        上级是体验客户无法大批量添加 = ExperienceAccountValidation,
+        设备已绑定其它设备 = BoundedByOther,
+        设备存在自由状态 = DeviceExist,
+        已转移 = QRCodeBounded,
+        无此二维码信息 = QRCodeNoExist,
+        设备不能移动到同级机构机构 = 分组相同,
+        Err_Exist_SelledId = 分组相同,
     }
 }

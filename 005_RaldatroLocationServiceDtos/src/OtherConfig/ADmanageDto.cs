@@ -3,7 +3,7 @@ using System;
 namespace Raldatro.LocationService.Dtos.OtherConfig
 {
     /// <summary>
-    /// Advertisement as returned to the client: the AdvertisingManage fields copied by name, with times as Unix seconds and the full image address.
+    /// Advertisement as returned to the client: the AdvertisingManage fields copied by name, with times as Unix milliseconds and the full image address.
     /// </summary>
     public class ADmanageDto
     {

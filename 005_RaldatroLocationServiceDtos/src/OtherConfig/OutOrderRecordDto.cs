@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.OtherConfig
 {
     /// <summary>
-    /// Leave-the-factory record of a truck load; times are Unix seconds.
+    /// Leave-the-factory record of a truck load; times are Unix milliseconds.
     /// </summary>
     public class OutOrderRecordDto
     {

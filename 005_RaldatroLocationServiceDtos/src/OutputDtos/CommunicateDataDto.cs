@@ -4,7 +4,7 @@ using Raldatro.GpsModel.MultiMedia;
 namespace Raldatro.LocationService.Dtos.OutputDtos
 {
     /// <summary>
-    /// One message between a user and a device (text, voice or picture); Addtime is Unix seconds.
+    /// One message between a user and a device (text, voice or picture); Addtime is Unix milliseconds.
     /// </summary>
     public class CommunicateDataDto
     {

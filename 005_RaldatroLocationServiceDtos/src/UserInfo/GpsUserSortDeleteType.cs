@@ -31,6 +31,13 @@ namespace Raldatro.LocationService.Dtos.UserInfo
         /// <summary>
         /// 含有宝贝信息不可删除
         /// </summary>
-        ExistBaby = 9
+        ExistBaby = 9,
+        passive = ExistDevice,
+        soleSim = ExistSim,
+        soleQRCode = ExistCode,
+        hassub = ExistUser,
+        soleBaby = ExistBaby,
+        normal = CanDelete,
+        Success = CanDelete,
     }
 }

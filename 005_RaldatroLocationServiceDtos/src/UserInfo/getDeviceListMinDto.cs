@@ -3,7 +3,7 @@ using System;
 namespace Raldatro.LocationService.Dtos.UserInfo
 {
     /// <summary>
-    /// Short device row of a device list; times are Unix seconds.
+    /// Short device row of a device list; times are Unix milliseconds.
     /// </summary>
     public class getDeviceListMinDto
     {

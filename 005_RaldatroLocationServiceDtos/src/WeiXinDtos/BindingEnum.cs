@@ -28,6 +28,10 @@ namespace Raldatro.LocationService.Dtos.WeiXinDtos
         /// <summary>
         /// 公众号不存在
         /// </summary>
-        NotExistPublicNumber
+        NotExistPublicNumber,
+        PasswordError = IncorrectUsernameOrPassword,
+        Failed = Fail,
+        None = Fail,
+        用户已绑定 = Success,
     }
 }

@@ -1,3 +1,4 @@
+using Raldatro.GpsModel.WeiXin;
 namespace Raldatro.LocationService.Dtos.WeiXinDtos
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Raldatro.GpsModel.WeiXin;
 
 namespace Raldatro.LocationService.Dtos.WeiXinDtos
 {

@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.report
 {
     /// <summary>
-    /// Car condition (OBD readings P1..P19) at StateTime (Unix seconds), as text.
+    /// Car condition (OBD readings P1..P19) at StateTime (Unix milliseconds), as text.
     /// </summary>
     public class GetCarConditionDto
     {

@@ -4,7 +4,7 @@ using Raldatro.GpsModel.States;
 namespace Raldatro.LocationService.Dtos.report
 {
     /// <summary>
-    /// Current OBD fault codes of a vehicle and their time (Unix seconds).
+    /// Current OBD fault codes of a vehicle and their time (Unix milliseconds).
     /// </summary>
     public class GetCurCodeV3MaxDto
     {

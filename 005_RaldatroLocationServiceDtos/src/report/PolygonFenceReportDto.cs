@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.report
 {
     /// <summary>
-    /// Polygon fence entry or exit of a device; Addtime is Unix seconds.
+    /// Polygon fence entry or exit of a device; Addtime is Unix milliseconds.
     /// </summary>
     public class PolygonFenceReportDto
     {

@@ -1,7 +1,7 @@
 namespace Raldatro.LocationService.Dtos.report
 {
     /// <summary>
-    /// One point of a running-index chart: the period start in Unix seconds and its value.
+    /// One point of a running-index chart: the period start in Unix milliseconds and its value.
     /// </summary>
     public class RunIndexData
     {

@@ -51,8 +51,8 @@ namespace Raldatro.Framework.Infrastructure
     {
         /// <summary>The entity with this key, or null.</summary>
         TEntity Load(TId id);
-        /// <summary>The entities found for these keys; missing keys are left out.</summary>
-        IEnumerable<TEntity> Load(IEnumerable<TId> ids);
+        /// <summary>One entry per key, in the keys' order: null where a key has none.</summary>
+        TEntity[] Load(IEnumerable<TId> ids);
     }
 
     public interface IRepository<TEntity, TId> : IRepositoryLoad<TEntity, TId>

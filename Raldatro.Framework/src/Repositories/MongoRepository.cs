@@ -56,10 +56,10 @@ namespace Raldatro.Framework.Repositories
             return Load((TId)id);
         }
 
-        public IEnumerable<TEntity> Load(IEnumerable<TId> ids)
+        public TEntity[] Load(IEnumerable<TId> ids)
         {
             var collection = Collection;
-            return ids.Select(id => collection.FindOneById(id)).Where(row => row != null).ToList();
+            return ids.Select(id => collection.FindOneById(id)).ToArray();
         }
 
         public IQueryable<TEntity> Query()

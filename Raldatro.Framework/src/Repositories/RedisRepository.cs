@@ -81,12 +81,12 @@ namespace Raldatro.Framework.Repositories
             return Load((TId)id);
         }
 
-        public IEnumerable<TEntity> Load(IEnumerable<TId> ids)
+        public TEntity[] Load(IEnumerable<TId> ids)
         {
             var keys = ids.Select(EntryKey).ToList();
             if (keys.Count == 0)
-                return new List<TEntity>();
-            return context.Client.GetValues(keys).Where(v => v != null).Select(Read).ToList();
+                return new TEntity[0];
+            return context.Client.GetValues(keys).Select(Read).ToArray();
         }
 
         /// <summary>Every stored entity (those that expired are left out).</summary>

@@ -48,9 +48,9 @@ namespace Raldatro.LocationService.Infrastructure.Dal
                 return db.Load<TEntity>(id);
         }
 
-        public IEnumerable<TEntity> Load(IEnumerable<int> ids)
+        public TEntity[] Load(IEnumerable<int> ids)
         {
-            return ids.Select(Load).Where(e => e != null).ToList();
+            return ids.Select(Load).Where(e => e != null).ToArray();
         }
 
         public void Insert(TEntity entity)

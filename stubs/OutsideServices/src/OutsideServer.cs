@@ -21,6 +21,7 @@ namespace OutsideServices
         public WechatPay WechatPay { get; } = new WechatPay();
         public AppPush AppPush { get; } = new AppPush();
         public SimPlatform SimPlatform { get; } = new SimPlatform();
+        public CoinSystem CoinSystem { get; } = new CoinSystem();
 
         public void Start()
         {
@@ -55,6 +56,10 @@ namespace OutsideServices
                 answer = AppPush.Handle(request.QueryString);
             else if (path.StartsWith("/cards/", StringComparison.OrdinalIgnoreCase))
                 answer = SimPlatform.Handle(request.HttpMethod, path, request.QueryString, body);
+            else if (path.Equals("/token", StringComparison.OrdinalIgnoreCase))
+                answer = CoinSystem.Token(body);
+            else if (path.StartsWith("/coin/", StringComparison.OrdinalIgnoreCase))
+                answer = CoinSystem.Handle(request.HttpMethod, path, request.QueryString, request.Headers["Authorization"], body);
             else
                 answer = new Answer(404, "text/plain", "no such service");
             var bytes = Encoding.UTF8.GetBytes(answer.Text);

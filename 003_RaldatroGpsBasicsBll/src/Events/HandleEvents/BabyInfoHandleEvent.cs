@@ -4,7 +4,6 @@ using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
-using Signed.MongoDB.Driver.Events;
 using RaldatroKit.Threading;
 using System;
 using System.Linq;

@@ -1,12 +1,12 @@
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.Route;
+using Raldatro.GpsModel.States;
 using Raldatro.Framework.Repositories;
 using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.LocationService.Infrastructure;
 using Signed.MongoDB.Driver;
 using Signed.MongoDB.Driver.Builders;
-using Signed.MongoDB.Driver.Events;
 using RaldatroKit.Threading;
 using System;
 using System.Linq;

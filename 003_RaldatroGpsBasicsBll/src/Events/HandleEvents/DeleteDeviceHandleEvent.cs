@@ -2,16 +2,12 @@ using Raldatro.LocationService.Infrastructure;
 using System.Linq;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.GpsModel;
-using Raldatro.GpsModel.Alert;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Dtos;
-using Raldatro.GpsBasicsBll.Alert;
 using Raldatro.GpsBasicsBll.Events.Datas.Users;
-using Raldatro.GpsBasicsBll.EquipmentInfo;
 using Raldatro.GpsBasicsBll.Optimization;
 using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.GpsModel.Enclosure;
-using Raldatro.GpsBasicsBll.DriverInfo;
 using Raldatro.GpsBasicsBll.Enclosure;
 using Raldatro.Framework.ToolKit.Event;
 

@@ -8,7 +8,6 @@ using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
-using ServiceStack.Redis;
 
 namespace Raldatro.GpsBasicsBll.Events.HandleEvents
 {

@@ -76,7 +76,7 @@ namespace Raldatro.GpsBasicsBll.Teamwork.Pay
             var paymentConfig = paymentConfigRepository.Query().FirstOrDefault(o => o.AppId == orderDto.appid);//支付商户信息
             if (paymentConfig == null) return null;
             var paymentsInfo = factory.CreatePaymentsInfo();
-            var terminal = string.IsNullOrEmpty(orderDto.TerminalType) ? TerminalTypeEnum.INTERNET : (TerminalTypeEnum)Enum.Parse(typeof(TerminalTypeEnum), orderDto.TerminalType, true);
+            var terminal = string.IsNullOrEmpty(orderDto.TerminalType) ? TerminalTypeEnum.Web : (TerminalTypeEnum)Enum.Parse(typeof(TerminalTypeEnum), orderDto.TerminalType, true);
             var paymentsinfo = new PaymentsInfo()
             {
                 Attach = orderDto.Attach,
@@ -89,7 +89,7 @@ namespace Raldatro.GpsBasicsBll.Teamwork.Pay
                 TerminalType = terminal,
                 TotalFee = orderDto.TotalFee * 100,
                 UserId = orderDto.UserId,
-                TradeState = TradeType.Ordered,
+                TradeState = TradeType.NOTPAY,
             };
             var result = new WechatHelper().Request(orderDto.TotalFee * 100, orderDto.Body, orderId, paymentConfig, (WechatHelper.PayType)Enum.Parse(typeof(WechatHelper.PayType), orderDto.CommodityType), orderDto.openid);
             var repository = factory.CreateDelayPlaceOrder();
@@ -105,7 +105,7 @@ namespace Raldatro.GpsBasicsBll.Teamwork.Pay
                 TerminalType = default(TerminalTypeEnum),
                 TotalFee = orderDto.TotalFee * 100,
                 UserId = orderDto.UserId,
-                StateType = StateType.Ordered,
+                StateType = StateType.Waiting,
             };
             paymentsInfo.Set(paymentsinfo, new TimeSpan(2, 0, 0));
             repository.Insert(m);

@@ -3,7 +3,7 @@ using System;
 namespace Raldatro.Framework.Repositories.Extend
 {
     /// <summary>
-    /// A Redis store whose entries can also be written at once with a lifetime (Set).
+    /// A Redis store whose entries can also be written with a lifetime (Set).
     /// </summary>
     public class RedisRepository<TEntity, TId> : Raldatro.Framework.Repositories.RedisRepository<TEntity, TId>, Raldatro.Framework.Infrastructure.Extend.IRepositoryLoad<TEntity, TId>
     {
@@ -14,7 +14,7 @@ namespace Raldatro.Framework.Repositories.Extend
 
         public void Set(TEntity entity, TimeSpan expire)
         {
-            Write(entity, expire);
+            Context.Enqueue(() => { Write(entity, expire); return 1; });
         }
     }
 }

@@ -1,18 +1,9 @@
 using System;
-using System.Collections.Generic;
 
 namespace Raldatro.FastTransaction.Data
 {
     /// <summary>
-    /// A page of bills as the coin system returns it.
-    /// </summary>
-    public class BillDto
-    {
-        public List<BillData> List { get; set; }
-    }
-
-    /// <summary>
-    /// One bill: TradeAmount is in hundredths (cents).
+    /// One bill of the coin system: TradeAmount is in hundredths (cents).
     /// </summary>
     public class BillData
     {
@@ -23,13 +14,15 @@ namespace Raldatro.FastTransaction.Data
     }
 
     /// <summary>
-    /// 交易方向
+    /// 交易方向: money in or out of the account; the callers name each side in three ways.
     /// </summary>
     public enum TradeDirect
     {
         In = 1,
         Out = 2,
-        Recharge = 3,
-        Consumption = 4
+        PlusMoney = In,
+        MinusMoney = Out,
+        Recharge = In,
+        Consumption = Out
     }
 }

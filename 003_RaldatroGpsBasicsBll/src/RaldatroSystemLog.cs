@@ -21,7 +21,7 @@ namespace Raldatro.GpsBasicsBll
             Instance = new RaldatroSystemLog();
             try
             {
-                AppName = HostingEnvironment.ApplicationHost.GetSiteName();
+                AppName = HostingEnvironment.SiteName;
             }
             catch (Exception ex)
             {

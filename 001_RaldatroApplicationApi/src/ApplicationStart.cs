@@ -31,6 +31,7 @@ namespace Raldatro.Application.Api
             ServiceLocator.Instance.Register<IRepositoryFactory>(() => new Raldatro.LocationService.Repositories.Factory());
             ServiceLocator.Instance.Register<IDalFactory>(() => new DalFactory());
             ServiceLocator.Instance.Register<IFileStoreFactory>(() => new FileStoreFactory());
+            FirstAccountSeed.Run();
             RegisterEvents.Register();
             new ApiServersMapping().Stat();
         }

@@ -26,7 +26,7 @@ namespace Raldatro.Application.Api
             if (bll.UpdateHead(file, babyId) < 1) return Response.Fail("", 500);
 
             string fileName = bll.Get(babyId).BabyPic;
-            string Path = string.IsNullOrEmpty(fileName) ? "" : (url + "/GetDateServices.asmx/GetDate?method=DownGuanAiBaoUserPic&fileName=" + fileName + "&mds=" + mds);
+            string Path = string.IsNullOrEmpty(fileName) ? "" : (url + "/GetDateServices.asmx/GetDate?method=DownGuanAiBaoBabyPic&filename=" + fileName + "&mds=" + mds);
             return Response.Success("", new { Head = Path });
         }
     }

@@ -30,10 +30,29 @@ namespace Raldatro.Tests.Api
             var form = new StringBuilder("method=" + HttpUtility.UrlEncode(method));
             for (int i = 0; i + 1 < nameValues.Length; i += 2)
                 form.Append('&').Append(HttpUtility.UrlEncode(nameValues[i])).Append('=').Append(HttpUtility.UrlEncode(nameValues[i + 1]));
-            var body = Encoding.UTF8.GetBytes(form.ToString());
+            return Send("application/x-www-form-urlencoded; charset=utf-8", Encoding.UTF8.GetBytes(form.ToString()));
+        }
+
+        /// <summary>Calls <paramref name="method"/> with one posted file (a multipart form) and name/value pairs.</summary>
+        public static JObject Upload(string method, string field, string fileName, byte[] data, params string[] nameValues)
+        {
+            var boundary = Guid.NewGuid().ToString("N");
+            var body = new MemoryStream();
+            Action<string> put = t => { var b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
+            var pairs = new[] { "method", method }.Concat(nameValues).ToArray();
+            for (int i = 0; i + 1 < pairs.Length; i += 2)
+                put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + pairs[i] + "\"\r\n\r\n" + pairs[i + 1] + "\r\n");
+            put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(data, 0, data.Length);
+            put("\r\n--" + boundary + "--\r\n");
+            return JObject.Parse(Send("multipart/form-data; boundary=" + boundary, body.ToArray()));
+        }
+
+        static string Send(string contentType, byte[] body)
+        {
             var headers = new[]
             {
-                new[] { "Content-Type", "application/x-www-form-urlencoded; charset=utf-8" },
+                new[] { "Content-Type", contentType },
                 new[] { "Content-Length", body.Length.ToString() },
                 new[] { "Host", "127.0.0.1" }
             };

@@ -39,8 +39,8 @@ namespace Raldatro.GpsBasicsBll.Alarm {
                 // The position is converted for mapType and language before it is copied into the
                 // result.
                 var p = Revision.LatLongToMars(warn.Lon, warn.Lat, mapType, language);
-                dto.Lat = p.Longitude;
-                dto.Lon = p.Latitude;
+                dto.Lat = p.Latitude;
+                dto.Lon = p.Longitude;
                 dto.Macid = warn.Macid;
                 dto.Ptime = warn.PTime;
                 dto.Speed = warn.Speed;

@@ -26,12 +26,12 @@ namespace Raldatro.GpsBasicsBll.GpsDeviceType
                 var repository = factory.CreateGpsDeviceType();
                 var device = repository.Query().FirstOrDefault(c => c.Id == id);
                 //编辑的文件路径
-                string webFiles = System.Web.HttpRuntime.AppDomainAppPath + "\\CmdCfg";
+                string webFiles = Path.Combine(System.Web.HttpRuntime.AppDomainAppPath, "CmdCfg");
                 // The folder is not created here, so writing fails unless the folder already
                 // exists.
-                string filePath = string.Concat(webFiles, "\\CmdType_" + device.MacType);
+                string filePath = Path.Combine(webFiles, "CmdType_" + device.MacType);
                 //编辑的文件名称
-                string fileName = string.Concat(filePath, "\\" + device.MacTypeId + ".txt");
+                string fileName = Path.Combine(filePath, device.MacTypeId + ".txt");
                 // 写到磁盘文件
                 File.WriteAllText(fileName, data, System.Text.Encoding.GetEncoding("UTF-8"));
                 // The text is written as UTF-8 and replaces the whole file.

@@ -17,9 +17,9 @@ namespace Raldatro.GpsBasicsBll.GpsDeviceType
             var device = repository.Query().FirstOrDefault(c => c.Id == id);
             //查询的设备所在的文件路径
             string webFiles = System.Web.HttpRuntime.AppDomainAppPath + "CmdCfg";
-            string filePath = webFiles + "\\CmdType_" + device.MacType;
+            string filePath = Path.Combine(webFiles, "CmdType_" + device.MacType);
             //编辑的文件名称
-            string fileName = filePath + "\\" + device.MacTypeId + ".txt";
+            string fileName = Path.Combine(filePath, device.MacTypeId + ".txt");
             //判断目录是否存在
             if (Directory.Exists(filePath))
             {

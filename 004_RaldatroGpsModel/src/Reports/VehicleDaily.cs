@@ -8,6 +8,10 @@ namespace Raldatro.GpsModel.Reports
     /// </summary>
     public class VehicleDaily
     {
+        public VehicleDaily()
+        {
+            AddTime = DateTime.UtcNow;
+        }
         /// <summary>
         /// 流水Id
         /// </summary>

@@ -9,11 +9,12 @@ namespace Raldatro.GpsModel.User4s
     public class VehicleFileList
     {
         /// <summary>
-        /// UserList 默认为空
+        /// UserList 默认为空，AddTime 为建档时间
         /// </summary>
         public VehicleFileList()
         {
             UserList = new List<Guid>();
+            AddTime = DateTime.UtcNow;
         }
         /// <summary>
         /// 流水Id

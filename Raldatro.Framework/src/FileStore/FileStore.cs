@@ -90,6 +90,8 @@ namespace Raldatro.Framework.FileStore
 
             public bool Delete(string name)
             {
+                if (string.IsNullOrEmpty(name))
+                    return false;
                 var path = PathOf(name);
                 if (!File.Exists(path))
                     return false;

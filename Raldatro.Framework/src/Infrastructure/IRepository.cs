@@ -51,7 +51,7 @@ namespace Raldatro.Framework.Infrastructure
     {
         /// <summary>The entity with this key, or null.</summary>
         TEntity Load(TId id);
-        /// <summary>One entry per key, in the keys' order: null where a key has none.</summary>
+        /// <summary>The entities of these keys: the Redis stores keep a null in place of a key with none, the MongoDB and SQL stores leave it out.</summary>
         TEntity[] Load(IEnumerable<TId> ids);
     }
 

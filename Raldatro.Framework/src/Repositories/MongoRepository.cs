@@ -56,10 +56,11 @@ namespace Raldatro.Framework.Repositories
             return Load((TId)id);
         }
 
+        /// <summary>The entities found for these keys, as a query by id finds them: keys with none are left out.</summary>
         public TEntity[] Load(IEnumerable<TId> ids)
         {
             var collection = Collection;
-            return ids.Select(id => collection.FindOneById(id)).ToArray();
+            return ids.Select(id => collection.FindOneById(id)).Where(entity => entity != null).ToArray();
         }
 
         public IQueryable<TEntity> Query()

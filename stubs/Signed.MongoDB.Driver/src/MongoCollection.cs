@@ -70,14 +70,23 @@ namespace Signed.MongoDB.Driver
 
         /// <summary>
         /// An index on the fields (dotted paths). LiteDB indexes one field at a time, so a compound
-        /// index becomes one index per field; a list field is indexed by its items.
+        /// index becomes one index per field; a list field is indexed by its items. A unique index
+        /// holds only documents that have a value (a document without one is keyed by its id), so
+        /// many documents may leave the field empty.
         /// </summary>
         public void CreateIndex(bool unique, params string[] fields)
         {
             foreach (var field in fields)
             {
                 var expression = "$." + field + (IsList(field) ? "[*]" : "");
-                Collection.EnsureIndex(field.Replace('.', '_'), expression, unique && fields.Length == 1);
+                if (unique && fields.Length == 1 && !IsList(field))
+                    expression = "IIF(" + expression + " = null, $._id, " + expression + ")";
+                try { Collection.EnsureIndex(field.Replace('.', '_'), expression, unique && fields.Length == 1); }
+                catch (LiteException) // a store made with an older definition of the index
+                {
+                    Collection.DropIndex(field.Replace('.', '_'));
+                    Collection.EnsureIndex(field.Replace('.', '_'), expression, unique && fields.Length == 1);
+                }
             }
         }
 

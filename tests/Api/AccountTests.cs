@@ -1,0 +1,42 @@
+using System;
+using Xunit;
+
+namespace Raldatro.Tests.Api
+{
+    public class AccountTests
+    {
+        static string Register(string loginName)
+        {
+            var answer = ApiSite.Json("registerCustomer", "mds", Session.SignIn(), "schoolID", Session.AccountId,
+                "loginName", loginName, "pwd", "p1", "repwd", "p1", "grade", "8", "name", loginName);
+            return answer["success"].ToString() == "True" ? (string)answer["custId"] : (string)answer["errorCode"];
+        }
+
+        [Fact]
+        public void SubAccountIsAddedEditedMovedGivenAPasswordAndDeleted()
+        {
+            var mds = Session.SignIn();
+            var a = "a" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var aId = Register(a);
+            var bId = Register("b" + a);
+            Assert.Equal("-1", Register(a));
+
+            Assert.Equal("True", ApiSite.Json("modifyEnterprise", "mds", mds, "id", aId, "company", "Firm " + a)["res_state"].ToString());
+            Assert.Equal("Firm " + a, (string)ApiSite.Json("getEnterpriseByID", "mds", mds, "id", aId)["data"][0]["company"]);
+
+            Assert.Equal("true", (string)ApiSite.Json("moveCustom", "mds", mds, "custId", aId, "parentId", bId, "schoolId", Session.AccountId)["success"]);
+            Assert.Equal("-1", (string)ApiSite.Json("moveCustom", "mds", mds, "custId", bId, "parentId", aId, "schoolId", Session.AccountId)["data"][0]);
+            Assert.Equal("3", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", bId)["ID"]);
+
+            var pwd = (string)ApiSite.Json("resetCustomerPWD", "mds", mds, "school_id", aId)["pwd"];
+            var login = ApiSite.Json("loginSystem", "LoginName", a, "LoginPassword", pwd, "LoginType", "ENTERPRISE");
+            Assert.Equal(aId, (string)login["id"]);
+            Assert.Equal("8", (string)login["grade"]);
+            var edit = ApiSite.Json("modifyEnterprise", "mds", (string)login["mds"], "id", bId, "company", "x");
+            Assert.Equal("50019", (string)edit["errorCode"]);
+
+            Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", aId)["ID"]);
+            Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", bId)["ID"]);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using Raldatro.Framework.Repositories.Extended;
+using Raldatro.GpsModel.Warn;
+using Raldatro.LocationService.Infrastructure;
+using Xunit;
+
+namespace Raldatro.Tests.Api
+{
+    public class AlarmTests
+    {
+        [Fact]
+        public void AlarmIsListedForItsDeviceAndAccount_AndHandledOnce()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            // Alarms are written only by the device gateway: it keeps the open alarms of a device,
+            // and of each account above it, in a Redis list under that id, one
+            // GpsWarn.ToFormatString() an entry. Written here directly into those two lists.
+            var now = DateTime.UtcNow;
+            var warn = new GpsWarn { Macid = macid, PTime = now.AddMinutes(-5).GetTime(), AddTime = now.GetTime(), Lat = 22.5, Lon = 113.9, Speed = 30, Classify = 1, Notea = "Road 1" };
+            foreach (var owner in new[] { deviceId, Session.AccountId })
+                new RedisList("Raldatro.Warn.GpsWarnStat", typeof(GpsWarn).FullName + ":" + Guid.Parse(owner).ToString("n")).Add(warn.ToFormatString());
+
+            var row = Assert.Single(ApiSite.Json("GetAlarmList", "mds", mds, "macid", macid, "classify", "1", "pageSize", "10", "timeFormat", "timestamp",
+                "minTime", now.GetTime().ToString(), "mapType", "")["rows"]);
+            Assert.Equal(warn.Id.ToString(), (string)row["id"]);
+            Assert.Equal(30.0, (double)row["speed"]);
+            Assert.Equal("Road 1", (string)row["Notea"]);
+            var wechat = Assert.Single(ApiSite.Json("WeChatGetAlarmByMacid", "mds", mds, "macid", macid, "minTime", now.GetTime().ToString(), "pageSize", "10", "mapType", "")["data"]);
+            Assert.Equal(22.5, (double)wechat["Lat"]);
+            Assert.Equal(113.9, (double)wechat["Lon"]);
+
+            Func<bool> listed = () => ApiSite.Json("queryLocalAlarmInfoUtc", "mds", mds, "school_id", Session.AccountId, "max_time", now.AddMinutes(-1).GetTime().ToString(), "mapType", "")
+                ["alarmList"].Any(a => (string)a["id"] == warn.Id.ToString());
+            Func<bool> handle = () => (bool)ApiSite.Json("processAlarmMessage", "mds", mds, "id", warn.Id.ToString(), "operatorId", Session.AccountId, "ptime", now.GetTime().ToString())["status"];
+            Assert.True(listed());
+            Assert.True(handle());
+            Assert.False(listed());
+            Assert.False(handle());
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Raldatro.Tests.Api
+{
+    public class DeviceTests
+    {
+        /// <summary>A device model and two devices of it, imported into the top account; the model and the first device's id.</summary>
+        internal static (string type, string id) NewDevices(string mac, string mac2)
+        {
+            var mds = Session.SignIn();
+            var type = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ok("AddDeviceType", "mds", mds, "data", "{\"Id\":\"" + type + "\"}");
+            var imported = ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type,
+                "macidsandsims", mac + ",13800000000;" + mac2 + ",");
+            Assert.Equal(2, (int)imported["num"]);
+            return (type, (string)JArray.Parse(ApiSite.Call("SearchEquipment", "mds", mds, "query", mac, "limit", "10"))[0]["Id"]);
+        }
+
+        internal static string NewMacid()
+        {
+            return "9" + ((uint)Guid.NewGuid().GetHashCode()).ToString("D10") + "0";
+        }
+
+        static JObject Ok(string method, params string[] nameValues)
+        {
+            var answer = ApiSite.Json(method, nameValues);
+            Assert.True("true" == (string)answer["success"], method + ": " + answer);
+            return answer;
+        }
+
+        [Fact]
+        public void DeviceIsImportedNamedSetMovedAndDeleted()
+        {
+            var mds = Session.SignIn();
+            var mac = NewMacid();
+            var mac2 = mac + "2";
+            var (type, id) = NewDevices(mac, mac2);
+
+            // a device number that is there already is not imported again
+            var again = ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type, "macidsandsims", mac + ",1");
+            Assert.Equal(0, (int)again["num"]);
+            Assert.Equal(mac, (string)again["interance"][0]["sim_id"]);
+
+            Ok("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac, "fullName", "car " + mac, "plateNumber", "P" + mac);
+            // a plate that another device already has is refused
+            Assert.Equal("500", (string)ApiSite.Json("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac2, "fullName", "b", "plateNumber", "P" + mac)["errorCode"]);
+            Ok("SetIconName", "mds", mds, "macid", mac, "objico", "07", "userName", "car " + mac);
+            var icon = Ok("GetIconName", "mds", mds, "macid", mac);
+            Assert.Equal("07", (string)icon["icon"]);
+            var user = Ok("loadUser", "mds", mds, "user_id", id)["data"][0];
+            Assert.Equal("car " + mac, (string)user["user_name"]);
+            Assert.Equal("P" + mac, (string)user["sex"]);
+
+            var brand = "B" + mac;
+            ApiSite.Call("setBrand", "mds", mds, "custid", "0", "bname", brand, "brandType", "2");
+            Assert.Contains(Ok("getBrand", "mds", mds)["data"], row => (string)row["bname"] == brand);
+
+            Ok("SetEquipmentConfig", "mds", mds, "macid", mac, "key", "SpeedLimit", "value", "80");
+            Assert.Equal("80", (string)Ok("GetEquipmentConfig", "mds", mds, "macid", mac, "keys", "SpeedLimit")["data"][0]["Value"]);
+
+            var sub = "d" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var custId = (string)ApiSite.Json("registerCustomer", "mds", mds, "schoolID", Session.AccountId, "loginName", sub,
+                "pwd", "p1", "repwd", "p1", "grade", "8", "name", sub)["custId"];
+            Ok("MoveDevice", "mds", mds, "macid", mac, "id", custId);
+            Assert.Equal(custId, (string)ApiSite.Json("searchDeviceInfo", "mds", mds, "info", mac, "school_id", Session.AccountId)["relation"].Last["id"]);
+            // unbinding gives the device back to the account above
+            Ok("unbundlingDevice", "mds", mds, "macid", mac);
+            Assert.Equal(Session.AccountId, (string)ApiSite.Json("searchDeviceInfo", "mds", mds, "info", mac, "school_id", Session.AccountId)["relation"].Last["id"]);
+
+            // activating a device hands it to the customer, from whom it is deleted
+            Ok("ActiveAndAddDevice", "mds", mds, "login_id", custId, "Macid", mac2, "FullName", "act");
+            Ok("batchDeleteProduct", "mds", mds, "sim_ids", mac2, "custid", custId, "logn_id", Session.AccountId);
+            Assert.Empty(JArray.Parse(ApiSite.Call("SearchEquipment", "mds", mds, "query", mac2, "limit", "10")));
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Raldatro.GpsModel.Reports;
+using Raldatro.LocationService.Infrastructure;
+using Raldatro.LocationService.Infrastructure.Data;
+using Raldatro.LocationService.Repositories;
+using Xunit;
+
+namespace Raldatro.Tests.Api
+{
+    public class ReportTests
+    {
+        [Fact]
+        public void ReportSumsTheMileageSpeedingAndStopsOfTheAccountsDevices()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            // Mileage, speeding and stop counts are written only by the device gateway: the current
+            // hour stays in the mileage cache (Redis) under the device's hour key. Written here
+            // directly into that store.
+            var now = DateTime.UtcNow;
+            var factory = new Factory();
+            factory.CreateGpsMileageCache().Set(new GpsMileage { Id = new EquipmentKey().GetKey(macid, now), Mil = 12.5, OverSpeedCount = 2, StopCount = 3 }, TimeSpan.FromHours(1));
+            factory.GetUnitOfWork().Commit();
+
+            var today = now.Date.GetTime().ToString();
+            var answer = ApiSite.Json("report", "mds", mds, "enterprise_id", Session.AccountId, "beginTime", today, "endTime", today, "showZeroMil", "false");
+            var row = (JObject)Assert.Single(answer["records"], r => (string)r["macid"] == macid);
+            Assert.Equal(12.5, (double)row["mil"]);
+            Assert.Equal(2, (int)row["chaoSuCounts"]);
+            Assert.Equal(3, (int)row["stopCount"]);
+            Assert.True(answer["records"].All(r => (double)r["mil"] > 0 || (int)r["chaoSuCounts"] > 0 || (int)r["stopCount"] > 0));
+
+            // Hours with no stored fuel record are left out, not failed on.
+            Assert.Empty(ApiSite.Json("fuelOil", "mds", mds, "userid", deviceId, "stime", today, "ttime", now.GetTime().ToString())["data"]);
+            Assert.Empty(JArray.Parse(ApiSite.Call("OutSpeedDetail", "mds", mds, "userid", "", "beginTime", today, "endTime", today)));
+        }
+    }
+}

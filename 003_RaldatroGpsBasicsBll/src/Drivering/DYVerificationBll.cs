@@ -74,7 +74,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
         /// <returns></returns>
         public string VerifyReser(string telNumber, string verifyCod)
         {
-            var url = "http://notificationcenter.example/PushServices.ashx";
+            var url = ConfigurationManager.AppSettings["NotificationCenterUrl"] + "/PushServices.ashx";
             var queryData = new SmsRequestData
             {
                 Tel = telNumber,

@@ -20,7 +20,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
             string result = string.Empty;
             using (Visitor visitor = new Visitor())
             {
-                result = visitor.GetContent(string.Format("http://poi.geolookup.example/poi?lat={0}&lon={1}", poi.Latitude, poi.Longitude)).GetText();
+                result = visitor.GetContent(string.Format(System.Configuration.ConfigurationManager.AppSettings["PoiServerUrl"] + "/poi?lat={0}&lon={1}", poi.Latitude, poi.Longitude)).GetText();
             }
             return result;
         }
@@ -30,7 +30,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
             string result = string.Empty;
             using (Visitor visitor = new Visitor())
             {
-                result = visitor.GetContent(string.Format("http://poi.geolookup.example/poi?lat={0}&lon={1}&map={2}", poi.Latitude, poi.Longitude,mapType)).GetText();
+                result = visitor.GetContent(string.Format(System.Configuration.ConfigurationManager.AppSettings["PoiServerUrl"] + "/poi?lat={0}&lon={1}&map={2}", poi.Latitude, poi.Longitude,mapType)).GetText();
             }
             return result; 
         }
@@ -80,7 +80,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
                 // The whole batch is sent as one form field holding a JSON object keyed by the
                 // caller's keys, with lat and lon for each.
                 sb.AppendFormat("latLons={0}", requestDic.ToJson());
-                return visitor.PostContent("http://poi.geolookup.example/poi/list ", sb.ToString(), Encoding.Default).GetText().ToObject<Dictionary<string, string>>();
+                return visitor.PostContent(System.Configuration.ConfigurationManager.AppSettings["PoiServerUrl"] + "/poi/list ", sb.ToString(), Encoding.Default).GetText().ToObject<Dictionary<string, string>>();
             }
         }
     }

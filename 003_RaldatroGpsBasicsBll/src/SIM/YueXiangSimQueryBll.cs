@@ -49,7 +49,7 @@ namespace Raldatro.GpsBasicsBll.SIM
             // throwing.
             try
             {
-                String yuexiang = Post("http://www.bjwulianwang.com/iotAPI/api/iot/interface/device/infos", body);
+                String yuexiang = Post(System.Configuration.ConfigurationManager.AppSettings["YueXiangSimUrl"] + "/iotAPI/api/iot/interface/device/infos", body);
                 yuexiangsim = new JsonDataFormat().DeserializeObject<YueXiangSimQueryDto>(yuexiang);
 
             }

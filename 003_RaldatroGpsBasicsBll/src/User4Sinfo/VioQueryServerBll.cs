@@ -283,7 +283,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
 
             // The VIN goes into the classno parameter. Values are put into the URL as given,
             // without escaping.
-            string url = string.Format("http://v.juhe.cn/wz/query?dtype=json&key={0}&hphm={1}&engineno={2}&classno={3}&city={4}", vioKey, plateNumber, engineNumber, vINNumber, city);
+            string url = string.Format(ConfigurationManager.AppSettings["VioServerUrl"] + "/wz/query?dtype=json&key={0}&hphm={1}&engineno={2}&classno={3}&city={4}", vioKey, plateNumber, engineNumber, vINNumber, city);
             
             //返回对象
             ViolationInfoApiDto result = null;

@@ -20,7 +20,7 @@ namespace Raldatro.GpsBasicsBll.WeiXin
                 // The timeout is 3000, which is 3 seconds if Visitor uses milliseconds like the
                 // HttpWebRequest convention.
                 visitor.Timeout = 3000;
-                visitor.Get(string.Format("http://cardservice.example/api/CardPackage/{0}", iccid));
+                visitor.Get(string.Format(System.Configuration.ConfigurationManager.AppSettings["CardServiceUrl"] + "/api/CardPackage/{0}", iccid));
                 json = "{\"data\":" + visitor.GetText() + "}";
             }
 
@@ -39,7 +39,7 @@ namespace Raldatro.GpsBasicsBll.WeiXin
             using (Visitor v = new Visitor())
             {
                 v.Timeout = 3000;
-                v.Get(string.Format("http://cardservice.example/api/BindCard/{0}", ICCID));
+                v.Get(string.Format(System.Configuration.ConfigurationManager.AppSettings["CardServiceUrl"] + "/api/BindCard/{0}", ICCID));
                 Json = v.GetText();
             }
             // Unlike GetCardPackage, the response is deserialised as returned, without wrapping.

@@ -22,6 +22,11 @@ namespace OutsideServices
         public AppPush AppPush { get; } = new AppPush();
         public SimPlatform SimPlatform { get; } = new SimPlatform();
         public CoinSystem CoinSystem { get; } = new CoinSystem();
+        public PoiLookup PoiLookup { get; } = new PoiLookup();
+        public NotificationCenter NotificationCenter { get; } = new NotificationCenter();
+        public CardService CardService { get; } = new CardService();
+        public IotCardPlatform IotCardPlatform { get; } = new IotCardPlatform();
+        public ViolationQuery ViolationQuery { get; } = new ViolationQuery();
 
         public void Start()
         {
@@ -60,6 +65,18 @@ namespace OutsideServices
                 answer = CoinSystem.Token(body);
             else if (path.StartsWith("/coin/", StringComparison.OrdinalIgnoreCase))
                 answer = CoinSystem.Handle(request.HttpMethod, path, request.QueryString, request.Headers["Authorization"], body);
+            else if (path.Equals("/poi", StringComparison.OrdinalIgnoreCase))
+                answer = PoiLookup.Single(request.QueryString);
+            else if (path.Equals("/poi/list", StringComparison.OrdinalIgnoreCase))
+                answer = PoiLookup.List(body);
+            else if (path.Equals("/notificationcenter/PushServices.ashx", StringComparison.OrdinalIgnoreCase))
+                answer = NotificationCenter.Handle(body);
+            else if (path.StartsWith("/cardservice/", StringComparison.OrdinalIgnoreCase))
+                answer = CardService.Handle(path);
+            else if (path.Equals("/iotAPI/api/iot/interface/device/infos", StringComparison.OrdinalIgnoreCase))
+                answer = IotCardPlatform.DeviceInfos(body);
+            else if (path.Equals("/wz/query", StringComparison.OrdinalIgnoreCase))
+                answer = ViolationQuery.Query(request.QueryString);
             else
                 answer = new Answer(404, "text/plain", "no such service");
             var bytes = Encoding.UTF8.GetBytes(answer.Text);

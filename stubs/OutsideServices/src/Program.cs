@@ -1,6 +1,7 @@
 // Stand-in for the outside servers that the program calls by address (WeChat Pay, the app push
-// service, the SIM-card platform, the coin system and its token server): one HTTP server on
-// 127.0.0.1, which the address settings point at.
+// service, the SIM-card platform, the coin system and its token server, the address lookup, the
+// notification center's SMS sender, the card service, the YueXiang IoT card platform, the
+// violation query): one HTTP server on 127.0.0.1, which the address settings point at.
 // Usage: OutsideServices.exe [port]   (default 8090, or the OUTSIDE_PORT variable)
 using System;
 using System.Threading;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Raldatro.GpsModel;
+using Raldatro.GpsModel.Enclosure;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.XMLSystem;
 
@@ -10,7 +11,9 @@ namespace Raldatro.Application.Api
 {
     /// <summary>
     /// What no API method creates: the top account (named by the AppAddAccount setting) and the
-    /// system roles of the grades, read from the site's seed.json when the store lacks them.
+    /// system roles of the grades, and the administrative areas (provinces and cities, with their
+    /// codes and centres; no boundary, as nothing reads one) that the administrative fences list
+    /// and bind, read from the site's seed.json when the store lacks them.
     /// </summary>
     public static class FirstAccountSeed
     {
@@ -26,6 +29,12 @@ namespace Raldatro.Application.Api
                 if (roles.Query().Any(o => o.Usertype == role.Usertype)) continue;
                 role.Id = Guid.NewGuid();
                 roles.Insert(role);
+            }
+            var areas = factory.CreateGpsCityCenter();
+            foreach (var area in seed["areas"].ToObject<GpsCityCenter[]>())
+            {
+                if (areas.Query().Any(o => o.Level == area.Level && o.ProvinceCode == area.ProvinceCode && o.CityCode == area.CityCode && o.DistrictCode == area.DistrictCode)) continue;
+                areas.Insert(area);
             }
             var username = XMLAPI.confings("AppAddAccount");
             var userSorts = factory.CreateGpsUserSort();

@@ -152,7 +152,7 @@ namespace Raldatro.Application.Api
         protected TEntity GetParameters<TEntity>() where TEntity : new()
         {
             TEntity entity = new TEntity();
-            foreach (var item in Gs.Top.FirstRoom.Tool.Gs.TypePublicInstanceStore.GetPropertys(entity.GetType()))
+            foreach (var item in TypePublicInstanceStore.GetPropertys(entity.GetType()))
             {
                 try
                 {

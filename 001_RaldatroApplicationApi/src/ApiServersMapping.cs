@@ -235,6 +235,7 @@ namespace Raldatro.Application.Api
             ApiServers.Add<CarSpeedLimitElectric>(MethodEnum.CarSpeedLimitElectric);
             ApiServers.Add<ChargeableBatteryElectric>(MethodEnum.ChargeableBatteryElectric);
             ApiServers.Add<user4Sinfo.deleteContacLog>(MethodEnum.deleteContacLog);
+            ApiServers.Add<user4Sinfo.deleteAlarmLog>(MethodEnum.deleteAlarmLog);
             ApiServers.Add<user4Sinfo.deleteMantanceLog>(MethodEnum.deleteMantanceLog);
             ApiServers.Add<user4Sinfo.getConditionData>(MethodEnum.getConditionData);
             ApiServers.Add<GetCurCodeElectric>(MethodEnum.GetCurCodeElectric);
@@ -656,6 +657,7 @@ namespace Raldatro.Application.Api
 
             //电子围栏报表数据
             ApiServers.Add<Report.GetFenceAlarmList>(MethodEnum.GetFenceAlarmList);
+            ApiServers.Add<Report.polygonFenceReport>(MethodEnum.polygonFenceReport);
 
             //获得多个设备的最后定位信息
             ApiServers.Add<userInfo.GetGpsInfoByMacsUtc>(MethodEnum.GetGpsInfoByMacsUtc);

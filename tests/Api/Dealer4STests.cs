@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using DBAccess.Entity;
+using Raldatro.LocationService.Infrastructure.Dal;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -29,6 +31,38 @@ namespace Raldatro.Tests.Api
             Assert.Equal("[[\"true\",\"0\"]]", ApiSite.Call("setBrand", "mds", mds, "bname", "b" + tag, "brandType", "2", "custid", "0"));
             Assert.Contains("\"b" + tag + "\"", ApiSite.Call("getSelectBrand", "mds", mds));
             Assert.Equal("[[\"false\",\"1\"]]", ApiSite.Call("setBrand", "mds", mds, "bname", "b" + tag, "brandType", "2", "custid", "0"));
+        }
+
+        /// <summary>
+        /// The dealer's record of a vehicle (table gpsuser4s) comes from the earlier system and no
+        /// method makes one, so the test puts one in for a device added through the API.
+        /// </summary>
+        [Fact]
+        public void DealerRecordOfAVehicleIsReadWithTheDeviceAndTakesInsuranceAndAuditDates()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var dal = new DalFactory();
+            var row = new gpsuser4s { macid = macid, linkman = "owner", linktel = "139" };
+            dal.CreateDal<gpsuser4s>().Insert(row);
+            dal.GetUnitOfWork().Commit();
+            var id = row.id.ToString();
+
+            var info = ApiSite.Json("getUser4sInfo", "mds", mds, "custid", id)["data"];
+            Assert.Equal(macid, (string)info["macid"]);
+            Assert.Equal("owner", (string)info["linkman"]);
+            Assert.Equal("13800000000", (string)info["sim"]);
+
+            Assert.Equal("true", ApiSite.Call("setInsurance", "mds", mds, "custid", id, "nextInsuranceDate", "2027-03-01", "insuranceUnit", "5"));
+            Assert.Equal("true", ApiSite.Call("setAnnualAudit", "mds", mds, "custid", id, "nextAnnualAuditDate", "2027-04-01", "annualAuditUnit", "x"));
+            var saved = new DalFactory().CreateDal<gpsuser4s>().Query().Single(o => o.id == row.id);
+            Assert.Equal(5, saved.insurerId);
+            Assert.Equal(new DateTime(2027, 3, 1), saved.insuranceDate);
+            Assert.Equal(new DateTime(2027, 4, 1), saved.annualAuditDate);
+
+            Assert.Equal("true", (string)ApiSite.Json("deleteAlarmLog", "mds", mds, "checkedStr", id)["success"]);
+            Assert.Empty(new DalFactory().CreateDal<gpsuser4s>().Query().Where(o => o.id == row.id));
         }
     }
 }

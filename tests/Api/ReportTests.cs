@@ -35,6 +35,7 @@ namespace Raldatro.Tests.Api
 
             // Hours with no stored fuel record are left out, not failed on.
             Assert.Empty(ApiSite.Json("fuelOil", "mds", mds, "userid", deviceId, "stime", today, "ttime", now.GetTime().ToString())["data"]);
+            Assert.Empty(ApiSite.Json("polygonFenceReport", "mds", mds, "userid", deviceId, "beginTime", today, "endTime", today)["data"]);
             Assert.Empty(JArray.Parse(ApiSite.Call("OutSpeedDetail", "mds", mds, "userid", "", "beginTime", today, "endTime", today)));
         }
     }

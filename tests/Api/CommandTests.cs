@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Repositories;
@@ -26,10 +27,13 @@ namespace Raldatro.Tests.Api
             var stored = (JObject)Assert.Single(ApiSite.Json("GetSendCmdList", "mds", mds, "macid", macid)["data"]);
             Assert.Equal("GETHWSTATUS", (string)stored["Describe"]);
             Assert.Equal("Null", (string)stored["IsOK"]);
+            // the parameters a command was sent with are read back for the next one
+            ApiSite.Json("SendCommands", "mds", mds, "macid", macid, "cmd", "TIMER", "param", "45");
+            Assert.Equal("45", (string)ApiSite.Json("GetBeforeParam", "mds", mds, "macid", macid, "describe", "TIMER")["data"][0]);
 
             var refused = ApiSite.Json("SendCommands", "mds", mds, "macid", macid, "cmd", "RESET", "pwd", "wrong")["data"][0];
             Assert.Equal("PWD_ERROR", (string)refused["ReturnMsg"]);
-            Assert.Single(ApiSite.Json("GetSendCmdList", "mds", mds, "macid", macid)["data"]);
+            Assert.Equal(2, ApiSite.Json("GetSendCmdList", "mds", mds, "macid", macid)["data"].Count());
         }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for the MongoDB C# driver's collection (Signed.MongoDB.Driver.MongoCollection<T>):
-// only the members that the code calls, handing on to a LiteDB collection.
+// only the members that the code calls, handing on to a LiteDB collection. Calls on one database
+// take turns (LiteDB 5.0.21 can fail in a checkpoint while other threads read), and a query reads a
+// copy of the collection.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,25 +37,29 @@ namespace Signed.MongoDB.Driver
         /// <summary>Adds a document; a key that is already there throws.</summary>
         public void Insert(T document)
         {
-            Collection.Insert(document);
+            lock (database.Lite)
+                Collection.Insert(document);
         }
 
         /// <summary>Adds the document, or replaces the one with the same key.</summary>
         public void Save(T document)
         {
-            Collection.Upsert(document);
+            lock (database.Lite)
+                Collection.Upsert(document);
         }
 
         /// <summary>The document with this key, or the default of T.</summary>
         public T FindOneById(object id)
         {
-            return Collection.FindById(ToBson(id));
+            lock (database.Lite)
+                return Collection.FindById(ToBson(id));
         }
 
         /// <summary>Removes the document with this key; false if there was none.</summary>
         public bool RemoveById(object id)
         {
-            return Collection.Delete(ToBson(id));
+            lock (database.Lite)
+                return Collection.Delete(ToBson(id));
         }
 
         /// <summary>All documents, read afresh each time the query runs (filters run in memory).</summary>
@@ -64,7 +70,10 @@ namespace Signed.MongoDB.Driver
 
         private IEnumerable<T> ReadAll()
         {
-            foreach (var document in Collection.FindAll())
+            List<T> all;
+            lock (database.Lite)
+                all = Collection.FindAll().ToList();
+            foreach (var document in all)
                 yield return document;
         }
 
@@ -76,6 +85,7 @@ namespace Signed.MongoDB.Driver
         /// </summary>
         public void CreateIndex(bool unique, params string[] fields)
         {
+            lock (database.Lite)
             foreach (var field in fields)
             {
                 var expression = "$." + field + (IsList(field) ? "[*]" : "");
@@ -113,7 +123,10 @@ namespace Signed.MongoDB.Driver
             var mapper = database.Lite.Mapper;
             var predicate = args.Query == null ? null : args.Query.ToPredicate<T>();
             var hits = new List<GeoNearResult<T>.Hit>();
-            foreach (var raw in database.Lite.GetCollection(Name).FindAll())
+            List<BsonDocument> all;
+            lock (database.Lite)
+                all = database.Lite.GetCollection(Name).FindAll().ToList();
+            foreach (var raw in all)
             {
                 double lon, lat;
                 if (!TryGetPoint(raw, field, out lon, out lat))

@@ -1,7 +1,8 @@
 namespace Raldatro.Framework.Repositories.Extended
 {
     /// <summary>
-    /// A Redis hash; without a hash id, the hash is named after the connection name.
+    /// A Redis hash, named "&lt;connection name&gt;:&lt;hash id&gt;" (as CommandSend writes its command
+    /// parameters), or after the connection name alone without a hash id.
     /// </summary>
     public class RedisHash
     {
@@ -9,14 +10,15 @@ namespace Raldatro.Framework.Repositories.Extended
         private readonly string hashId;
 
         public RedisHash(string connectionName)
-            : this(connectionName, connectionName)
         {
+            this.connectionName = connectionName;
+            this.hashId = connectionName;
         }
 
         public RedisHash(string connectionName, string hashId)
         {
             this.connectionName = connectionName;
-            this.hashId = hashId;
+            this.hashId = connectionName + ":" + hashId;
         }
 
         /// <summary>The value of field <paramref name="key"/>, or null.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the outside servers that the program calls by address: routes each request to the
-// service that answers its path. Each service keeps what it was sent in memory.
+// service that answers its path. Each service keeps what it was sent in memory; the file server
+// hands out the files of a folder.
 using System;
 using System.IO;
 using System.Net;
@@ -27,6 +28,9 @@ namespace OutsideServices
         public CardService CardService { get; } = new CardService();
         public IotCardPlatform IotCardPlatform { get; } = new IotCardPlatform();
         public ViolationQuery ViolationQuery { get; } = new ViolationQuery();
+
+        /// <summary>The folder whose files the file server (/files/NAME) hands out; null for none.</summary>
+        public string FilesFolder { get; set; }
 
         public void Start()
         {
@@ -77,14 +81,24 @@ namespace OutsideServices
                 answer = IotCardPlatform.DeviceInfos(body);
             else if (path.Equals("/wz/query", StringComparison.OrdinalIgnoreCase))
                 answer = ViolationQuery.Query(request.QueryString);
+            else if (path.StartsWith("/files/", StringComparison.OrdinalIgnoreCase))
+                answer = File(path.Substring("/files/".Length));
             else
                 answer = new Answer(404, "text/plain", "no such service");
-            var bytes = Encoding.UTF8.GetBytes(answer.Text);
+            var bytes = answer.Data ?? Encoding.UTF8.GetBytes(answer.Text);
             context.Response.StatusCode = answer.Status;
-            context.Response.ContentType = answer.ContentType + "; charset=utf-8";
+            context.Response.ContentType = answer.Data != null ? answer.ContentType : answer.ContentType + "; charset=utf-8";
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
+        }
+
+        private Answer File(string name)
+        {
+            var file = FilesFolder == null || name != Path.GetFileName(name) ? null : Path.Combine(FilesFolder, name);
+            if (file == null || !System.IO.File.Exists(file))
+                return new Answer(404, "text/plain", "no such file");
+            return new Answer(200, "application/octet-stream", (string)null) { Data = System.IO.File.ReadAllBytes(file) };
         }
 
         public void Dispose()
@@ -107,5 +121,7 @@ namespace OutsideServices
         public int Status { get; private set; }
         public string ContentType { get; private set; }
         public string Text { get; private set; }
+        /// <summary>The body as bytes, for a file; null for a text answer.</summary>
+        public byte[] Data { get; set; }
     }
 }

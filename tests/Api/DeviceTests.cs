@@ -1,5 +1,7 @@
 using System;
 using Newtonsoft.Json.Linq;
+using Raldatro.GpsModel.States;
+using Raldatro.LocationService.Repositories;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -46,6 +48,7 @@ namespace Raldatro.Tests.Api
             Ok("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac, "fullName", "car " + mac, "plateNumber", "P" + mac);
             // a plate that another device already has is refused
             Assert.Equal("500", (string)ApiSite.Json("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac2, "fullName", "b", "plateNumber", "P" + mac)["errorCode"]);
+            Assert.Equal("22", (string)Ok("GetIconName", "mds", mds, "macid", mac)["icon"]);
             Ok("SetIconName", "mds", mds, "macid", mac, "objico", "07", "userName", "car " + mac);
             var icon = Ok("GetIconName", "mds", mds, "macid", mac);
             Assert.Equal("07", (string)icon["icon"]);
@@ -69,10 +72,16 @@ namespace Raldatro.Tests.Api
             Ok("unbundlingDevice", "mds", mds, "macid", mac);
             Assert.Equal(Session.AccountId, (string)ApiSite.Json("searchDeviceInfo", "mds", mds, "info", mac, "school_id", Session.AccountId)["relation"].Last["id"]);
 
-            // activating a device hands it to the customer, from whom it is deleted
+            // activating a device hands it to the customer, from whom it is deleted, with the live
+            // status of those that have one (written only by the gateway: here straight into Redis)
             Ok("ActiveAndAddDevice", "mds", mds, "login_id", custId, "Macid", mac2, "FullName", "act");
-            Ok("batchDeleteProduct", "mds", mds, "sim_ids", mac2, "custid", custId, "logn_id", Session.AccountId);
+            Ok("MoveDevice", "mds", mds, "macid", mac, "id", custId);
+            var factory = new Factory();
+            factory.CreateGpsStatus().Insert(new GpsStatus { Macid = mac, HeartTime = DateTime.UtcNow });
+            factory.GetUnitOfWork().Commit();
+            Ok("batchDeleteProduct", "mds", mds, "sim_ids", mac2 + "," + mac, "custid", custId, "logn_id", Session.AccountId);
             Assert.Empty(JArray.Parse(ApiSite.Call("SearchEquipment", "mds", mds, "query", mac2, "limit", "10")));
+            Assert.Null(new Factory().CreateGpsStatus().Load(mac));
         }
     }
 }

@@ -61,8 +61,11 @@ namespace Raldatro.Framework.Repositories
             context.Enqueue(() => { Write(entity, null); return 1; });
         }
 
+        /// <summary>Removes the entity; null (a missing row that Load(ids) kept in its place) is passed over.</summary>
         public void Delete(TEntity entity)
         {
+            if (entity == null)
+                return;
             var id = key(entity);
             context.Enqueue(() =>
             {

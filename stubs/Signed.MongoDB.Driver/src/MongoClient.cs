@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using LiteDB;
+using LiteDB.Engine;
 
 namespace Signed.MongoDB.Driver
 {
@@ -44,11 +45,18 @@ namespace Signed.MongoDB.Driver
                 if (!Open.TryGetValue(path, out db))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    // Strings compare byte for byte, as in MongoDB (LiteDB ignores case by default).
-                    var settings = new ConnectionString { Filename = path, Collation = new Collation("en-US/Ordinal") };
+                    // One stream per file: with its own file streams, LiteDB 5.0.21 under Mono fails
+                    // at its first checkpoint ("ReadFull must read PAGE_SIZE bytes").
+                    var settings = new EngineSettings
+                    {
+                        DataStream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None),
+                        LogStream = new FileStream(Path.ChangeExtension(path, null) + "-log.db", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None),
+                        // Strings compare byte for byte, as in MongoDB (LiteDB ignores case by default).
+                        Collation = new Collation("en-US/Ordinal")
+                    };
                     // Documents keep strings as they are and public fields too, as MongoDB does.
                     var mapper = new BsonMapper { TrimWhitespace = false, EmptyStringToNull = false, IncludeFields = true };
-                    db = new LiteDatabase(settings, mapper) { UtcDate = true };
+                    db = new LiteDatabase(new LiteEngine(settings), mapper) { UtcDate = true };
                     Open.Add(path, db);
                 }
                 return new MongoDatabase(name, db);

@@ -1,7 +1,6 @@
 // Stand-in for the MongoDB C# driver's collection (Signed.MongoDB.Driver.MongoCollection<T>):
 // only the members that the code calls, handing on to a LiteDB collection. Calls on one database
-// take turns (LiteDB 5.0.21 can fail in a checkpoint while other threads read), and a query reads a
-// copy of the collection.
+// take turns, and a query reads a copy of the collection, so no read stays open between calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

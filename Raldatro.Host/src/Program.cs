@@ -13,11 +13,14 @@ namespace Raldatro.Host
     /// </summary>
     public static class Program
     {
+        static string site;
+        static Worker worker;
+
         public static void Main(string[] args)
         {
-            var site = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+            site = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
             var port = Environment.GetEnvironmentVariable("RALDATRO_PORT") ?? ConfigurationManager.AppSettings["HostPort"] ?? "8080";
-            var worker = (Worker)ApplicationHost.CreateApplicationHost(typeof(Worker), "/", site);
+            worker = (Worker)ApplicationHost.CreateApplicationHost(typeof(Worker), "/", site);
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -27,7 +30,7 @@ namespace Raldatro.Host
                 var context = listener.GetContext();
                 try
                 {
-                    Serve(worker, context);
+                    Serve(context);
                 }
                 catch (Exception ex)
                 {
@@ -37,7 +40,7 @@ namespace Raldatro.Host
             }
         }
 
-        static void Serve(Worker worker, HttpListenerContext context)
+        static void Serve(HttpListenerContext context)
         {
             var request = context.Request;
             byte[] body;
@@ -50,8 +53,19 @@ namespace Raldatro.Host
             for (int i = 0; i < headers.Length; i++)
                 headers[i] = new[] { request.Headers.GetKey(i), request.Headers.Get(i) };
 
-            var reply = worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
-                headers, body, request.RemoteEndPoint.Address.ToString());
+            Reply reply;
+            try
+            {
+                reply = worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                    headers, body, request.RemoteEndPoint.Address.ToString());
+            }
+            catch (AppDomainUnloadedException)
+            {
+                // ASP.NET unloads the site when its files change (Web.config, bin): start it again.
+                worker = (Worker)ApplicationHost.CreateApplicationHost(typeof(Worker), "/", site);
+                reply = worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                    headers, body, request.RemoteEndPoint.Address.ToString());
+            }
 
             var response = context.Response;
             response.StatusCode = reply.Status;

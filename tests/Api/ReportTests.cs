@@ -38,5 +38,17 @@ namespace Raldatro.Tests.Api
             Assert.Empty(ApiSite.Json("polygonFenceReport", "mds", mds, "userid", deviceId, "beginTime", today, "endTime", today)["data"]);
             Assert.Empty(JArray.Parse(ApiSite.Call("OutSpeedDetail", "mds", mds, "userid", "", "beginTime", today, "endTime", today)));
         }
+
+        [Fact]
+        public void PlatformInfoOfTheSignedInAccountIsKeptByAccountAndChanged()
+        {
+            var mds = Session.SignIn();
+            var tag = Guid.NewGuid().ToString("N");
+            ApiSite.Json("KBplatformInfoSet", "mds", mds, "OperatorName", "a" + tag, "PlatformUrl", "u", "IpPort", "1");
+            ApiSite.Json("KBplatformInfoSet", "mds", mds, "OperatorName", "b" + tag, "PlatformUrl", "u", "IpPort", "2");
+            var info = ApiSite.Json("KBplatformInfoGet", "mds", mds)["data"][0];
+            Assert.Equal("b" + tag, (string)info["OperatorName"]);
+            Assert.Equal("2", (string)info["IpPort"]);
+        }
     }
 }

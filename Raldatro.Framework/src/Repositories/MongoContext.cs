@@ -31,6 +31,9 @@ namespace Raldatro.Framework.Repositories
         {
             var getKey = key.Compile();
             var mapping = new MongoMapping<TEntity>(typeof(TEntity).Name, row => getKey(row));
+            var member = key.Body as MemberExpression;
+            if (member != null && member.Member.Name != "Id")
+                mapping.MapId = collection => collection.MapId(key);
             lock (mappings)
                 mappings[typeof(TEntity)] = mapping;
             return mapping;

@@ -25,6 +25,9 @@ namespace Raldatro.Framework.Repositories
 
         internal Func<TEntity, object> Key { get; private set; }
 
+        /// <summary>Tells the store which member is the key, when it is not named Id; else null.</summary>
+        internal Action<MongoCollection<TEntity>> MapId { get; set; }
+
         public string TableName { get; private set; }
 
         /// <summary>Stores the type in the table that <paramref name="tableName"/> gives for it.</summary>
@@ -66,6 +69,8 @@ namespace Raldatro.Framework.Repositories
 
         internal void Prepare(MongoCollection<TEntity> collection)
         {
+            if (MapId != null)
+                MapId(collection);
             foreach (var index in indexes)
                 index(collection);
         }

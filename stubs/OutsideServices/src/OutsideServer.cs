@@ -81,6 +81,8 @@ namespace OutsideServices
                 answer = IotCardPlatform.DeviceInfos(body);
             else if (path.Equals("/wz/query", StringComparison.OrdinalIgnoreCase))
                 answer = ViolationQuery.Query(request.QueryString);
+            else if (path.Equals("/wz/citys", StringComparison.OrdinalIgnoreCase))
+                answer = ViolationQuery.Citys(request.QueryString);
             else if (path.StartsWith("/files/", StringComparison.OrdinalIgnoreCase))
                 answer = File(path.Substring("/files/".Length));
             else

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using LiteDB;
 
@@ -31,6 +32,13 @@ namespace Signed.MongoDB.Driver
         private string GeoKey
         {
             get { return database.Lite.GetHashCode() + "/" + Name; }
+        }
+
+        /// <summary>Keys the documents (_id) by <paramref name="member"/>, for a type whose key is not named Id.</summary>
+        public void MapId<TId>(Expression<Func<T, TId>> member)
+        {
+            lock (database.Lite)
+                database.Lite.Mapper.Entity<T>().Id(member, false);
         }
 
         /// <summary>Adds a document; a key that is already there throws.</summary>

@@ -53,18 +53,18 @@ namespace Raldatro.Host
             for (int i = 0; i < headers.Length; i++)
                 headers[i] = new[] { request.Headers.GetKey(i), request.Headers.Get(i) };
 
+            Func<Reply> process = () => worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                headers, body, request.RemoteEndPoint.Address.ToString());
             Reply reply;
             try
             {
-                reply = worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
-                    headers, body, request.RemoteEndPoint.Address.ToString());
+                reply = process();
             }
             catch (AppDomainUnloadedException)
             {
                 // ASP.NET unloads the site when its files change (Web.config, bin): start it again.
                 worker = (Worker)ApplicationHost.CreateApplicationHost(typeof(Worker), "/", site);
-                reply = worker.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
-                    headers, body, request.RemoteEndPoint.Address.ToString());
+                reply = process();
             }
 
             var response = context.Response;

@@ -625,6 +625,8 @@ namespace Raldatro.Application.Api
             ApiServers.Add<userInfo.GRouteLineSet>(MethodEnum.GRouteLineSet);
             //获得单个GPS线路
             ApiServers.Add<userInfo.GRouteLineGetSingle>(MethodEnum.GRouteLineGetSingle);
+            //获得GPS线路列表
+            ApiServers.Add<userInfo.GRouteLineGetList>(MethodEnum.GRouteLineGetList);
             //删除GPS线路
             ApiServers.Add<userInfo.GRouteLineDelete>(MethodEnum.GRouteLineDelete);
             //绑定设备和线路

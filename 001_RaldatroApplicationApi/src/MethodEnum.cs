@@ -481,6 +481,11 @@ namespace Raldatro.Application.Api
         /// </summary>
         GRouteLineGetSingle,
 
+        /// <summary>
+        /// 线路列表
+        /// </summary>
+        GRouteLineGetList,
+
 
         /// <summary>
         /// 删除

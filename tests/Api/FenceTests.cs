@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -48,6 +49,34 @@ namespace Raldatro.Tests.Api
 
             var binding = ApiSite.Json("GRouteLineBinding", "mds", mds, "sortid", Session.AccountId, "gpsRouteId", Guid.NewGuid().ToString(), "macids", macid);
             Assert.Equal("线路不存在", (string)binding["data"][0]["ErrorMessage"]);
+        }
+
+        [Fact]
+        public void SavedRoutesAreListedAndSearched_AndTheListedIdOpensBindsAndDeletesTheRoute()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = AddDevice(out deviceId);
+            var name = "R" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Func<string, JArray> list = param => (JArray)ApiSite.Json("GRouteLineGetList", "mds", mds, "sortid", Session.AccountId, "mapType", "", "param", param)["data"][0]["info"];
+            foreach (var suffix in new[] { "north", "south" })
+                Assert.Equal("true", (string)ApiSite.Json("GRouteLineSet", "mds", mds, "sortid", Session.AccountId, "xianluName", name + suffix, "xianluType", "1",
+                    "mapType", "", "latLons", "[{\"Lat\":22.5,\"Lon\":113.9},{\"Lat\":22.6,\"Lon\":114.0}]")["success"]);
+
+            var mine = list(name);
+            Assert.Equal(2, mine.Count);
+            Assert.All(mine, route => Assert.NotEqual(Guid.Empty, (Guid)route["Id"]));
+            var north = (JObject)Assert.Single(list(name + "north"));
+            var id = (string)north["Id"];
+
+            var single = ApiSite.Json("GRouteLineGetSingle", "mds", mds, "gpsRouteId", id, "mapType", "")["data"][0];
+            Assert.Equal(name + "north", (string)single["Name"]);
+            Assert.Equal(2, single["Data"].Count());
+            Assert.Equal(1, (int)ApiSite.Json("GRouteLineBinding", "mds", mds, "sortid", Session.AccountId, "gpsRouteId", id, "macids", macid)["data"][0]["SuccessNumber"]);
+            Assert.Equal(id, (string)Assert.Single(ApiSite.Json("GetMacidBingLine", "mds", mds, "macid", macid, "mapType", "")["data"])["Id"]);
+
+            Assert.Equal("true", (string)ApiSite.Json("GRouteLineDelete", "mds", mds, "gpsRouteId", id, "sortid", Session.AccountId)["success"]);
+            Assert.Equal(name + "south", (string)Assert.Single(list(name))["Name"]);
         }
     }
 }

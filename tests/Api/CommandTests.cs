@@ -35,5 +35,27 @@ namespace Raldatro.Tests.Api
             Assert.Equal("PWD_ERROR", (string)refused["ReturnMsg"]);
             Assert.Equal(2, ApiSite.Json("GetSendCmdList", "mds", mds, "macid", macid)["data"].Count());
         }
+
+        [Fact]
+        public void ModelWithTheShippedCommandFileListsItsCommands_AndOneOfThemIsSent()
+        {
+            var mds = Session.SignIn();
+            var type = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var macid = "7" + DateTime.UtcNow.Ticks.ToString().Substring(4);
+            ApiSite.Json("AddDeviceType", "mds", mds, "data", "{\"Id\":\"" + type + "\",\"MacType\":34,\"MacTypeId\":\"GT06\"}");
+
+            var web = JObject.Parse(ApiSite.Call("getJsonTreeByUserType", "mds", mds, "appType", "web", "userType", type));
+            Assert.Equal(type, (string)web["Id"]);
+            var app = (JArray)ApiSite.Json("getJsonTreeByUserType", "mds", mds, "appType", "app", "mactypeId", type)["data"];
+            Assert.Equal(web["Commands"].Select(c => (string)c["order"]), app.Select(c => (string)c["order"]));
+            var order = (string)app[0]["order"];
+
+            ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type, "macidsandsims", macid + ",13800000000");
+            var factory = new Factory();
+            factory.CreateGpsStatus().Insert(new GpsStatus { Macid = macid, HeartTime = DateTime.UtcNow });
+            factory.GetUnitOfWork().Commit();
+            Assert.Equal("SEND_OK", (string)ApiSite.Json("SendCommands", "mds", mds, "macid", macid, "cmd", order)["data"][0]["ReturnMsg"]);
+            Assert.Equal(order, (string)Assert.Single(ApiSite.Json("GetSendCmdList", "mds", mds, "macid", macid)["data"])["Describe"]);
+        }
     }
 }

@@ -44,7 +44,7 @@ namespace Raldatro.Application.Api.AnnualAudit
                 throw new Exception("Paramer AppointmentTime");
             var time = appointmentTime;
 
-            annualBookingOnline.Id = default(Guid);
+            annualBookingOnline.Id = Guid.NewGuid();
             annualBookingOnline.UserId = userId;
             annualBookingOnline.Macid = macid;
             annualBookingOnline.Name = name;

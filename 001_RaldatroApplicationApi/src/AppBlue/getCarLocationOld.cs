@@ -18,6 +18,11 @@ namespace Raldatro.Application.Api.AppBlue
         {
             string MACID = GetParameters("macid");
             string LANG = (string.IsNullOrEmpty(GetParameters("language")) ? "cn" : GetParameters("language"));
+
+            if (!BusinessOldVerification.Authe(this, false))
+            {
+                throw new RaldatroKit.Lib.DsnException.DsnException(XMLAPI.langs(LANG, "userMessage2"));
+            }
             string MAPTYPE = (string.IsNullOrEmpty(GetParameters("mapType")) ? "BAIDU" : GetParameters("mapType"));
             double Timezone = 0;
             double.TryParse(GetParameters("timezone"), out Timezone);

@@ -43,7 +43,7 @@ namespace Raldatro.Application.Api.AppBlue
             return new
             {
                 success = "true",
-                msg = new DsnException(XMLAPI.langs(LANG, "userMessage6")),
+                msg = XMLAPI.langs(LANG, "userMessage6"),
                 code = "0",
                 data = ""
             };

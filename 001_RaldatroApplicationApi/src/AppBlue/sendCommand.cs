@@ -1,8 +1,10 @@
 using System;
 using System.Web;
+using Raldatro.Application.Api.Old;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.AppBlue;
+using Raldatro.XMLSystem;
 
 namespace Raldatro.Application.Api.AppBlue
 {
@@ -22,6 +24,10 @@ namespace Raldatro.Application.Api.AppBlue
             #region 评估信息
             var lang = string.IsNullOrEmpty(GetParameters("language")) ? "cn" : GetParameters("language");
             #endregion
+            if (!BusinessOldVerification.Authe(this, false))
+            {
+                throw new RaldatroKit.Lib.DsnException.DsnException(XMLAPI.langs(lang, "userMessage2"));
+            }
 
             Cmd_SenderDto cmd_SenderDto = new Cmd_SenderDto();
             cmd_SenderDto.Username = GetParameters("macid");

@@ -36,7 +36,7 @@ namespace Raldatro.Application.Api
             foreach (var strguid in guidArray)
             {
                 Guid guid = Guid.Parse(strguid);
-                MaintenanceProcessLogging model = maintenanceOpr.Query().Where(o => o.Id == guid).Single();
+                MaintenanceProcessLogging model = maintenanceOpr.Query().Where(o => o.Id == guid).SingleOrDefault();
 
                 if (model == null) return Response.Fail("");
 

@@ -28,7 +28,7 @@ namespace Raldatro.Application.Api
             foreach (string tmpGuid in guidArray)
             {
                 var guid = System.Guid.Parse(tmpGuid);
-                NotesOnlineProcessLogging model = NotesOnlineRep.Query().Where(o => o.Id == guid).Single();
+                NotesOnlineProcessLogging model = NotesOnlineRep.Query().Where(o => o.Id == guid).SingleOrDefault();
                 if (model == null)
                     return Response.Fail("", 500);
 

@@ -16,7 +16,7 @@ namespace Raldatro.Application.Api.DraveNex
             int intErrorCode = 500;
             string strErrorMes = "";
             double totalFee = string.IsNullOrEmpty(GetParameters("totalFee")) ? 0 : double.Parse(GetParameters("totalFee"));
-            int total_fee = (int)(totalFee * 100);
+            int total_fee = (int)System.Math.Round(totalFee * 100);
             string appName = GetParameters("appName");
             CLBGetDataAndPlaceOrderBll bll = new CLBGetDataAndPlaceOrderBll();
             WeChatPayResultDto result = bll.CLBGetDataAndPlaceOrder(total_fee, LogingSession.id, appName);

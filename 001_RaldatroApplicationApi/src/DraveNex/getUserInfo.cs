@@ -19,7 +19,7 @@ namespace Raldatro.Application.Api.DraveNex
             GetUserInfoDto result = bll.getUserInfo(sortId, qrCodeId);
             if (result != null)
             {
-                return Response.Success("");
+                return Response.Success("", result);
             }
 
             return Response.Fail("", 500);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.Enterprise;
 using Raldatro.GpsModel.Enterprise;
@@ -27,7 +28,12 @@ namespace Raldatro.Application.Api.Enterprise
                 return Response.Fail("LogTypeErr", (int)ApiErrEnum.Error500);
             }
             string Describe = GetParameters("Describe");
-            int Money = Int32.Parse(GetParameters("Money"))*100;
+            decimal MoneyValue = 0;
+            if (!string.IsNullOrEmpty(GetParameters("Money")) && !decimal.TryParse(GetParameters("Money"), NumberStyles.Number, CultureInfo.InvariantCulture, out MoneyValue))
+            {
+                return Response.Fail("MoneyErr", (int)ApiErrEnum.Error500);
+            }
+            int Money = (int)Math.Round(MoneyValue * 100, MidpointRounding.AwayFromZero);
             VehiclelogBll vehiclelog = new VehiclelogBll();
 
             bool result = vehiclelog.Insert(Macid, LogType, Describe, Money);

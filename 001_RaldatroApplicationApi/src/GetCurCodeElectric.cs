@@ -109,7 +109,7 @@ namespace Raldatro.Application.Api
             }
             catch (Exception ex)
             {
-                return Response.Success("查询失败" + ex.Message);
+                return new { success = "false", txt = "查询失败" };
             }
         }
     }

@@ -22,7 +22,7 @@ namespace Raldatro.Application.Api
         {
             get
             {
-                return MethodEnum.GetInfoDetails;
+                return MethodEnum.GetInfoList;
             }
         }
 
@@ -35,8 +35,9 @@ namespace Raldatro.Application.Api
             Guid UserID = LogingSession.id;
             double tzoffset = LogingSession.timeZone;
             DateTime minTime = GetParameters("minTime").GetDateTime().AddHours(tzoffset);
+            var columnIds = InformationRepo.Query().Where(row => row.Column == Column).Select(row => row.Id).ToList();
             var InformationsRecord =
-                  InformationsRecordRepo.Query().Where(row => row.UserId == UserID && row.Addtime < minTime).OrderByDescending(row => row.Addtime).Take(10).ToList();
+                  InformationsRecordRepo.Query().Where(row => row.UserId == UserID && row.Addtime < minTime && columnIds.Contains(row.NewsId)).OrderByDescending(row => row.Addtime).Take(10).ToList();
             var guIds = new List<Guid>();
             foreach (var irow in InformationsRecord)
             {

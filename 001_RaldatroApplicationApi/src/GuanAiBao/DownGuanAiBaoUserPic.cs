@@ -12,7 +12,7 @@ namespace Raldatro.Application.Api.GuanAiBao
     {
         public override MethodEnum Method
         {
-            get { return MethodEnum.DownGuanAiBaoBabyPic; }
+            get { return MethodEnum.DownGuanAiBaoUserPic; }
         }
 
         protected override object HandleRequest()

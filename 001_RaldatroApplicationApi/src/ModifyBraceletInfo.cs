@@ -101,6 +101,7 @@ namespace Raldatro.Application.Api
             catch (Exception ex)
             {
                 Logger.Error(ex.Message, ex);
+                throw;
             }
             return Response.Success("ok_update");
         }

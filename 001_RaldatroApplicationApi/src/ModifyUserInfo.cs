@@ -26,7 +26,7 @@ namespace Raldatro.Application.Api
 
             ParametFileData file = GetFile("FileData");
 
-            bll.Update(file, name, Id);
+            bll.Update(file, name, bll.GetByAccountId(id).Id);
 
             string fileName = bll.GetByAccountId(id).UserPic;
             string path = string.IsNullOrEmpty(fileName) ? "" : (url + "/GetDateServices.asmx/GetDate?method=DownGuanAiBaoUserPic&fileName=" + fileName + "&mds=" + mds);

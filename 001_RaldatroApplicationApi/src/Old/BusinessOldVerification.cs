@@ -28,7 +28,7 @@ namespace Raldatro.Application.Api.Old
 
             var password = request.GetParameters("password");
             var username = request.GetParameters("username");
-            if ((string.IsNullOrEmpty(isSort ? password : ps)) || (string.IsNullOrEmpty(isSort ? userid : macid)))
+            if ((string.IsNullOrEmpty(isSort ? password : ps)) || (isSort ? (string.IsNullOrEmpty(userid) && string.IsNullOrEmpty(username)) : string.IsNullOrEmpty(macid)))
             {
                 return false;
             }

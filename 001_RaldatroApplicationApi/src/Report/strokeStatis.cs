@@ -34,7 +34,7 @@ namespace Raldatro.Application.Api.Report
 
             List<StrokeStatisDto> slist;
 
-            beginTime = string.IsNullOrEmpty(GetParameters("beginTime")) ? DateTime.Parse(DateTime.UtcNow.ToString("yyyy-MM-dd ") + " 00:00:00").AddHours(LogingSession.timeZone) : Extend.GetDateTime(GetParameters("beginTime"));
+            beginTime = string.IsNullOrEmpty(GetParameters("beginTime")) ? DateTime.UtcNow.AddHours(LogingSession.timeZone).Date.AddHours(-LogingSession.timeZone) : Extend.GetDateTime(GetParameters("beginTime"));
             endTime = string.IsNullOrEmpty(GetParameters("endTime")) ? DateTime.UtcNow : Extend.GetDateTime(GetParameters("endTime"));
             enterprise_id = new Guid(GetParameters("enterprise_id"));
             LoginType = LogingSession.LoginType.ToString();

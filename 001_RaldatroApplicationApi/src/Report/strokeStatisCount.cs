@@ -28,7 +28,7 @@ namespace Raldatro.Application.Api.Report
             int LoginStatus;//用户类型或者企业类型
             string searchinput;//输入内容
 
-            beginTime = string.IsNullOrEmpty(GetParameters("beginTime")) ? DateTime.Parse(DateTime.UtcNow.ToString("yyyy-MM-dd ") + " 00:00:00").AddHours(LogingSession.timeZone) : Extend.GetDateTime(GetParameters("beginTime"));
+            beginTime = string.IsNullOrEmpty(GetParameters("beginTime")) ? DateTime.UtcNow.AddHours(LogingSession.timeZone).Date.AddHours(-LogingSession.timeZone) : Extend.GetDateTime(GetParameters("beginTime"));
             endTime = string.IsNullOrEmpty(GetParameters("endTime")) ? DateTime.UtcNow : Extend.GetDateTime(GetParameters("endTime"));
             enterprise_id = new Guid(GetParameters("enterprise_id"));
             LoginType = LogingSession.LoginType.ToString();

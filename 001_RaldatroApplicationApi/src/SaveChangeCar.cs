@@ -53,7 +53,7 @@ namespace Raldatro.Application.Api
             {
                 return Response.Fail("Fail");
             }
-            model.Id = new Guid();
+            model.Id = Guid.NewGuid();
             model.Macid = Macid;
             model.UserId = UserId;
             model.Name = Name;

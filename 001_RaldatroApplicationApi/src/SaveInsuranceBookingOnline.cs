@@ -56,13 +56,14 @@ namespace Raldatro.Application.Api
             var objs = new List<object>();
             objs.Add(new { AppointmentTime = AppointmentTime });
             _ssl.DoSaveServiceLogs(insuranceBookingOline.Id, login_id, objs, TableTypeEnum.InsuranceBookingOlineDatingServices);
-            try
+            var existingCount = appointmentRep.Query().Where(row => row.UserId == login_id).FirstOrDefault();
+            if (existingCount != null)
             {
-                appointmentCount = appointmentRep.Query().Where(row => row.UserId == login_id).Single();
+                appointmentCount = existingCount;
                 appointmentCount.Insurance++;
                 appointmentRep.Update(appointmentCount);
             }
-            catch (Exception)
+            else
             {
                 appointmentCount.Id = Guid.NewGuid();
                 appointmentCount.UserId = login_id;

@@ -61,13 +61,14 @@ namespace Raldatro.Application.Api
                 Contnet.Add(new { AppointmentTime, Service });
                 sv.DoSaveServiceLogs(gps.Id, userId, Contnet, TableTypeEnum.MaintenanceOnlineLogs);
 
-                try
+                var existingCount = countModel.Query().FirstOrDefault(row => row.UserId == userId);
+                if (existingCount != null)
                 {
-                    appointmentCount = countModel.Query().Single(row => row.UserId == userId);
+                    appointmentCount = existingCount;
                     appointmentCount.Maintenance++;
                     countModel.Update(appointmentCount);
                 }
-                catch (Exception e)
+                else
                 {
                     appointmentCount.Id = Guid.NewGuid();
                     appointmentCount.UserId = userId;

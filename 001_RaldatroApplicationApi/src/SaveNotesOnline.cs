@@ -64,13 +64,14 @@ namespace Raldatro.Application.Api
                      SaveServiceLog.DoSaveServiceLogs(notesOnline.Id, userId, logList, TableTypeEnum.GuestBook);
                      #endregion
 
-                     try
+                     AppointmentCount existingCount = appointmentCountRepository.Query().Where(row => row.UserId == userId).FirstOrDefault();
+                     if (existingCount != null)
                      {
-                         appointmentCount = appointmentCountRepository.Query().Where(row => row.UserId == userId).Single();
+                         appointmentCount = existingCount;
                          appointmentCount.NotesOnline++;
                          appointmentCountRepository.Update(appointmentCount);
                      }
-                     catch (Exception)
+                     else
                      {
                          appointmentCount.Id = Guid.NewGuid();
                          appointmentCount.UserId = userId;

@@ -71,6 +71,7 @@ namespace Raldatro.Application.Api.UserSort
                 var source = gpsUserSort.ParentID;
                 gpsUserSort.ParentID = moveUserSort.Id;
 
+                gpsUserSort.ParentPath.Clear();
                 gpsUserSort.ParentPath.AddRange(moveUserSort.ParentPath);
                 gpsUserSort.ParentPath.Add(moveUserSort.Id);
                 gpsUserSort.deepth = moveUserSort.deepth + 1;

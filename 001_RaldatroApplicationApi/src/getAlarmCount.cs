@@ -44,6 +44,7 @@ namespace Raldatro.Application.Api
             }
             catch (Exception e){
                 Logger.Info(e.ToString(),e);
+                return new DataInfo<string, Dictionary<string, string>>("false", dicCounts);
             }
             return new DataInfo<string, Dictionary<string, string>>("true", dicCounts);
         }

@@ -30,6 +30,10 @@ namespace Raldatro.Application.Api
             {
                 Guid id = LogingSession.id;//用户id
                 List<GpsUser> data = new GpsUserBll().GetUserListBySortid(id);
+                if (data.Count == 0)
+                {
+                    return new OutputRow(true, 200, "", new List<object>());
+                }
                  macid = data[0].macid;
             }
             var dt = new List<object>{ formatJson(macid)};

@@ -18,7 +18,7 @@ namespace Raldatro.Application.Api.userInfo
         /// </summary>
         public override MethodEnum Method
         {
-            get { return MethodEnum.saveBindMac; }
+            get { return MethodEnum.getBindFence; }
         }
         /// <summary>
         /// 方法

@@ -54,7 +54,7 @@ namespace Raldatro.Application.Api.userInfo
         {
             #region 数据缓存
 
-            var deviceTypeListDtoKey = "GpsDeviceTypeBl:DeviceTypeList";
+            var deviceTypeListDtoKey = "GpsDeviceTypeBl:DeviceTypeList:UserTypes";
             CacheObjExpirePool op = new CacheObjExpirePool();
             var deviceTypeListDtoObj = op.Get(deviceTypeListDtoKey);
             if (deviceTypeListDtoObj != null)

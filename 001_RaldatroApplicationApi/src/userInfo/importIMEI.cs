@@ -34,7 +34,7 @@ namespace Raldatro.Application.Api.userInfo
                 string[] str = value.Replace(" ", "").Split(',');
                 if (!macidsim.ContainsKey(str[0]) && !string.IsNullOrEmpty(str[0]))
                 {
-                    macidsim.Add(str[0], str[1]);
+                    macidsim.Add(str[0], str.Length > 1 ? str[1] : string.Empty);
                 }
             }
             ImportIMEIDto dto = new ImportIMEIDto()

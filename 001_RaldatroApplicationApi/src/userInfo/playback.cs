@@ -35,7 +35,7 @@ namespace Raldatro.Application.Api.userInfo
             txt.Append("};");
             txt.Append("document.write('<script type=\"text/javascript\" src=\"' + urlMapper[\"" + HttpUtility.JavaScriptStringEncode(lang) + "\"][\"" + HttpUtility.JavaScriptStringEncode(mapType) + "\"] + '\"></script>');");
             txt.Append("var SIGN='';");
-            txt.Append("var IS_LOCAL=‘true’;");
+            txt.Append("var IS_LOCAL='true';");
             txt.Append("var IS_CLIENT=false;");
             txt.Append("var off_line_time = " + int.Parse(XMLAPI.confings("OFF_LINE_TIME")).ToString() + ";");
             txt.Append("var static_seconds = " + int.Parse(XMLAPI.confings("static_seconds")).ToString() + ";");

@@ -23,7 +23,8 @@ namespace Raldatro.EquipmentCommand.AlteNo.Cmd
                     var text = $"*HQ,{parameters.Macid},IP,1,00000000,{int.Parse(param[1]).ToString("X2")},{param[0]},{strTime}#";
                     return new CmdResultData() { Data = Encoding.ASCII.GetBytes(text), CanReply = ReplyEnum.NO };
                 case "YF-K8":
-                    return new CmdResultData() { Data = Encoding.ASCII.GetBytes($"IP#{parameters.Param.Data[0]}#{parameters.Param.Data[1]}#"), CanReply = ReplyEnum.NO };
+                    var k8Params = parameters.Param.GetParams();
+                    return new CmdResultData() { Data = Encoding.ASCII.GetBytes($"IP#{k8Params[0]}#{k8Params[1]}#"), CanReply = ReplyEnum.NO };
                 default:
                     return new CmdResultData()
                     {

@@ -14,8 +14,8 @@ namespace Raldatro.EquipmentCommand.AlteNo.Cmd
 
         public override CmdResultData Create(ParamData parameters)
         {
-            // param keeps the raw values that go into the frame. p is padded and used only to
-            // count the non-empty fields.
+            // param keeps the raw values. p holds the non-empty fields, padded, and supplies both
+            // the count and the values that go into the frame.
             var param = parameters.Param.Data.Split(',');
             string text = null;
             var p = parameters.Param.Data.Split(',');
@@ -29,15 +29,15 @@ namespace Raldatro.EquipmentCommand.AlteNo.Cmd
             });
             p = ts.ToArray();
 
-            // The count comes from p but the values come from param, so the padding never reaches
-            // the frame. Counts other than one or two leave text null, and GetBytes then throws.
+            // The count and the values both come from p, so the padding reaches the frame.
+            // Counts other than one or two leave text null, and GetBytes then throws.
             if (p.Length == 1)
             {
-                text = string.Format("*HQ,{0},MD,{1},2,3,{2}#", parameters.Macid, DateTime.Now.ToString("HHmmss"), param[0]);
+                text = string.Format("*HQ,{0},MD,{1},2,3,{2}#", parameters.Macid, DateTime.Now.ToString("HHmmss"), p[0]);
             }
             if (p.Length == 2)
             {
-                text = string.Format("*HQ,{0},MD,{1},2,3,{2},{3}#", parameters.Macid, DateTime.Now.ToString("HHmmss"), param[0], param[1]);
+                text = string.Format("*HQ,{0},MD,{1},2,3,{2},{3}#", parameters.Macid, DateTime.Now.ToString("HHmmss"), p[0], p[1]);
             }
             var result = new CmdResultData();
             result.Data = Encoding.ASCII.GetBytes(text);

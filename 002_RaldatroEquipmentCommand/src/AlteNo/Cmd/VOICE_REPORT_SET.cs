@@ -18,7 +18,7 @@ namespace Raldatro.EquipmentCommand.AlteNo.Cmd
             var text = string.Empty;
             // Expects a type code and then the text, e.g. "SF,hello". The text is encoded as UCS-2
             // and written out as hex.
-            var param = parameters.Param.Data.Split(',');
+            var param = parameters.Param.Data.Split(new[] { ',' }, 2);
             var str = AscStr.BinaryToHex(param[1].ToUCS2());
 
             switch (param[0])

@@ -65,10 +65,10 @@ namespace Raldatro.EquipmentCommand.BSJ
                 f = f << 1 | j;
                 if (j == 1)
                     ip[i] -= 0x80;
-                sb.Append(ip[i]);
+                sb.Append(ip[i].ToString("D2"));
             }
             // The high bits collected from bytes 0 to 3 rebuild the value that, plus 30, forms
-            // digits 2–3. Bytes are appended without zero padding.
+            // digits 2–3. Bytes are appended as two digits each, zero padded.
             return string.Format("1{0}{1}", f + 30, sb);
         }
     }

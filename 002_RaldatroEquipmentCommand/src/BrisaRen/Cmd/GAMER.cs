@@ -25,9 +25,9 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
 			argsData[1] = byte.Parse(datas[1]);
 			argsData[2] = byte.Parse(datas[2]);
 
-			// The third byte is ((second << 2) & third) + 1. For example, inputs 1,1,4 give (4 &
+			// The third byte is ((second << 2) | third) + 1. For example, inputs 1,1,4 give (4 |
 			// 4) + 1 = 5. The second byte is then forced to 1.
-			argsData[2] = (byte)(((argsData[1] << 2) & argsData[2]) + 1);
+			argsData[2] = (byte)(((argsData[1] << 2) | argsData[2]) + 1);
 			argsData[1] = 1;
 			lstRet.AddRange(Encoding.ASCII.GetBytes(String.Format("({0}AY01", parameters.Macid)));
 			lstRet.AddRange(argsData);

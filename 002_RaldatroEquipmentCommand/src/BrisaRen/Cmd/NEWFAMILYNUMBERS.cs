@@ -18,7 +18,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
     class NEWFAMILYNUMBERS : CreateCommandAbstract
     {
         /// <summary>
-        /// Each comma-separated number must be exactly 11 characters. Any other entry is replaced
+        /// Each comma-separated number of up to 11 characters is left-padded with zeros to 11. Any longer entry is replaced
         /// by eleven zeros to keep its slot.
         /// </summary>
         public override CmdResultData Create(ParamData parameters)
@@ -27,9 +27,9 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
             string[] strs = parameters.Param.Data.Split(',');
             foreach (string s in strs)
             {
-                if (s.Length == 11)
+                if (s.Length <= 11)
                 {
-                    retStr = retStr + s + ",";
+                    retStr = retStr + s.PadLeft(11, '0') + ",";
                 }
                 else
                 {

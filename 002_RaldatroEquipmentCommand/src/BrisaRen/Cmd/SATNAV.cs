@@ -46,8 +46,8 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
         private double CoordinateToDegree(double latLng, bool IsLat)
         {
             double ll = latLng;
-            int tInt = (int)Math.Floor(ll);
-            double tdd = (ll - tInt) * 60;
+            int tInt = (int)Math.Floor(Math.Abs(ll));
+            double tdd = (Math.Abs(ll) - tInt) * 60;
 
             return (Math.Abs(tInt) * 100 + tdd) * (ll == Math.Abs(ll) ? 1 : -1);
         }

@@ -27,9 +27,8 @@ namespace Raldatro.EquipmentCommand.BrisaRen.MC2600
             regid = (regid | s1) & 0xffff;
 
             List<byte> _msgCCAA = new List<byte>();
-            // The hex string is padded on the right, so a short value gains trailing zeros rather
-            // than leading ones.
-            _msgCCAA.AddRange(Encoding.ASCII.GetBytes(string.Format("2001{0}{1}", controller, Convert.ToString(regid, 16).PadRight(4, '0').ToUpper())));
+            // The hex string is padded on the left, so a short value gains leading zeros.
+            _msgCCAA.AddRange(Encoding.ASCII.GetBytes(string.Format("2001{0}{1}", controller, Convert.ToString(regid, 16).PadLeft(4, '0').ToUpper())));
             // The data field is only appended for a nonzero register.
             if (regid != 0)
             {

@@ -27,9 +27,9 @@ namespace Raldatro.EquipmentCommand.Cityeasy.Cmd
                 //范围0~5
                 //预留最高位1（动态）
                 byte a = Convert.ToByte(data[1]);
-                // The byte conversion already rejects negative text, so this check only excludes 0
-                // and values above 5.
-                if (a <= 0 || a > 5)
+                // The byte conversion already rejects negative text, so this check only excludes
+                // values above 5.
+                if (a > 5)
                     throw new ArgumentNullException("参数不能大于5且不可是负数！");
 
                 // The top bit marks dynamic mode. For example, distance 3 is sent as 0x83.

@@ -24,7 +24,7 @@ namespace Raldatro.EquipmentCommand.FBT.Cmd
                     continue;
                 }
 
-                byteList.AddRange(((uint)(float.Parse(param[i]) * 100)).ToBinary(littleEndian: false));
+                byteList.AddRange(((uint)(decimal.Parse(param[i]) * 100)).ToBinary(littleEndian: false));
             }
 
             byte[] arrData = Assembles.Assemble(parameters.Macid, 0xEA, byteList);

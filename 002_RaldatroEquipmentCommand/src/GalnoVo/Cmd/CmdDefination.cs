@@ -26,15 +26,15 @@ namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
                     cmd = string.Format("VIBRATION,{0}#", param[0]);
                     break;
                 case 2:
-                    // The value built inside this branch is overwritten on the next line, so a
-                    // leading "0" still yields the two-value form.
+                    // A leading "0" yields the off form; otherwise the two-value form is built.
                     if (param[0] == "0")
                     {
                         cmd = string.Format("VIBRATION,0#");
                     }
                     // The second input comes first on the wire: inputs "3","1" give
                     // "VIBRATION,1,3#".
-                    cmd = string.Format("VIBRATION,{1},{0}#", param[0], param[1]); 
+                    else
+                        cmd = string.Format("VIBRATION,{1},{0}#", param[0], param[1]); 
                     break;
             }
             return new CmdResultData { Data = Assembles.Assemble(cmd) };

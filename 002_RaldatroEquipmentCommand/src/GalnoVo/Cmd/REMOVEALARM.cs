@@ -17,13 +17,15 @@ namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
             var dic = new Dictionary<string, string>();
             dic["IsRepeat"] = "1";  //去重
 
-            // Data needs at least two comma-separated items, because items[1] is read before the
-            // OFF check. "OFF,x" collapses to "REMALM,OFF#".
+            // Data needs at least two comma-separated items unless the first item is
+            // OFF. "OFF,x" collapses to "REMALM,OFF#".
             var items = parameters.Param.Data.Split(',');
             //REMALM,移动判断时间,弯控制灵敏度#(以秒单位)
-            var para = string.Format($"REMALM,{items[0]},{items[1]}#");
+            string para;
             if (items[0] == "OFF")
                 para = "REMALM,OFF#";
+            else
+                para = string.Format($"REMALM,{items[0]},{items[1]}#");
             //A6 06 00 06 00 52 4D 00 52
             //移动判断时间:5 弯控制灵敏度:5
             return new CmdResultData

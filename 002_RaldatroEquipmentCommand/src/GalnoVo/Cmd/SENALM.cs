@@ -12,12 +12,14 @@ namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
         public override CmdResultData Create(ParamData parameters)
         {
             var MacName = parameters.GetExtend("MacName");
-            // items[1] is read before OFF is checked, so Data needs at least two items. For
+            // OFF is checked first; otherwise Data needs at least two items. For
             // example, "5,5" gives "SENALM,5,5#".
             var items = parameters.Param.Data.Split(',');
-            var para = string.Format($"SENALM,{items[0]},{items[1]}#");
+            string para;
             if (items[0] == "OFF")
                 para = "SENALM,OFF#";
+            else
+                para = string.Format($"SENALM,{items[0]},{items[1]}#");
             // Only this model group uses the binary frame with IsRepeat and expects a reply. Other
             // models get text with no reply.
             if (MacName == "G410" || MacName == "X9a" || MacName == "X9b" || MacName == "X9c" || MacName == "X9d")

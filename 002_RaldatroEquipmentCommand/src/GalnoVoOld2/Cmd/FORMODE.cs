@@ -36,9 +36,8 @@ namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
             }
 
             CmdResultData result = new CmdResultData();
-            // The payload is CENTER,D, followed by the raw Param.Data, whatever branch set str
-            // above.
-            result.Data = Assembles.Assemble(string.Format("CENTER,D,{0}#", parameters.Param.Data));
+            // The payload is the defence command chosen into str above.
+            result.Data = Assembles.Assemble(str);
             result.RespondCode = new byte[] { 0x80 };
             result.CanReply = ReplyEnum.YES;
 

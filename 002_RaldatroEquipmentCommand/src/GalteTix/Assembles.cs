@@ -68,6 +68,8 @@ namespace Raldatro.EquipmentCommand.GalteTix
             byte[] value = new byte[4];
             int k = 0;
             //仅使用了后8位
+            if (macid.Length > 8)
+                macid = macid.Substring(macid.Length - 8);
             for (int i = 0; i < macid.Length; i = i + 2)
             {
                 if (i != 2 && i != 4)

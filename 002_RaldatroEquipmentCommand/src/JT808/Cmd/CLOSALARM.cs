@@ -28,10 +28,10 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
             {
                 //OxOOFFFFFF 关闭震动信息、关闭急加速、急减速信息。
                 CmdResultData _result = new CmdResultData();
-                // The first two bytes are zero. The remaining four are 0xFF, which matches the
+                // The first two bytes are zero. The remaining four form the
                 // 0x00FFFFFF mask in the comment above.
                 _result.Data = Assembles.Assemble(parameters.Macid, new byte[] { 0x82, 0x03 },
-                    new byte[] { 0x00, 0x00, 0xFF, 0xFF, 0xFF, 0xFF });
+                    new byte[] { 0x00, 0x00, 0x00, 0xFF, 0xFF, 0xFF });
 
                 return _result;
             }

@@ -16,8 +16,9 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
             var data = new List<byte>();
             var v = parameters.Param.GetParams();
             //文件名
-            data.Add((byte)v[0].Length);
-            data.AddRange(Encoding.GetEncoding("GBK").GetBytes(v[0]));
+            var nameBytes = Encoding.GetEncoding("GBK").GetBytes(v[0]);
+            data.Add((byte)nameBytes.Length);
+            data.AddRange(nameBytes);
             //数据起始位置
             int startIndex = int.Parse(v[1]);
             // Only the low 16 bits are sent, big-endian. For 300 that is 0x01 0x2C, and values

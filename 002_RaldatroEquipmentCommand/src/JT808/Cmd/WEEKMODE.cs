@@ -14,9 +14,9 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
         public override CmdResultData Create(ParamData parameters)
         {
             var s = parameters.Param.Data;
-            // The last five characters are taken as an HH:MM time, so a time like "7:05" loses a
-            // weekday digit. "1,3,5,08:30" gives weeks "135" and he "0830".
-            string weeks = s.Substring(0, s.Length - 5).Replace(",", "");
+            // The text after the last comma is taken as the time, and each of its parts is
+            // zero padded. "1,3,5,08:30" gives weeks "135" and he "0830".
+            string weeks = s.Substring(0, Math.Max(0, s.LastIndexOf(','))).Replace(",", "");
             string he = "";
             foreach (var item in s.Split(',').Last().Split(':'))
             {

@@ -80,10 +80,9 @@ namespace Raldatro.EquipmentCommand.MKT
         {
             #region 
             bbq = bbq.Replace(" ", "");
-            // An odd length gets a space appended, and Convert.ToByte then throws on the last
-            // pair.
+            // An odd length gets a leading zero so that every pair is a valid hex byte.
             if (bbq.Length % 2 != 0)
-                bbq += " ";
+                bbq = "0" + bbq;
             byte[] returnBytes = new byte[bbq.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
                 returnBytes[i] = Convert.ToByte(bbq.Substring(i * 2, 2), 16);

@@ -68,7 +68,7 @@ namespace Raldatro.EquipmentCommand.OSN
                 int isF = ip[i] < 128 ? 0 : 1;
                 locationNum = (locationNum << 1) | isF;
                 if (isF == 1) ip[i] -= 128;
-                info.Append(ip[i]);
+                info.Append(ip[i].ToString("D2"));
             }
             // The flags plus 30 form digits 2 and 3, matching what SimToIpFirst subtracts.
             return string.Format("1{0}{1}", locationNum + 30, info);

@@ -1,5 +1,6 @@
 using Raldatro.EquipmentCommand.Data;
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Raldatro.EquipmentCommand.OSN_NEW.Cmd
@@ -245,7 +246,7 @@ namespace Raldatro.EquipmentCommand.OSN_NEW.Cmd
         {
             // The value is scaled by 10, truncated and padded to two digits. Example: 1.5 gives
             // "15" and 0.5 gives "05". Values of 10 or more give three or more digits.
-            var str = ((int)(float.Parse(parameters.Param.Data) * 10d)).ToString("D2");
+            var str = ((int)(decimal.Parse(parameters.Param.Data, NumberStyles.Float | NumberStyles.AllowThousands) * 10m)).ToString("D2");
             return new CmdResultData
             {
                 Data = System.Text.Encoding.ASCII.GetBytes(string.Format("123456R1,{0}", str)),

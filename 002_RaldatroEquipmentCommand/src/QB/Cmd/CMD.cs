@@ -2,6 +2,7 @@ using Raldatro.EquipmentCommand.Data;
 using Raldatro.EquipmentCommand.Text;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -78,11 +79,11 @@ namespace Raldatro.EquipmentCommand.QB.Cmd
             // The first parameter must exist, or arr[0] below throws.
             var arr = parameters.Param.GetParams();
             var arrlist = new List<String>();
-            // Every value after the first must parse as a double under the current culture, or
-            // Parse throws.
+            // Every value after the first must parse as an invariant-culture double, or Parse
+            // throws.
             foreach (var item in arr.Skip(1))
             {
-                arrlist.Add(double.Parse(item).ToString("f2"));
+                arrlist.Add(double.Parse(item, CultureInfo.InvariantCulture).ToString("f2", CultureInfo.InvariantCulture));
             }
 
             // The first value is sent as given and the rest as numbers with two decimals. Example:

@@ -24,9 +24,9 @@ namespace Raldatro.EquipmentCommand.RXT.Cmd
 
             //PORT
             list.AddRange(new byte[] { 0x02});
-            // This length byte is the number of port digits, yet four port bytes always follow;
+            // This length byte is the number of port bytes, which is always four;
             // "8080" gives 04, then 00 00 1F 90.
-            list.Add((byte)(param[1].Length));
+            list.Add((byte)4);
             
             // A non-numeric port throws FormatException here.
             int x = Convert.ToInt32(param[1]);

@@ -89,13 +89,14 @@ namespace Raldatro.EquipmentCommand.Text
                 }
                 else
                 {
-                    // The result is only taken when another byte follows the end byte, because
-                    // this branch runs one iteration after the end byte has been counted; an end
-                    // byte that is the final byte gives the one-zero-byte fallback.
+                    // This branch runs one iteration after the end byte has been counted; an end
+                    // byte that is the final byte is handled after the loop.
                     result = data.Skip(cc).Take(i - cc - 1).ToArray();
                     break;
                 }
             }
+            if (result == null && count > index)
+                result = data.Skip(cc).Take(data.Length - cc - 1).ToArray();
             return result == null ? new byte[1] : result;
         }
 

@@ -18,7 +18,7 @@ namespace Raldatro.EquipmentCommand.TianWei.Cmd
             // Both parameters must be non-empty or this throws; at least two entries are needed.
             if (String.IsNullOrEmpty(param[0]) || String.IsNullOrEmpty(param[1]))
                 throw new Exception("Error Params");
-            var str = "US839P Branch: 8955.W17.31$2021-01-28_15:28:49$2021-01-28_15:28:49$0$0$0$0$8$9$10$0$1505$203.0.113.10$$7018$30000$1$1$1$1$5400$0$1$0$0$1$1$1$1$0$0$cmnet$$$0$";
+            var str = "US839P Branch: 8955.W17.31$2021-01-28_15:28:49$2021-01-28_15:28:49$0$0$0$0$8$9$10$0$1505$" + param[0] + "$$" + param[1] + "$30000$1$1$1$1$5400$0$1$0$0$1$1$1$1$0$0$cmnet$$$0$";
             List<byte> byteList = new List<byte>();
 
             // Function 0x01 with "INFO" content, unlike the 0xb3 "CCC" commands.

@@ -35,7 +35,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
             IRepository<GpsUser, Guid> ReposUsers = dbFactory.CreateGpsUser();
             List<String> macids = new List<String>();
             if (type == "USER")
-                macids = ReposUsers.Query().Where(o => o.Id == usersortId).Select(o => o.macid).ToList();
+                macids = ReposUsers.Query().Where(o => o.Id == (userId == Guid.Empty ? usersortId : userId)).Select(o => o.macid).ToList();
             else
                 macids = ReposUsers.Query().Where(o => o.SortID == usersortId).Select(o => o.macid).ToList();
 

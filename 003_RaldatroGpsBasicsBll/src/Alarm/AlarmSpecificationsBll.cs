@@ -190,7 +190,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
                     }
                 }
             }
-            List<GpsWarn> warnListNew = warnList.Where(c => c.PTime <= Extend.GetTime(endTime)).ToList();
+            List<GpsWarn> warnListNew = warnList.Where(c => c.PTime >= Extend.GetTime(startTime) && c.PTime <= Extend.GetTime(endTime)).ToList();
             return warnListNew;
         }
     }

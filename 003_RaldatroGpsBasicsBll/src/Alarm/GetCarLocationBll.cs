@@ -42,8 +42,8 @@ namespace Raldatro.GpsBasicsBll.Alarm
                 success = true,
                 lat = Lat,
                 lon = Lon,
-                visited = gpsAlarm.Visited,
-                ptime = gpsAlarm.Ptime.AddHours(timeZone).ToString()
+                visited = gpsAlarm != null ? gpsAlarm.Visited : false,
+                ptime = gpsAlarm != null ? gpsAlarm.Ptime.AddHours(timeZone).ToString() : string.Empty
             };
             return dto;
         }

@@ -29,7 +29,7 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             var item = gpsuser4sRepository.Query().FirstOrDefault(c => c.macid == user.macid);
             var usersort = usersortRepository.Load(user.SortID);
             GpsWarningTelNumberDto gw = new GpsWarningTelNumberDto();
-            var quer1 = new { item.factoryPhone, item.safetyPhone, item.ctel, sorttel = usersort.tel, usersort.grade, usersort.ParentID, item.stel, item.insurerId };
+            var quer1 = new { factoryPhone = item?.factoryPhone, safetyPhone = item?.safetyPhone, ctel = item?.ctel, sorttel = usersort.tel, usersort.grade, usersort.ParentID, stel = item?.stel, insurerId = item?.insurerId };
             //如果该账号区分的验是网点
             sorttel = quer1.sorttel;
             // Grade 8 accounts take the phone number of their parent sort instead of their own.
@@ -75,6 +75,7 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             // Only the first row for the macid is changed. The three phone fields are overwritten
             // with whatever is passed, including null.
             var item = repository1.Query().FirstOrDefault(c => c.macid == macid);
+            if (item == null) return false;
             item.factoryPhone = factoryPhone;
             item.safetyPhone = safetyPhone;
             item.ctel = ctel;

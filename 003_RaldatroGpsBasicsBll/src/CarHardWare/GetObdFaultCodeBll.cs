@@ -84,15 +84,15 @@ namespace Raldatro.GpsBasicsBll.CarHardWare
             hex = hex.Substring(hex.Length - 4, 4);
             switch (hex[0])
             {
-                case '0':
+                case '0': case '1': case '2': case '3':
                     return String.Format("P{0}", hex);//P代表动力总成
-                case '4':
+                case '4': case '5': case '6': case '7':
                     int c = Int32.Parse(hex, System.Globalization.NumberStyles.AllowHexSpecifier) - 16384;
                     return String.Format("C{0:x4}",c); //C代表底盘,
-                case '8':
+                case '8': case '9': case 'a': case 'b':
                     int b = Int32.Parse(hex, System.Globalization.NumberStyles.AllowHexSpecifier) - 32768;
                     return String.Format("B{0:x4}", b);//B代表车身         
-                case 'c':
+                case 'c': case 'd': case 'e': case 'f':
                     int u = Int32.Parse(hex, System.Globalization.NumberStyles.AllowHexSpecifier) - 49152;
                     return String.Format("U{0:x4}", u);//表示通讯网络系统   
                 default:

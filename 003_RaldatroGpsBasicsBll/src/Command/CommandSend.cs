@@ -126,7 +126,7 @@ namespace Raldatro.GpsBasicsBll.Command
         {
             if (new CommandFactory().IsAuthCmdPassWord(commandType))
             {
-                if (cmdPassWord == "")
+                if (string.IsNullOrEmpty(cmdPassWord))
                     return false;
 
                 string ps = GetCmdParam(macid, CommandTypeEnum.CommandPassWord);

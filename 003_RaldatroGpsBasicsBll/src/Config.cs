@@ -18,7 +18,7 @@ namespace Raldatro.GpsBasicsBll
                 try
                 {
                     var port = HttpContext.Current.Request.Url.Port;
-                    return string.Format("http://{0}{1}/", HttpContext.Current.Request.Url.Host, port == 80 ? "" : string.Format(":{0}", port));
+                    return string.Format("{0}://{1}{2}/", HttpContext.Current.Request.Url.Scheme, HttpContext.Current.Request.Url.Host, HttpContext.Current.Request.Url.IsDefaultPort ? "" : string.Format(":{0}", port));
                 }
                 catch
                 {

@@ -59,7 +59,8 @@ namespace Raldatro.GpsBasicsBll.DraveNex
                 if (AddUser(telNumber, parentSortInfo, ref errorDescribe, ref errorCode, ref userId))
                 {
                     var qrcod = repository.CreateQRCodeModels();
-                    var giftAmont = qrcod.Query().Where(c => c.Id == qrcodeInfo.QRCodeModel).FirstOrDefault().GiftAmount;
+                    var qrcodeModel = qrcod.Query().Where(c => c.Id == qrcodeInfo.QRCodeModel).FirstOrDefault();
+                    var giftAmont = qrcodeModel == null ? 0 : qrcodeModel.GiftAmount;
                     var userinfo = repository.CreateGpsUserSort().Load(userId);
                     CLBRechargeServerBll cLBRechargeServerBll = new CLBRechargeServerBll();
                     cLBRechargeServerBll.RechargeRecord(userinfo, "开通", giftAmont);//充值

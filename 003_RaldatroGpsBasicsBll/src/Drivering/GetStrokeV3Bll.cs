@@ -53,10 +53,8 @@ namespace Raldatro.GpsBasicsBll.Drivering
                     // by zero.
                     fuelHKM = 100 / (tempdistance / tempoilUsed);
                 }
-                // The score is never reset between trips, so it carries over: after clamping to at
-                // most 100, adding 100 plus the distance pushes it back above 100 before the
-                // penalties, e.g. 100 + 100 + 12.5 = 212.5.
-                stroke = stroke + 100 + (stroketemp.distance ?? 0);
+                // The score starts again at 100 for each trip, so no trip depends on earlier ones.
+                stroke = 100;
                 //1.急加速/急减速时按照时速达到80时，急加速-5分，急减速-5分。
                 //2.急加速/急减速时按照时速达到80-50时，急加速-5分，急减速-5分。
 
@@ -95,8 +93,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
                 stroke -= ((stroketemp.emergencyBrakeTimes ?? 0) * 10);
                 stroke -= ((stroketemp.speedupTimes ?? 0) * 5);
                 stroke -= ((stroketemp.emergencySpeedupTimes ?? 0) * 10);
-                // Clamps to 0..100; this clamped value is both the row's fraction and the starting
-                // point for the next trip.
+                // Clamps to 0..100; this clamped value is the row's fraction.
                 stroke = stroke > 100 ? 100 : stroke < 0 ? 0 : stroke;
 
                 randomNumber = (int)stroke;

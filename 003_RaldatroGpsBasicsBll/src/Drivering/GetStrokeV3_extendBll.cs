@@ -52,10 +52,8 @@ namespace Raldatro.GpsBasicsBll.Drivering
                     // inputs give 0.
                     fuelHKM = 100 / (tempdistance / tempoilUsed);
                 }
-                // The score carries over from the previous trip; after clamping to at most 100,
-                // adding 100 plus the distance goes above 100 again before the penalties, e.g. 100
-                // + 100 + 12.5 = 212.5.
-                stroke = stroke + 100 + (stroketemp.distance ?? 0);
+                // Each trip's score starts at 100 before the penalties.
+                stroke = 100;
                 //1.急加速/急减速时按照时速达到80时，急加速-5分，急减速-5分。
                 //2.急加速/急减速时按照时速达到80-50时，急加速-5分，急减速-5分。
 
@@ -92,8 +90,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
                 stroke -= ((stroketemp.emergencyBrakeTimes ?? 0) * 10);
                 stroke -= ((stroketemp.speedupTimes ?? 0) * 5);
                 stroke -= ((stroketemp.emergencySpeedupTimes ?? 0) * 10);
-                // The clamped 0..100 value becomes this row's fraction and is carried into the
-                // next trip.
+                // The clamped 0..100 value becomes this row's fraction.
                 stroke = stroke > 100 ? 100 : stroke < 0 ? 0 : stroke;
 
                 randomNumber = (int)stroke;

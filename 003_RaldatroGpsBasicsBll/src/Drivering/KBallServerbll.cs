@@ -201,7 +201,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
 
             if (!string.IsNullOrEmpty(searchInput) && searchInput.Length > 2)
             {
-                isStart = (row => row.CustomerName.Contains(searchInput));
+                isStart = (row => row.UserId == loginID && row.CustomerName.Contains(searchInput));
             }
 
             int t = 0;
@@ -264,6 +264,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
 
             VehicleFileList vehicleFiles = new Brand4SServerBll().GetVehicleInfoByVINNumber(gpsUser.VINNumber);
 
+            if (null == vehicleFiles) return data;
             CarOwnerInfo ownerInfo = vehicleFiles.CarOwnerInfo == null ? new CarOwnerInfo() : vehicleFiles.CarOwnerInfo;
 
             data = new KBcustomerInfoSingleMaxDto()
@@ -307,6 +308,7 @@ namespace Raldatro.GpsBasicsBll.Drivering
 
             VehicleFileList vehicleFiles = new Brand4SServerBll().GetVehicleInfoByVINNumber(gpsUser.VINNumber);
 
+            if (null == vehicleFiles) return data;
             CarOwnerInfo ownerInfo = vehicleFiles.CarOwnerInfo == null ? new CarOwnerInfo() : vehicleFiles.CarOwnerInfo;
             CarInfo carInfo = vehicleFiles.CarInfo == null ? new CarInfo() : vehicleFiles.CarInfo;
 

@@ -33,14 +33,14 @@ namespace Raldatro.GpsBasicsBll.Drivering
             var paylist = new List<PayListDto>();
             foreach (var item in page1)
             {
-                // The reply includes PayKey and PrivateKey as stored.
+                // The reply leaves PayKey and PrivateKey empty; stored secrets are not returned.
                 paylist.Add(new PayListDto
                 {
                     Id = item.Id,
                     AppId = item.AppId,
-                    PayKey = item.PayKey,
+                    PayKey = null,
                     PayType = item.PayType,
-                    PrivateKey = item.PrivateKey,
+                    PrivateKey = null,
                     Annotation = item.Annotation,
                     MerchantsId = item.MerchantsId
                 });

@@ -44,8 +44,11 @@ namespace Raldatro.GpsBasicsBll.Drivering
             if (v != null && v.Length>10)
             {
                 var data = v.ToObject<SupplyAllBmsInfoDto>();
-                // RC is parsed with double.Parse, so a missing or non-numeric RC throws.
-                bmsJsonClass.electric = double.Parse(data.RC);
+                // RC is parsed with double.Parse when present; a missing or empty RC leaves electric at 0.
+                if (!string.IsNullOrEmpty(data.RC))
+                {
+                    bmsJsonClass.electric = double.Parse(data.RC);
+                }
             }
             return bmsJsonClass;
         }
@@ -117,7 +120,10 @@ namespace Raldatro.GpsBasicsBll.Drivering
             if (data_str != null && data_str.Length > 10)
             {
                 var data = data_str.ToObject<SupplyAllBmsInfoDto>();
-                result.electric = double.Parse(data.RC);
+                if (!string.IsNullOrEmpty(data.RC))
+                {
+                    result.electric = double.Parse(data.RC);
+                }
                 result.batteryStatus= GetStatus(data.ChargingState);
             }
             var user = new GpsUserBll().LoadByMacid(macid);

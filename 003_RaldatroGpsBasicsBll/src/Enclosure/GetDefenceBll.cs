@@ -47,11 +47,11 @@ namespace Raldatro.GpsBasicsBll.Enclosure
             var repGpsUser = repFy.CreateGpsUser();//用户
             var repGpsUserServerConfig = repFy.CreateGpsUserServerConfig();//平台用户配置
 
-            // An unknown macid leaves user null, and the next line throws.
+            // An unknown macid leaves user null, and the default fence is returned.
             var user = repGpsUser.Query().Where(o => o.macid == macid).FirstOrDefault();//根据设备查找用户
-            var config = gpsUserServerConfigBll.LoadOrAdd(user.macid);
+            var config = user == null ? null : gpsUserServerConfigBll.LoadOrAdd(user.macid);
 
-            if (config.Protec == null)
+            if (config == null || config.Protec == null)
             {
                 // The defaults are strings here, while the branch below returns numbers, so
                 // callers see different JSON types.
@@ -86,7 +86,7 @@ namespace Raldatro.GpsBasicsBll.Enclosure
             var status = gpsStatusBll.LoadOrDefault(macid);
             // This reads the status record's own flag, not the config switch that GetDefence
             // reads, so the two can disagree.
-            return status.ProtectState.GetValueOrDefault() ? 1 : 0;
+            return status != null && status.ProtectState.GetValueOrDefault() ? 1 : 0;
         }
     }
 }

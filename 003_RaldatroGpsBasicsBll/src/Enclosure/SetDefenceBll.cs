@@ -23,9 +23,9 @@ namespace Raldatro.GpsBasicsBll.Enclosure
             var repGpsUserServerConfig = repFy.CreateGpsUserServerConfig();//平台用户配置
             var repGpsStatus = repFy.CreateGpsStatus();//作业
             var user = repGpsUser.Load(gpsUserId);
-            // A null Lon or Lat on an existing status throws at .Value below.
+            // An existing status with no Lon or Lat is treated like a missing one.
             var status = repGpsStatus.Load(user.macid);//作业数据
-            if (status == null)
+            if (status == null || !status.Lon.HasValue || !status.Lat.HasValue)
                 return false;
             var config = gpsUserServerConfigBll.LoadOrAdd(user.macid);
 

@@ -82,17 +82,20 @@ namespace Raldatro.GpsBasicsBll.Events.HandleEvents
             var repo = factory.CreateGpsWeiXingAccount();
             foreach (var item in pairs)
             {
-                // Only the first account found for each source group is examined.
-                var weixin = repo.Query().FirstOrDefault(o => o.UserId == item.Key);
-                if (weixin == null || string.IsNullOrEmpty(weixin.Macid))
-                    continue;
-
-                // The binding is cleared only when the bound device is among those moved out.
-                // Accounts bound to devices that stayed are left as they are.
-                if (item.Value.Contains(weixin.Macid))
+                // Every account found for each source group is examined.
+                var weixins = repo.Query().Where(o => o.UserId == item.Key).ToList();
+                foreach (var weixin in weixins)
                 {
-                    weixin.Macid = "";
-                    repo.Update(weixin);
+                    if (weixin == null || string.IsNullOrEmpty(weixin.Macid))
+                        continue;
+
+                    // The binding is cleared only when the bound device is among those moved out.
+                    // Accounts bound to devices that stayed are left as they are.
+                    if (item.Value.Contains(weixin.Macid))
+                    {
+                        weixin.Macid = "";
+                        repo.Update(weixin);
+                    }
                 }
             }
             factory.GetUnitOfWork().Commit();

@@ -148,6 +148,11 @@ namespace Raldatro.GpsBasicsBll
 
             var gpsUser = gpsUserRepository.Load(user_id);
             var gpsEquipmentFenceBinding = new GpsEquipmentFenceBindingBll().LoadOrAdd(gpsUser.macid);
+            if (gpsEquipmentFenceBinding.Circle == null)
+            {
+                stringBuilder.Append("{success:false}");
+                return stringBuilder;
+            }
             // Only 1 enables the fence; any other value disables it. A circle must already have
             // been saved for this device.
             gpsEquipmentFenceBinding.Circle.Status = validate_flag == 1 ? true : false;

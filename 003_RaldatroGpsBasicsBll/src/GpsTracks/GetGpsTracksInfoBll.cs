@@ -20,9 +20,9 @@ namespace Raldatro.GpsBasicsBll.GpsTracks
             {
                 var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
                 var repository = repositoryFactory.CreateGpsTracks(item.TableName);
-                // Take comes before OrderBy, so each table's page is limited first and then
-                // sorted; pageSize minus pageCount bounds the total across tables.
-                var gpsTracks = repository.Query().Where(c => c.Macid == macid && c.GpsTime > item.StartTime && c.GpsTime < item.EndTime).Take(pageSize - pageCount).OrderBy(o => o.GpsTime).ToList();
+                // OrderBy comes before Take, so each table's points are sorted first and then
+                // limited; pageSize minus pageCount bounds the total across tables.
+                var gpsTracks = repository.Query().Where(c => c.Macid == macid && c.GpsTime > item.StartTime && c.GpsTime < item.EndTime).OrderBy(o => o.GpsTime).Take(pageSize - pageCount).ToList();
                 pageCount += gpsTracks.Count();
                 foreach (var dr in gpsTracks)
                 {

@@ -51,10 +51,11 @@ namespace Raldatro.GpsBasicsBll.GpsTracks
             else if (!string.IsNullOrEmpty(macId))
             {
                 macid = macId;
-                // FirstOrDefault returns null for an unknown macId, so reading user.Id then
-                // throws.
+                // FirstOrDefault returns null for an unknown macId, in which case _userId stays
+                // empty.
                 var user = gpsUserRep.Query().FirstOrDefault(c => c.macid == macid);
-                _userId = user.Id;
+                if (user != null)
+                    _userId = user.Id;
             }
             var statTime = from.GetDateTime();
             var endTime = to.GetDateTime();

@@ -220,9 +220,9 @@ namespace Raldatro.GpsBasicsBll
             var editDt = universalConfig.Query().Where(o => o.Id == id).FirstOrDefault();
 
             if (editDt == null) return false;
-            editDt.KeyType = (configDto.KeyType == string.Empty ? editDt.KeyType : configDto.KeyType);
-            editDt.ValInfo = (configDto.ValInfo == string.Empty ? editDt.ValInfo : configDto.ValInfo);
-            editDt.Describe = (configDto.Describe == string.Empty ? editDt.Describe : configDto.Describe);
+            editDt.KeyType = (string.IsNullOrEmpty(configDto.KeyType) ? editDt.KeyType : configDto.KeyType);
+            editDt.ValInfo = (string.IsNullOrEmpty(configDto.ValInfo) ? editDt.ValInfo : configDto.ValInfo);
+            editDt.Describe = (string.IsNullOrEmpty(configDto.Describe) ? editDt.Describe : configDto.Describe);
             editDt.AddTime = DateTime.UtcNow;
             universalConfig.Update(editDt);
             return repository.GetUnitOfWork().Commit() > 0;
@@ -247,7 +247,7 @@ namespace Raldatro.GpsBasicsBll
             }
             var universal = repository.CreateGpsUniversalConfig();
             GpsModel.GpsUniversalConfig UniversalConfig = new GpsModel.GpsUniversalConfig();
-            if (configDto.KeyType == string.Empty || configDto.ValInfo == string.Empty || configDto.Describe == string.Empty)
+            if (string.IsNullOrEmpty(configDto.KeyType) || string.IsNullOrEmpty(configDto.ValInfo) || string.IsNullOrEmpty(configDto.Describe))
             {
                 return false;
             }

@@ -147,12 +147,12 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             if (!IsUser(macid))
                 return num = MacidInfoErr;
 
-            if (!IsUserSort(login_id))
+            if (IsUserSort(login_id))
                 return num = UserNonExistent;
 
             Guid sortId = bll.LoadByMacid(macid).SortID;
-            if (!IsUserSort(sortId))
-                num = UserNonExistent;
+            if (IsUserSort(sortId))
+                return num = UserNonExistent;
 
             if (!(GpsUserSorts.Load(sortId).grade > 8))
                 return num = AlreadyUse;
@@ -288,7 +288,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             }
 
             #endregion
-            if (oldSort.Id != gpsUserSort.Id)
+            if (oldSort != null && (gpsUserSort == null || oldSort.Id != gpsUserSort.Id))
             {
                 try
                 {
@@ -354,6 +354,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             foreach (var item in baby)
             {
                 var gpsequipment = new GpsEquipmentBll().LoadOrDefaultNull(item.Macid);
+                GpsUser macUser = string.IsNullOrEmpty(item.Macid) ? null : gpu.LoadByMacid(item.Macid);
                 list.Add(new BabyListDto
                 {
                     Id = item.Id,
@@ -363,7 +364,7 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
                     Macid = item.Macid,
                     IsAppSend = "0",
                     SMS = "",
-                    SIM = string.IsNullOrEmpty(item.Macid) ? "" : gpu.LoadByMacid(item.Macid).sim,
+                    SIM = macUser == null ? "" : macUser.sim,
                     VehicleType = gpsequipment == null ? "" : gpsequipment.macname.TrimNull(),
                 });
             }

@@ -94,9 +94,9 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             var result = new List<CommunicateDataDto>();
             var factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var tbNewList = factory.CreateNewsList();
-            // This has no ordering, so which `count` rows come back depends on the database. The
-            // user filter below runs after Take, so fewer than count rows can result.
-            var newsLists = tbNewList.Query().Where(row => row.MacId == macid && row.Addtime > minTime).Take(count).ToList();
+            // The earliest `count` visible rows after minTime, oldest first; the user filter runs
+            // before Take.
+            var newsLists = tbNewList.Query().Where(row => row.MacId == macid && row.Addtime > minTime && (row.UserId == Guid.Empty || row.UserId == userId)).OrderBy(row => row.Addtime).Take(count).ToList();
 
             foreach (var n in newsLists)
             {

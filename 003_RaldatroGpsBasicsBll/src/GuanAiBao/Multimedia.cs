@@ -55,8 +55,8 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
                 // goes to the same key.
                 SaveVoice(file, time);
             }
-            // A null file gets past the guard but fails here when FileName is read.
-            return Insert(macid, file.FileName, SendCmdType.Image, time);
+            // A null file queues nothing and reports zero rows.
+            return file == null ? 0 : Insert(macid, file.FileName, SendCmdType.Image, time);
         }
         /// <summary>
         /// 保存语音文件到mongo方法

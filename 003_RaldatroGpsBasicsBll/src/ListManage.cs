@@ -257,7 +257,8 @@ namespace Raldatro.GpsBasicsBll
                     userName = name.deptname;
                 }
                 ly.UserName = userName;
-                ly.AccountOf = userSortManager.Load(item.AccounOfId).deptname;
+                var accountOf = userSortManager.Load(item.AccounOfId);
+                ly.AccountOf = accountOf == null ? "未知账户" : accountOf.deptname;
                 // The stored EndTime is shifted by the caller's time-zone offset in hours only
                 // after it has been copied to the row.
                 ly.EndTime = ly.EndTime.AddHours(timeZone);
@@ -393,7 +394,8 @@ namespace Raldatro.GpsBasicsBll
                 // The enum is matched by its name string; a state that is not listed maps to an
                 // empty string.
                 ly.TradeState = SetTradeState(item.TradeState.ToString());
-                ly.AccounOf = userSortManager.Load(item.AccounOfId).deptname;
+                var accounOf = userSortManager.Load(item.AccounOfId);
+                ly.AccounOf = accounOf == null ? "未知账号" : accounOf.deptname;
                 ly.TerminalType = SetTerminalType(item.TerminalType.ToString());
                 // TotalFee is stored in hundredths and is rounded half away from zero to two
                 // places; for example 1999 becomes 19.99.

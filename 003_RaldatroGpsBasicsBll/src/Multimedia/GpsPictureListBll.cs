@@ -32,10 +32,10 @@ namespace Raldatro.GpsBasicsBll.Multimedia
             var f = ServiceLocator.Instance.GetService<IRepositoryFactory>();
 
             var q = f.CreateGpsPicList();
-            // Take runs before OrderByDescending, so the rows returned are whichever "count" rows
-            // the store yields below minTime, not the newest ones. Only those rows are then sorted
-            // newest first. Passing the oldest Addtime of one page as minTime pages backwards.
-            var list = q.Query().Where(o => o.Macid == u.macid && o.Addtime < minTime).Take(count).OrderByDescending(o => o.Addtime).ToList();
+            // OrderByDescending runs before Take, so the rows returned are the newest "count" rows
+            // below minTime, sorted newest first. Passing the oldest Addtime of one page as minTime
+            // pages backwards.
+            var list = q.Query().Where(o => o.Macid == u.macid && o.Addtime < minTime).OrderByDescending(o => o.Addtime).Take(count).ToList();
             return list;
         }
         #endregion 
@@ -52,9 +52,9 @@ namespace Raldatro.GpsBasicsBll.Multimedia
             var f = ServiceLocator.Instance.GetService<IRepositoryFactory>();
 
             var q = f.CreateGpsPicList();
-            // Same Take-then-order sequence as the user overload: the result is sorted newest
-            // first, but it is not guaranteed to be the newest "count" rows.
-            var list = q.Query().Where(o => o.Macid == macid && o.Addtime < minTime).Take(count).OrderByDescending(o => o.Addtime).ToList();
+            // Same order-then-take sequence as the user overload: the result is the newest
+            // "count" rows, sorted newest first.
+            var list = q.Query().Where(o => o.Macid == macid && o.Addtime < minTime).OrderByDescending(o => o.Addtime).Take(count).ToList();
             return list;
         }
         #endregion

@@ -24,9 +24,8 @@ namespace Raldatro.GpsBasicsBll.Multimedia
             var f = ServiceLocator.Instance.GetService<IRepositoryFactory>();
 
             var q = f.CreateGpsVideoList();
-            // Take runs before OrderByDescending, so "count" rows below minTime are taken in store
-            // order and only then sorted newest first.
-            var list = q.Query().Where(o => o.Macid == macid && o.Addtime < minTime).Take(count).OrderByDescending(o => o.Addtime).ToList();
+            // Rows below minTime are sorted newest first, then the first "count" of them are taken.
+            var list = q.Query().Where(o => o.Macid == macid && o.Addtime < minTime).OrderByDescending(o => o.Addtime).Take(count).ToList();
             return list;
         }
 

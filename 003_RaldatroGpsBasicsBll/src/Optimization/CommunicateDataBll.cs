@@ -169,9 +169,9 @@ namespace Raldatro.GpsBasicsBll.Optimization
             List<CommunicateDataDto> communicateData = new List<CommunicateDataDto>();
             var repoFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repoFactory.CreateNewsList();
-            // Take is applied before OrderByDescending, so only the rows already taken are sorted
-            // newest first; the result is not the newest count rows.
-            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime < maxTime).Take(count).OrderByDescending(o => o.Addtime).ToList();
+            // Rows are sorted newest first before Take, so the newest count rows before maxTime
+            // are returned.
+            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime < maxTime).OrderByDescending(o => o.Addtime).Take(count).ToList();
             foreach (var news in newsList)
             {
                 if (news.UserId != Guid.Empty)

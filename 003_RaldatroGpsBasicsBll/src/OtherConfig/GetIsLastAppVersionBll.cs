@@ -69,9 +69,9 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
             else {
                 if (!string.IsNullOrEmpty(model.Version))
                 {
-                    // Plain versions are also compared as doubles, so "1.9" counts as newer than
-                    // "1.10".
-                    if (double.Parse(model.Version) - double.Parse(version_get) > 0)
+                    // Plain versions are compared part by part as whole numbers, so "1.10" counts
+                    // as newer than "1.9".
+                    if (CompareVersionParts(model.Version, version_get) > 0)
                         isLastest = 1;
                 }
                 result.isLastest = isLastest;
@@ -82,6 +82,19 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
             }
 
             return result;
+        }
+
+        private static int CompareVersionParts(string a, string b)
+        {
+            var pa = a.Split('.');
+            var pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                long x = i < pa.Length ? long.Parse(pa[i]) : 0;
+                long y = i < pb.Length ? long.Parse(pb[i]) : 0;
+                if (x != y) return x.CompareTo(y);
+            }
+            return 0;
         }
     }
 }

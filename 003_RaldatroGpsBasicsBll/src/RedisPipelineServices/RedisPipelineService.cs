@@ -85,13 +85,8 @@ namespace Raldatro.GpsBasicsBll.RedisPipelineServices
         private ConcurrentQueue<IQueueCommandParam> GetQueue(string connectionName)
         {
             ConcurrentQueue<IQueueCommandParam> queue;
-            // The check and the insert are not atomic, so two threads can each make a queue for a
-            // new name and one queue's items can be lost.
-            if (!ConcurrentDict.TryGetValue(connectionName, out queue))
-            {
-                queue = new ConcurrentQueue<IQueueCommandParam>();
-                ConcurrentDict[connectionName] = queue;
-            }
+            // GetOrAdd returns the one stored queue for a name, even when threads race on a new name.
+            queue = ConcurrentDict.GetOrAdd(connectionName, _ => new ConcurrentQueue<IQueueCommandParam>());
             return queue;
         }
 

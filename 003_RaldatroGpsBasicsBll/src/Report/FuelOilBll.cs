@@ -77,6 +77,10 @@ namespace Raldatro.GpsBasicsBll.Report
 
                 foreach (GpsFuelOil item in mongoData)
                 {
+                    if (item == null)
+                    {
+                        continue;
+                    }
                     newData.AddRange(item.Data);
                 }
             }

@@ -33,9 +33,9 @@ namespace Raldatro.GpsBasicsBll.Report
             IRepositoryFactory repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var gpsUserBll = repositoryFactory.CreateGpsUser();
 
-            // FirstOrDefault can yield null for an unknown id; the next line reads macid without a
-            // check.
+            // FirstOrDefault can yield null for an unknown id; an empty list is returned then.
             var gpsUser = gpsUserBll.Query().FirstOrDefault(c => c.Id == userid);
+            if (gpsUser == null) return new List<GetOverspeedTrajectoryListDto>();
             // The daily store is read first and the cache appended after, then everything is
             // ordered by GpsTime, so the source order does not matter for output.
             List<Route> tempResult = GetMongo(beginTime, endTime, gpsUser.macid, speedLt, trajectoryInterval).ToList();

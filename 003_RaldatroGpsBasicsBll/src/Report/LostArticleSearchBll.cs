@@ -243,7 +243,7 @@ namespace Raldatro.GpsBasicsBll.Report {
                     Num = index++,
                     Remarks = gpsUser.remark.TrimNull(),
                     Sim = gpsUser.sim.TrimNull(),
-                    UserExpiration = gpsUser.out_time.Date.AddHours(timeZone).ToString("yyyy/MM/dd")
+                    UserExpiration = gpsUser.out_time.AddHours(timeZone).Date.ToString("yyyy/MM/dd")
                 });
             }
 

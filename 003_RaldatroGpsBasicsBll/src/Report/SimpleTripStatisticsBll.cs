@@ -68,7 +68,7 @@ namespace Raldatro.GpsBasicsBll.Report
                 list.Idling = Math.Round((Idling / double.Parse(stroke.totalDriveTime)), 2)*100;//怠速 百分数
                 list.AccelerateTime = Math.Round((emergencySpeedupTimes *10/ double.Parse(stroke.totalmil)),1);//急加速时间
                 list.SlowDownTime = Math.Round((emergencyBrakeTimes *10/ double.Parse(stroke.totalmil)), 1);//急减速时间
-                int minus = (int)(double.Parse(stroke.totalDriveTime) - Idling) / 60 / 60;
+                double minus = (double.Parse(stroke.totalDriveTime) - Idling) / 60.0 / 60.0;
                 list.AvgSpeed = minus > 0 ? (int)(double.Parse(stroke.totalmil) / minus) : 0;//平均速度
                 double totalfuel = double.Parse(stroke.totalfuel);
                 list.FuelHKM = ((totalfuel / double.Parse(stroke.totalmil)) * 100).ToString("F2");//百公里油耗

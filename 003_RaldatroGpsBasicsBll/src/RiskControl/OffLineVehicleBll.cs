@@ -28,7 +28,7 @@ namespace Raldatro.GpsBasicsBll.RiskControl
             }
 
             var gpsStatusInfo = gpsStatusbll.LoadOrDefault(gpsUserDic.Keys.ToArray()).Where(c =>{
-                return c.HeartTime != null && c.HeartTime < DateTime.UtcNow.AddMinutes(-startTime);
+                return c.HeartTime != null && c.HeartTime < DateTime.UtcNow.AddMinutes(-startTime) && (endTime <= 0 || c.HeartTime >= DateTime.UtcNow.AddMinutes(-endTime));
             }).OrderByDescending(row => row.HeartTime).ToList();
             int index = 0;
             foreach (var hos in gpsStatusInfo)

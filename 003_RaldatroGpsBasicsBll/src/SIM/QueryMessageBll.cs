@@ -15,11 +15,12 @@ namespace Raldatro.GpsBasicsBll.SIM
     {
         public GetReplyMessagDto QueryMessage(string ICCID, string content, Guid messageId, double timeZone)
         {
-            // The supplier lookup sits outside the try, so a missing card throws to the caller. A
-            // null supplier would make the catch's logging throw as well.
-            Supplier supplier = GetSupplier(ICCID);
+            // The supplier lookup sits inside the try, so a missing card yields the null result. A
+            // null supplier is logged without its account.
+            Supplier supplier = null;
             try
             {
+                supplier = GetSupplier(ICCID);
                 var message = GetMessage(messageId);
                 // The stored send time is shifted by the caller's time-zone offset in hours and
                 // moved one minute earlier so the query window covers the send. For example, 08:00
@@ -31,7 +32,7 @@ namespace Raldatro.GpsBasicsBll.SIM
             }
             catch (Exception ex)
             {
-                Logger.Error(ex.Message + "账号:" + supplier.Account, ex);
+                Logger.Error(ex.Message + "账号:" + (supplier == null ? null : supplier.Account), ex);
                 return null;
             }
         }

@@ -198,7 +198,7 @@ namespace Raldatro.GpsBasicsBll
             var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var rep = repositoryFactory.CreateSafetyFile();
 
-            var file = rep.Query().Where(p => p.UserId == UserId).SingleOrDefault();
+            var file = rep.Query().Where(p => p.UserId == UserId).FirstOrDefault();
             return file;
         }
 

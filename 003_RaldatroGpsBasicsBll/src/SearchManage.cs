@@ -43,7 +43,7 @@ namespace Raldatro.GpsBasicsBll
                     sb.Append("{relation:[");
                     sb.Append(GetSortsBynae(school_id, sortids, gpsusersortList, show));
                     sb.Append("],detail:");
-                    sb.Append("{user_id:\"" + row.Id.ToString() + "\",imei:\"" + (show ? row.macid : "IMEI") + "\",user_name:\"" + (show ? row.fullName : "******") + "\",phone_num:\"" + row.sim + "\",use_time:\"" + row.AddTime.ToShortDateString() + "\",car_num:\"" + (show ? row.platenumber : "******") + "\",mactype:\"" + ne.macname + "\",remarks:\"" + row.remark + "\",expire_date:\"" + row.blockdate.ToString("yyyy/MM/dd") + "\"}},");
+                    sb.Append("{user_id:\"" + row.Id.ToString() + "\",imei:\"" + (show ? JsEncode(row.macid) : "IMEI") + "\",user_name:\"" + (show ? JsEncode(row.fullName) : "******") + "\",phone_num:\"" + JsEncode(row.sim) + "\",use_time:\"" + row.AddTime.ToShortDateString() + "\",car_num:\"" + (show ? JsEncode(row.platenumber) : "******") + "\",mactype:\"" + JsEncode(ne.macname) + "\",remarks:\"" + JsEncode(row.remark) + "\",expire_date:\"" + row.blockdate.ToString("yyyy/MM/dd") + "\"}},");
                 }
 
                 sb.Remove(sb.Length - 1, show4).Append("]");
@@ -135,7 +135,7 @@ namespace Raldatro.GpsBasicsBll
                     if (row0 != null)
                     {
                         show5 = 1;
-                        sb.Append("{id:" + row0.Id.ToString() + ",name:\"" + (show ? row0.deptname : "******") + "\",contact:\"" + (show ? row0.contact : "******") + "\",phone:\"" + row0.tel + "\",login_name:\"" + (show ? row0.username : "******") + "\",pid:\"" + row0.ParentID.ToString() + "\"},");
+                        sb.Append("{id:\"" + row0.Id.ToString() + "\",name:\"" + (show ? row0.deptname : "******") + "\",contact:\"" + (show ? row0.contact : "******") + "\",phone:\"" + row0.tel + "\",login_name:\"" + (show ? row0.username : "******") + "\",pid:\"" + row0.ParentID.ToString() + "\"},");
                         if (school_id.Equals(row0.ParentID))
                         {
                             //如果节点是当前用户，退出
@@ -161,6 +161,18 @@ namespace Raldatro.GpsBasicsBll
 
             StringBuilder sb2 = sb.Remove(sb.Length - show5, show5);
             return sb2;
+        }
+        private static string JsEncode(string s)
+        {
+            if (s == null) return "";
+            StringBuilder b = new StringBuilder();
+            foreach (char c in s)
+            {
+                if (c == '\\' || c == '"' || c == '\'') b.Append('\\').Append(c);
+                else if (c < ' ' || c == '<' || c == '>' || c == '&' || c == '\u2028' || c == '\u2029') b.Append("\\u").Append(((int)c).ToString("x4"));
+                else b.Append(c);
+            }
+            return b.ToString();
         }
     }
 

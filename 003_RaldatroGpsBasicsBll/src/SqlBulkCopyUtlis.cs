@@ -22,29 +22,35 @@ namespace Raldatro.GpsBasicsBll
         /// <param name="listName">数据库表名</param>
         public void intervene(DataTable dt, String[] title, String listName)
         {
-            // The connection is closed only if WriteToServer returns; an exception skips the Close
-            // and Dispose below.
+            // The connection is closed and disposed in the finally block below, even when
+            // WriteToServer throws.
             SqlConnection sqlConn = new SqlConnection(connString);
             sqlConn.Open();
-            using (SqlBulkCopy bulkCopy = new SqlBulkCopy(sqlConn))
+            try
             {
-                // Rows are committed every 100, so a failure part way leaves earlier batches in
-                // the table.
-                bulkCopy.BatchSize = 100;
-                bulkCopy.BulkCopyTimeout = 60;
-                bulkCopy.NotifyAfter = 1000;
-                bulkCopy.DestinationTableName = listName;
-                for (int i = 0, len = title.Length; i < len; i++)
+                using (SqlBulkCopy bulkCopy = new SqlBulkCopy(sqlConn))
                 {
-                    // Each name maps to the same name on both sides, so every entry must exist as
-                    // a column in dt and in the destination table; a duplicate name adds a second
-                    // mapping for the same column.
-                    bulkCopy.ColumnMappings.Add(title[i], title[i]);
+                    // Rows are committed every 100, so a failure part way leaves earlier batches in
+                    // the table.
+                    bulkCopy.BatchSize = 100;
+                    bulkCopy.BulkCopyTimeout = 60;
+                    bulkCopy.NotifyAfter = 1000;
+                    bulkCopy.DestinationTableName = listName;
+                    for (int i = 0, len = title.Length; i < len; i++)
+                    {
+                        // Each name maps to the same name on both sides, so every entry must exist as
+                        // a column in dt and in the destination table; a duplicate name adds a second
+                        // mapping for the same column.
+                        bulkCopy.ColumnMappings.Add(title[i], title[i]);
+                    }
+                    bulkCopy.WriteToServer(dt);
                 }
-                bulkCopy.WriteToServer(dt);
             }
-            sqlConn.Close();
-            sqlConn.Dispose();
+            finally
+            {
+                sqlConn.Close();
+                sqlConn.Dispose();
+            }
         }
 
 

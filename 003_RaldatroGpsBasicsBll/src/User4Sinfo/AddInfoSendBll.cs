@@ -24,15 +24,16 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             var dalgpsuser4s = dalFactory.CreateDal<DBAccess.Entity.gpsuser4s>();
 
             // macid and linktel are comma lists matched by position, so the phone at index i goes
-            // with the device at index i after duplicates are removed from each list.
+            // with the device at index i after repeated devices are removed together with their phones.
             string[] macidAry = dto.macid.Split(',');
             string[] phoneAry = dto.linktel.Split(',');
 
-            macidAry=macidAry.Distinct().ToArray();
+            int[] keep = Enumerable.Range(0, macidAry.Length).Where(k => Array.IndexOf(macidAry, macidAry[k]) == k).ToArray();
 
 
             //去除数组中重复的数据
-            phoneAry = phoneAry.Distinct().ToArray();
+            phoneAry = keep.Select(k => phoneAry[k]).ToArray();
+            macidAry = keep.Select(k => macidAry[k]).ToArray();
 
             for (int i = 0; i < macidAry.Length; i++)
             {

@@ -149,8 +149,8 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
         /// <returns></returns>
         public Brand4SetVehicleInfoDto GetVehicleInfo(string vINNumber)
         {
-            var vcDto = GetVehicleInfoByVINNumber(vINNumber).CarInfo;
             var nulltime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            var vcDto = GetVehicleInfoByVINNumber(vINNumber)?.CarInfo ?? new CarInfo { PurchaseDate = nulltime, UpBrand = nulltime };
             return new Brand4SetVehicleInfoDto()
             {
                 PlateNumber = vcDto.PlateNumber.TrimNull(),
@@ -186,7 +186,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
 
         public Brand4SetOwnerInfoDto GetOwnerInfo(string vINNumber)
         {
-            var ownDto = GetVehicleInfoByVINNumber(vINNumber).CarOwnerInfo;
+            var ownDto = GetVehicleInfoByVINNumber(vINNumber)?.CarOwnerInfo ?? new CarOwnerInfo();
             return new Brand4SetOwnerInfoDto()
             {
                 OwnerName = ownDto.OwnerName.TrimNull(),
@@ -382,6 +382,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             double totlemoney = 0;
             foreach (var item in dailyListGroup)
             {
+                if (!fileList.ContainsKey(item.VINNumber)) fileList[item.VINNumber] = new VehicleFileList();
                 CarOwnerInfo userInfo = fileList[item.VINNumber].CarOwnerInfo == null ? new CarOwnerInfo() : fileList[item.VINNumber].CarOwnerInfo;
                 CarInfo vehicleInfo = fileList[item.VINNumber].CarInfo == null ? new CarInfo() : fileList[item.VINNumber].CarInfo;
                 if (plateNumber != "" && (fileList[item.VINNumber].CarInfo == null || vehicleInfo.PlateNumber == null || vehicleInfo.PlateNumber == "" || vehicleInfo.PlateNumber != plateNumber))
@@ -530,20 +531,21 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             var factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repository = factory.CreateVehicleFileList();
 
-            System.Linq.Expressions.Expression<Func<VehicleFileList, bool>> where = row => row.UserList.Contains(custid);//判断车辆文件的用户层级里面包函经销商账户
+            bool noPlate = plateNumber == "";
+            System.Linq.Expressions.Expression<Func<VehicleFileList, bool>> where = row => row.UserList.Contains(custid) && (noPlate || (row.CarInfo != null && row.CarInfo.PlateNumber == plateNumber));//判断车辆文件的用户层级里面包函经销商账户
             System.Linq.Expressions.Expression<Func<VehicleFileList, DateTime>> order = row => row.AddTime;
             switch (type)
             {
                 case 0:
-                    where = row => row.UserList.Contains(custid) && row.LimitedTimeExp >= beginTime && row.LimitedTimeExp <= endTime;
+                    where = row => row.UserList.Contains(custid) && row.LimitedTimeExp >= beginTime && row.LimitedTimeExp <= endTime && (noPlate || (row.CarInfo != null && row.CarInfo.PlateNumber == plateNumber));
                     order = row => row.LimitedTimeExp;
                     break;
                 case 1:
-                    where = row => row.UserList.Contains(custid) && row.SecureTimeExp >= beginTime && row.SecureTimeExp <= endTime;
+                    where = row => row.UserList.Contains(custid) && row.SecureTimeExp >= beginTime && row.SecureTimeExp <= endTime && (noPlate || (row.CarInfo != null && row.CarInfo.PlateNumber == plateNumber));
                     order = row => row.SecureTimeExp;
                     break;
                 case 2:
-                    where = row => row.UserList.Contains(custid) && row.MaintainTimeExp >= beginTime && row.MaintainTimeExp <= endTime;
+                    where = row => row.UserList.Contains(custid) && row.MaintainTimeExp >= beginTime && row.MaintainTimeExp <= endTime && (noPlate || (row.CarInfo != null && row.CarInfo.PlateNumber == plateNumber));
                     order = row => row.MaintainTimeExp;
                     break;
             }

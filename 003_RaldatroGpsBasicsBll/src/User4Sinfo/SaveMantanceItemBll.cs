@@ -41,9 +41,9 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             {
                 s4ItemProject aa = repository.Query().Where(o => o.id == dto.mantanceId).Single();
                 repository.Delete(aa);
-                // Exactly one row of the same car type above dto.mil must exist, or Single throws.
-                // That row's mileage is reduced by mantanceMil.
-                s4ItemProject bb = repository.Query().Where(o => o.carTypeID == dto.itemid && o.mil > dto.mil).Single();
+                // At least one row of the same car type above dto.mil must exist, or First throws.
+                // The nearest such row's mileage is reduced by mantanceMil.
+                s4ItemProject bb = repository.Query().Where(o => o.carTypeID == dto.itemid && o.mil > dto.mil).OrderBy(o => o.mil).First();
                 bb.mil = bb.mil - dto.mantanceMil;
                 repository.Update(bb);
             }

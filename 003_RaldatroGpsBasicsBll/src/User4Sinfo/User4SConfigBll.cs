@@ -236,9 +236,9 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             var repUser4s = dal.CreateDal<gpsuser4s>();
             var userModel = bll.LoadByMacid(macid);
             var platenumber = userModel.platenumber;
-            // Single throws when the device has no gpsuser4s row or has more than one; the row
+            // FirstOrDefault gives null when the device has no gpsuser4s row; the row
             // itself is not used afterwards.
-            gpsuser4s user4sinfo = repUser4s.Query().Where(row => row.macid == macid).Single();
+            gpsuser4s user4sinfo = repUser4s.Query().Where(row => row.macid == macid).FirstOrDefault();
             var engineNumber = config.ServiceInfo.EngineNumber;
             var frameNumber = config.ServiceInfo.FrameNumber;
             return new GetIllegalDto() { lsnum = platenumber, engineno = engineNumber, frameno = frameNumber };

@@ -75,6 +75,8 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
 
             // Unlike PolicyEdit, this copies only the listed fields onto the existing basic info,
             // and it also sets the price.
+            if (policy.VBasicInfo == null)
+                policy.VBasicInfo = new VBasicInfo();
             policy.VBasicInfo.BatteryNum = data.BatteryNum;
             policy.VBasicInfo.MotorNum = data.MotorNum;
             policy.VBasicInfo.VINNumber = data.VINNumber;
@@ -311,7 +313,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
                     // Falls back to the device's full name when no plate number is set.
                     PlateNumber = string.IsNullOrEmpty(gpsuser.platenumber) ? gpsuser.fullName : gpsuser.platenumber;
                 }
-                VBasicInfo vBasic = policy.VBasicInfo;
+                VBasicInfo vBasic = policy.VBasicInfo ?? new VBasicInfo();
                 string policyNo = "";
                 string expiryTime = "";
                 //判断是否已购买，1为已购买

@@ -217,9 +217,10 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
 
             ret.VINNumber = vehicle.VINNumber.TrimNull();    //物理识别号
             ret.City = vehicle.City.TrimNull();              //识别地区
-            // CarInfo is read here without the null substitute used in the listings.
-            ret.PlateNumber = vehicle.CarInfo.PlateNumber.TrimNull(); //车牌号码
-            ret.EngineNumber = vehicle.CarInfo.EngineNumber.TrimNull();//发动机号
+            // CarInfo gets the same null substitute used in the listings.
+            var cinfo = vehicle.CarInfo == null ? new CarInfo() : vehicle.CarInfo;
+            ret.PlateNumber = cinfo.PlateNumber.TrimNull(); //车牌号码
+            ret.EngineNumber = cinfo.EngineNumber.TrimNull();//发动机号
 
             return ret;
         }

@@ -47,10 +47,10 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             foreach (var data in DataSet)
             {
                 // Each vehicle runs its own lookup, and a vehicle with no 4S record leaves index4s
-                // null, so the line below throws.
+                // null, so its contact name and phone are left empty.
                 var index4s = gpsuser4sDal.Query().Where(c => c.macid == data.macid).FirstOrDefault();
 
-                datalist.Add(new String[] { data.ID.ToString(), data.fullName, data.macid, index4s.linkman, index4s.linktel });
+                datalist.Add(new String[] { data.ID.ToString(), data.fullName, data.macid, index4s == null ? string.Empty : index4s.linkman, index4s == null ? string.Empty : index4s.linktel });
             }
 
             return datalist;

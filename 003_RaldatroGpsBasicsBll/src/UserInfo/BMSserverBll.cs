@@ -77,6 +77,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             }
             return new VoltageListKBDto
             {
+                CurrentVoltage = currentVoltage,
                 UpdateTime = statusEntity.HeartTime == null ? Raldatro.LocationService.Infrastructure.Extend.GetTime(DateTime.Now) : Raldatro.LocationService.Infrastructure.Extend.GetTime(statusEntity.HeartTime.Value),
             };
 

@@ -61,7 +61,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 dto.T3 = "";
                 dto.T4 = "";
                 dto.Lat02 = status.Llat.HasValue ? status.Llat.Value.ToString() : "";
-                dto.Lon02 = status.Llat.HasValue ? status.Llat.Value.ToString() : "";
+                dto.Lon02 = status.Llon.HasValue ? status.Llon.Value.ToString() : "";
                 dto.AreaName = "";
                 dto.Time1 = "";
                 dto.Time2 = "";

@@ -42,7 +42,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                         Macid = dr.macid,
                         FullName = dr.fullName,
                         Id = dr.Id,
-                        EquipmentStatus = (gpsEquipmentdr.ViewFlag??false) ? (DateTime.UtcNow.Subtract((DateTime)equstatus.HeartTime).TotalMinutes > 25 ? 1 : 2) : 0,
+                        EquipmentStatus = (gpsEquipmentdr.ViewFlag??false) ? ((equstatus.HeartTime == null || DateTime.UtcNow.Subtract((DateTime)equstatus.HeartTime).TotalMinutes > 25) ? 1 : 2) : 0,
                         EquipmentBetteryVType = GetEquipmentBetteryVType(gpsEquipmentdr.macname)
                     };
                     result.Add(macl);

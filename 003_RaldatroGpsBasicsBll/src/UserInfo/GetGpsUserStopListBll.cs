@@ -43,8 +43,8 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             foreach (var item in repo)
             {
                 // Seconds since the last update, e.g. an update 10 minutes ago gives 600;
-                // UpdTime.Value throws if UpdTime is null.
-                double latstoptime = (DateTime.UtcNow.Subtract(item.UpdTime.Value)).TotalSeconds;
+                // 0 if UpdTime is null.
+                double latstoptime = item.UpdTime.HasValue ? (DateTime.UtcNow.Subtract(item.UpdTime.Value)).TotalSeconds : 0;
                 var stopdata=new GpsUserStopDto();
                 var car=gpsUserInfo.FirstOrDefault(c=>c.macid==item.Macid);
                 var point = new TrackManage().GetPoints(item, language, mapType);

@@ -38,15 +38,15 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             allCount = moalmeters.Count();
             // A null out_time counts as now, giving zero days, so it falls in neither the expiring
             // nor the expired bucket.
-            var sevenMeters = moalmeters.Where(row => (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays > 0 && (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays < 7).ToList();
+            var sevenMeters = moalmeters.Where(row => ((row.out_time ?? DateTime.UtcNow) - DateTime.UtcNow).TotalDays > 0 && ((row.out_time ?? DateTime.UtcNow) - DateTime.UtcNow).TotalDays < 7).ToList();
             sevenCount = sevenMeters.Count;
             // The 60-day bucket includes every device in the 7-day bucket, so the two counts
             // overlap.
-            var sixtyMeters = moalmeters.Where(row => (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays > 0 && (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays < 60).ToList();
+            var sixtyMeters = moalmeters.Where(row => ((row.out_time ?? DateTime.UtcNow) - DateTime.UtcNow).TotalDays > 0 && ((row.out_time ?? DateTime.UtcNow) - DateTime.UtcNow).TotalDays < 60).ToList();
             sixty = sixtyMeters.Count;
             // Expired means out_time lies in the past; the exact-now case (zero days) is in no
             // bucket.
-            var expiredMeters = moalmeters.Where(row => (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays < 0).ToList();
+            var expiredMeters = moalmeters.Where(row => (DateTime.UtcNow - (row.out_time ?? DateTime.UtcNow)).TotalDays > 0).ToList();
             expiredCount = expiredMeters.Count;
             //离线统计
             var macids1 = moalmeters.Select(c => c.macid).ToList();

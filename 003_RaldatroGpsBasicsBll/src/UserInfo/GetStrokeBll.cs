@@ -13,9 +13,8 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             double fuelH = 0;
             IRepositoryFactory repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var gpsTrip = repository.CreateGpsTrip();
-            // Take runs before OrderByDescending, so it sorts an arbitrary slice rather than
-            // picking the newest trips.
-            List<GpsTrip> gpsTrips = gpsTrip.Query().Where(row => row.macid == macid).Take(totalPage).OrderByDescending(row => row.btime).ToList();
+            // OrderByDescending runs before Take, so the newest trips are picked.
+            List<GpsTrip> gpsTrips = gpsTrip.Query().Where(row => row.macid == macid).OrderByDescending(row => row.btime).Take(totalPage).ToList();
             List<GetStrokeDto> getStrokeDto = new List<GetStrokeDto>();
             foreach (GpsTrip trip in gpsTrips)
             {

@@ -8,7 +8,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
     {
         /// <summary>
         /// Returns the device's timeZone, which may be null. The user record supplies the macid. An
-        /// empty macid makes LoadOrDefault return null, so reading timeZone then throws.
+        /// empty macid makes LoadOrDefault return null, and null is then returned.
         /// </summary>
         public int? GetTimeZone(Guid objectid)
         {
@@ -17,7 +17,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             var gpsEquipmentBll = new GpsEquipmentBll();
             var user = userRep.Load(objectid);
             var equitment = gpsEquipmentBll.LoadOrDefault(user.macid);
-            return equitment.timeZone;
+            return equitment?.timeZone;
         }
     }
 }

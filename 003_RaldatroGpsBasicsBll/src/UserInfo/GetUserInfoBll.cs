@@ -23,7 +23,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 SortID = gpsUser.SortID,
                 macid = gpsUser.macid,
                 tel = gpsUser.linktel,
-                platenumber = (String.IsNullOrEmpty(gpsUser.platenumber.Trim()) ? gpsUser.fullName : gpsUser.platenumber),
+                platenumber = (String.IsNullOrWhiteSpace(gpsUser.platenumber) ? gpsUser.fullName : gpsUser.platenumber),
                 id = gpsUser.Id
             };
 

@@ -240,6 +240,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             if (oldUserSort.Id == targetUserSort.Id) return ErrEnumDto.ErrMessgeDto.设备不能移动到同级机构机构;
             //操作员必须是设备机构本身或其上级
             if (!oldUserSort.IsOwnOrParentId(operateId)) return ErrEnumDto.ErrMessgeDto.该操作者不属于设备机构;
+            if (!targetUserSort.IsOwnOrParentId(operateId)) return ErrEnumDto.ErrMessgeDto.该操作者不属于设备机构;
 
             // The previous organization is not kept in oldParentID here. It travels only in the
             // event's SourceId.

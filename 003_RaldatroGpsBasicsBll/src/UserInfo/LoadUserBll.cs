@@ -44,6 +44,10 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 var fristUser = iRepository.Query().FirstOrDefault(c => c.Id == new Guid(info));
                 gpsUser = gpsBll.LoadById(new Guid(info));
             }
+            if (gpsUser == null)
+            {
+                return null;
+            }
             status = gpsStatusBll.LoadOrDefault(gpsUser.macid);
             equ = gpsEquipmentBll.LoadOrDefault(gpsUser.macid);
             config = serverConfigBll.LoadOrDefault(gpsUser.macid);

@@ -14,10 +14,12 @@ namespace Raldatro.GpsBasicsBll.UserInfo
         public LoadUserV3Dto GetLoadUser(string macid)
         {
             var reposi = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            GpsUserServerConfigBll serverConfigBll = new GpsUserServerConfigBll();
-            var config = serverConfigBll.LoadOrAdd(macid);
             GpsUserBll gpsBll = new GpsUserBll();
             var gpsUser = gpsBll.LoadByMacid(macid);
+            if (gpsUser == null)
+                return null;
+            GpsUserServerConfigBll serverConfigBll = new GpsUserServerConfigBll();
+            var config = serverConfigBll.LoadOrAdd(macid);
             return new LoadUserV3Dto() {
                 platenumber = gpsUser.platenumber,
                 macid = gpsUser.macid,

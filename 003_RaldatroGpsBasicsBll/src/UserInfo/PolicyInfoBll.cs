@@ -222,7 +222,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 {
                     // PolicyInfo can be null even when a vehicle file exists, so SecureTimeExp
                     // then stays 0.
-                    result.SecureTimeExp = vaif.PolicyInfo.PolicyAgeLimit == local ? 0 : vaif.PolicyInfo.PolicyAgeLimit.GetTime();
+                    result.SecureTimeExp = (vaif.PolicyInfo.PolicyAgeLimit == local || vaif.PolicyInfo.PolicyAgeLimit == DateTime.MinValue) ? 0 : vaif.PolicyInfo.PolicyAgeLimit.GetTime();
                 }
             }
             return result;

@@ -22,9 +22,9 @@ namespace Raldatro.GpsBasicsBll.UserInfo
         public Guid SaveFencesSort(SaveFencesSortDto dto, string language, string[] ParamAryStr)
         {
             var reposi = ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            double maxLon = 0;
+            double maxLon = -181;
             double minLon = 181;
-            double maxLat = 0;
+            double maxLat = -181;
             double minLat = 181;
             double reLon = 0;
             double reLat = 0;

@@ -78,6 +78,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
         {
             IRepositoryFactory factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var gpsUserRepository = factory.CreateGpsUser();
+            if (string.IsNullOrEmpty(sex)) return true;
             var count = gpsUserRepository.Query().Where(row => row.platenumber == sex && row.Id != userid).Count();
             return count > 0 ? false : true;
         }

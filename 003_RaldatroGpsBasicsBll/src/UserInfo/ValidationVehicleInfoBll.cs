@@ -235,10 +235,9 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             };
             // A FactoryTime of 0 means none was given, and the current UTC time is used.
             var factoryTime = data.FactoryTime == 0 ? DateTime.UtcNow : data.FactoryTime.GetDateTime();
-            // When CompleteTime is 0 the expected completion is five hours after data.FactoryTime
-            // converted, not after the possibly substituted factoryTime, so a missing FactoryTime
-            // does not shift it to now.
-            var completeTime = data.CompleteTime == 0 ? data.FactoryTime.GetDateTime().AddHours(5) : data.CompleteTime.GetDateTime();
+            // When CompleteTime is 0 the expected completion is five hours after factoryTime,
+            // which is now when no FactoryTime was given.
+            var completeTime = data.CompleteTime == 0 ? factoryTime.AddHours(5) : data.CompleteTime.GetDateTime();
             var order = new CarOrderRecords
             {
                 BillNumber = billNumber,
@@ -256,7 +255,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 MaterialType = data.MaterialType,
                 EnclosureType = data.EnclosureType,
                 ExpectCompleteTime = completeTime,
-                CompleteTime = completeTime,
+                CompleteTime = new DateTime(1970, 01, 01, 0, 0, 0, DateTimeKind.Utc),
                 PickupNum = data.PickupNum,
                 Status = 0,
                 UserId = gpsUser.SortID,

@@ -56,7 +56,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 GpsEquipment gpsequ = new GpsEquipmentBll().LoadOrDefault(userInfo.macid);
 
                 // GetModelSet returns null when no device type matches macname, and GetExtend then
-                // dereferences it.
+                // leaves out the device-type items.
                 var dat = GetModelSet(gpsequ.macname);
                 int gpsSpeed = GetStatus(stat, userInfo);
 
@@ -127,7 +127,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             }
             else if (heart_stime > time)
             {
-                return 2;
+                return 0;
             }
             else if (stopover < stopover_time)
             {
@@ -271,6 +271,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             else
             {
                 StrExtend.Append(string.Format("{0}:{1};", GetLanguage(lg, "alarmStatus"), alarmstatusopt));
+                if (dat == null) return StrExtend.Append(string.Format("{0}:{1};", GetLanguage(lg, "SignalType"), GetSignalType(stat, lg))).ToString();
 
                 double betteryV = stat.BetteryV == null ? 0 : stat.BetteryV.Value;
                 if (dat.BetteryVNumber > 0 && stat.BetteryV != 0)

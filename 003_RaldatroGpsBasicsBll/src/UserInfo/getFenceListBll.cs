@@ -53,8 +53,8 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             IList<GpsEnclosure> list = gpsenclosureString.Page().Where(exp).OrderByDescending(row => row.Addtime).Size(ppage).GetResult(ref _total, currentPage);
             int isFirst = 0;
             total = _total;
-            // The envelope keys are unquoted and fence names are concatenated without escaping, so
-            // a quote in FenceName breaks the JSON text.
+            // The envelope keys are unquoted; quotes and backslashes in fence names are escaped
+            // before they are written into the JSON text.
             sb.Append("{total:\"" + total.ToString() + "\",rows:[");
             foreach (var row in list)
             {
@@ -75,7 +75,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 sb.Append("{" + "\"id"
                                            + "\":\"" + row.Id.ToString()
                                             + "\",\"fenceName"
-                                            + "\":\"" + row.FenceName
+                                            + "\":\"" + (row.FenceName ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"")
                                             + "\",\"fenceType"
                                             + "\":\"" + ""
                                             + "\",\"param"

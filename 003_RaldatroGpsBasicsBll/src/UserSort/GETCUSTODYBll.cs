@@ -26,14 +26,14 @@ namespace Raldatro.GpsBasicsBll.UserSort
             var GpsUserServerConfig = new
             {
                 name1 = config.Admin.Superadmin1,
-                num1 = config.Admin.Superadmin2,
-                name2 = config.Admin.SuperadminTel1,
+                num1 = config.Admin.SuperadminTel1,
+                name2 = config.Admin.Superadmin2,
                 num2 = config.Admin.SuperadminTel2,
                 name3 = config.Admin.Admin1,
-                num3 = config.Admin.Admin2,
-                name4 = config.Admin.Admin3,
-                num4 = config.Admin.AdminTel1,
-                name5 = config.Admin.AdminTel2,
+                num3 = config.Admin.AdminTel1,
+                name4 = config.Admin.Admin2,
+                num4 = config.Admin.AdminTel2,
+                name5 = config.Admin.Admin3,
                 num5 = config.Admin.AdminTel3
             };
 

@@ -23,7 +23,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             int totalPage = 0;
             int totalCount = 0;
             Expression<Func<GpsUserSort, bool>> loadExpression = row => (row.ParentID == dto.custid || row.ParentPath.Contains(dto.custid))
-            && ((row.addtime > dto.BeginTime.AddHours(timeZone) && row.addtime <= dto.EndTime.AddHours(timeZone))
+            && ((row.addtime > dto.BeginTime.AddHours(-timeZone) && row.addtime <= dto.EndTime.AddHours(-timeZone))
             && (row.username.EndsWith(dto.info) || row.deptname.EndsWith(dto.info)));
             IRepositoryFactory RepostiryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var gpsUserSortRepository = RepostiryFactory.CreateGpsUserSort();

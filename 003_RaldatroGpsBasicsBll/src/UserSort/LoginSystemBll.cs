@@ -39,7 +39,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                     LoginName = LoginName,
                     LoginType = LoginType,
                     language = language,
-                    timeZone = (int)double.Parse(timeZone),
+                    timeZone = double.Parse(timeZone),
                     apply = apply,
                     login_ip = login_ip,
                     ISMD5 = ISMD5,

@@ -37,6 +37,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 var gpsUserSortInfoSource = authority.ParentID;
                 authority.ParentID = loadSource.Id;
                 //把目标用户的路劲拼接过来
+                authority.ParentPath.Clear();
                 authority.ParentPath.AddRange(loadSource.ParentPath);
                 authority.ParentPath.Add(loadSource.Id);
                 authority.deepth = loadSource.deepth + 1;
@@ -101,11 +102,12 @@ namespace Raldatro.GpsBasicsBll.UserSort
             {
                 var loadSource = repo.Load(content.SortID);
                 if (loadSource == null) return 3;
-                if (!loadSource.IsOwnOrParentId(authority.Id))
+                if (loadSource.IsOwnOrParentId(authority.Id))
                     return 6;
                 var gpsUserSortInfoSource = authority.ParentID;
                 authority.ParentID = loadSource.Id;
                 //把目标用户的路劲拼接过来
+                authority.ParentPath.Clear();
                 authority.ParentPath.AddRange(loadSource.ParentPath);
                 authority.ParentPath.Add(loadSource.Id);
                 authority.deepth = loadSource.deepth + 1;

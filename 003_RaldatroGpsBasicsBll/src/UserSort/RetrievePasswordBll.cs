@@ -20,7 +20,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             StringBuilder sb = new StringBuilder();
             if (authority.Count() > 0)
             {
-                HttpContext.Current.Response.Redirect("/emailSend.aspx?dest=" + HttpUtility.UrlEncode(email) + "&pass=" + HttpUtility.UrlEncode(authority.Single().password) + "&uid=" + HttpUtility.UrlEncode(authority.Single().username));
+                HttpContext.Current.Response.Redirect("/emailSend.aspx?dest=" + HttpUtility.UrlEncode(email) + "&pass=" + HttpUtility.UrlEncode(authority.First().password) + "&uid=" + HttpUtility.UrlEncode(authority.First().username));
 
             }
         }

@@ -53,7 +53,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             //保存
             if (_repositoryFactory.GetUnitOfWork().Commit() > 0)
             {
-                return sim_idArrItem.ToList();
+                return sim_idAry.ToList();
             }
             else
             {

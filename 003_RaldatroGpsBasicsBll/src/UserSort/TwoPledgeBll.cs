@@ -30,7 +30,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             //转换火星坐标
             PointD PD = Revision.MarsToLatLong(data.Lon, data.Lat, data.mapType,language);
             var addPges = new GpsPledge();
-            addPges.Id = new Guid();
+            addPges.Id = Guid.NewGuid();
             addPges.Lat = PD.Latitude;
             addPges.Lon = PD.Longitude;
             addPges.AlertType = data.AlertType;

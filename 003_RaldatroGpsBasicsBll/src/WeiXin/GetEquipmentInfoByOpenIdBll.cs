@@ -20,9 +20,11 @@ namespace Raldatro.GpsBasicsBll.WeiXin
             var userRespository = factory.CreateGpsUser();
 
             var wAccount = waAccountRespository.Query().FirstOrDefault(c => c.Id == openid);
+            if (wAccount == null)
+                return new List<FullNameAndMacidDto>();
 
-            // This dereferences wAccount, so an unknown openid makes the query throw rather than
-            // return an empty list.
+            // This dereferences wAccount, so an unknown openid returns an empty list before
+            // reaching the query.
             var userInfo = userRespository.Query().Where(c => c.SortID == wAccount.UserId).Select(o => new
             {
                 o.fullName,

@@ -30,9 +30,9 @@ namespace Raldatro.GpsBasicsBll.WeiXin
                 // entity.
                 dto.TokenType = item.TokenType;
                 dto.WeChatPublicTtype = item.WeChatPublicTtype;
-                // AddHours returns a new value and the result is not assigned, so AddTime stays as
-                // copied.
-                dto.AddTime.AddHours(timeZone);
+                // AddHours returns a new value, which is assigned back so AddTime is shifted by
+                // timeZone hours.
+                dto.AddTime = dto.AddTime.AddHours(timeZone);
                 queryDto.Add(dto);
             }
             return queryDto;

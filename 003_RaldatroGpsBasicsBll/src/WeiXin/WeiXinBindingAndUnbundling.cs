@@ -100,11 +100,11 @@ namespace Raldatro.GpsBasicsBll.WeiXin
             }
             if (info == null)
             {
-                info = new GpsWeiXingAccount { Id = openid, AppId = appid, UserId = id, UserType = userType };
+                info = new GpsWeiXingAccount { Id = openid, AppId = appid, UserId = id, Macid = macid, UserType = userType };
                 repositoryGpsWeiXinAccount.Insert(info);
                 if (repositoryFactory.GetUnitOfWork().Commit() > 0)
-
                     return BindingEnum.Success;
+                return BindingEnum.Failed;
             }
             info.AppId = appid;
             info.UserId = id;

@@ -27,15 +27,14 @@ namespace Raldatro.GpsModel.ReportsState
         public string ToFormatString()
         {
             // Coordinates keep at most seven decimals, so 31.123456789 is written as 31.1234568.
-            // Data goes last, but a comma inside it is not kept on reading.
+            // Data goes last, so a comma inside it is kept on reading.
             return string.Format("{0},{1:0.#######},{2:0.#######},{3}", GpsTime, Lat, Lon, Data);
         }
 
         public static GpsHisState ToObject(string data)
         {
-            // Only the fourth split field becomes Data. For "1,2,3,a,b", Data is "a" and "b" is
-            // lost.
-            var item = data.Split(',');
+            // Everything after the third comma becomes Data. For "1,2,3,a,b", Data is "a,b".
+            var item = data.Split(new[] { ',' }, 4);
             int i = 0;
             var uploadTimes = new GpsHisState();
             uploadTimes.GpsTime = long.Parse(item[i++]);

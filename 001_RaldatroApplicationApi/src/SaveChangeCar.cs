@@ -79,15 +79,16 @@ namespace Raldatro.Application.Api
 
             savelog.DoSaveServiceLogs(model.Id, UserId, savelogList, TableTypeEnum.ChangeCar);
             
-            try
+            var existingCount = appRes.Query().Where(row => row.UserId == UserId).FirstOrDefault();
+            if (existingCount != null)
             {
-                apointCount = appRes.Query().Where(row => row.UserId == UserId).Single();
+                apointCount = existingCount;
 
                 apointCount.ChangeCar = apointCount.ChangeCar + 1;
                 appRes.Update(apointCount);
 
             }
-            catch (Exception)
+            else
             {
                 apointCount.Id = Guid.NewGuid();
                 apointCount.UserId = UserId;

@@ -42,7 +42,7 @@ namespace Raldatro.Application.Api
 
             var AppointmentTime = tmpAppointmentTime;
 
-            insuranceBookingOline.Id = default(Guid);
+            insuranceBookingOline.Id = Guid.NewGuid();
             insuranceBookingOline.UserId = login_id;
             insuranceBookingOline.Macid = Macid;
             insuranceBookingOline.Name = Name;

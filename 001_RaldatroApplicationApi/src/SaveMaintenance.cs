@@ -45,7 +45,7 @@ namespace Raldatro.Application.Api
             long AppointmentTime = time;
             if (!string.IsNullOrEmpty(Name) && !string.IsNullOrEmpty(Phone) && !string.IsNullOrEmpty(MotorcycleType) && !string.IsNullOrEmpty(PlateNumber) && !string.IsNullOrEmpty(Service))
             {
-                gps.Id = Guid.Empty;
+                gps.Id = Guid.NewGuid();
                 gps.UserId = userId;
                 gps.Macid = macid;
                 gps.Phone = Phone;

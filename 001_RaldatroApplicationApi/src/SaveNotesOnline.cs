@@ -41,7 +41,7 @@ namespace Raldatro.Application.Api
                  if (!string.IsNullOrEmpty(Notes))
                  {
 
-                     notesOnline.Id = new Guid();
+                     notesOnline.Id = Guid.NewGuid();
                      notesOnline.UserId = userId;
                      notesOnline.Macid = Macid;
                      notesOnline.Name = Name;

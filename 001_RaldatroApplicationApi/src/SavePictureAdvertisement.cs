@@ -30,7 +30,7 @@ namespace Raldatro.Application.Api
             string username = new GpsUserSortBll().Load(uid).username;
             AdvertisementTypeEnum type = GetParameters("type").ToEnum<AdvertisementTypeEnum>();
             #region 组装实体PictureAdvertisement
-            pictureAdvertisement.Id = new Guid();
+            pictureAdvertisement.Id = Guid.NewGuid();
             pictureAdvertisement.PicName = picName;
             pictureAdvertisement.UploadUserId = uid;
             pictureAdvertisement.UploadUserName = username;

@@ -44,7 +44,7 @@ namespace Raldatro.Application.Api
             Guid orguserId = LogingSession.id; //机构Id
             string orguserName = GetParameters("loginName");    //机构名称
             Raldatro.GpsModel.Template model = new Template();
-            model.Id = new Guid();
+            model.Id = Guid.NewGuid();
             model.Content = Content;
             model.Title = Title;
             model.UploadUserId = orguserId;

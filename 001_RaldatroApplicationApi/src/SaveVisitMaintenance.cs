@@ -44,7 +44,7 @@ namespace Raldatro.Application.Api
             long CreateTime = Extend.GetTime(DateTime.UtcNow);
             if (!string.IsNullOrEmpty(Name) && !string.IsNullOrEmpty(Phone) && !string.IsNullOrEmpty(MotorcycleType) && !string.IsNullOrEmpty(PlateNumber) && !string.IsNullOrEmpty(Service) && !string.IsNullOrEmpty(Site) && AppointmentTime != 0)
             {
-                gps.Id = Guid.Empty;
+                gps.Id = Guid.NewGuid();
                 gps.Macid = macid;
                 gps.UserId = login_id;
                 gps.Name = Name;
@@ -61,13 +61,14 @@ namespace Raldatro.Application.Api
 
                 Contnet.Add(new { AppointmentTime, Service, Site });
                 sv.DoSaveServiceLogs(gps.Id, login_id, Contnet, TableTypeEnum.VisitMaintenanceOnlineLogs);
-                try
+                var existingCount = countModel.Query().FirstOrDefault(row => row.UserId == login_id);
+                if (existingCount != null)
                 {
-                    appointmentCount = countModel.Query().Single(row => row.UserId == login_id);
+                    appointmentCount = existingCount;
                     appointmentCount.VisitMaintenance++;
                     countModel.Update(appointmentCount);
                 }
-                catch (Exception e)
+                else
                 {
                     appointmentCount.Id = Guid.NewGuid();
                     appointmentCount.UserId = login_id;

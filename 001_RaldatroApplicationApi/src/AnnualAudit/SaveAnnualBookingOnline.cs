@@ -68,13 +68,14 @@ namespace Raldatro.Application.Api.AnnualAudit
             doServiceLogging.DoSaveServiceLogs(annualBookingOnline.Id, userId, 
                 doContent, TableTypeEnum.年审在线预约);
 
-            try
+            var existingCount = appointmentCountRepository.Query().Where(row => row.UserId == userId).FirstOrDefault();
+            if (existingCount != null)
             {
-                appointmentCount= appointmentCountRepository.Query().Where(row => row.UserId == userId).Single();
+                appointmentCount = existingCount;
                 appointmentCount.AnnualBooking++;
                 appointmentCountRepository.Update(appointmentCount);
             }
-            catch (Exception)
+            else
             {
                 appointmentCount.Id = Guid.NewGuid();
                 appointmentCount.UserId = userId;

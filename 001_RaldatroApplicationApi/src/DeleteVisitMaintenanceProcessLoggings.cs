@@ -31,7 +31,7 @@ namespace Raldatro.Application.Api
             foreach (var item in guidStrArr)
             {
                 Guid id = Guid.Parse(item);
-                gps = model.Query().Single(o => o.Id == id);
+                gps = model.Query().SingleOrDefault(o => o.Id == id);
                 if (gps == null) { return Response.Fail("", 500); };
                 model.Delete(gps);
                 repo.GetUnitOfWork().Commit();

@@ -69,7 +69,7 @@ namespace Raldatro.Application.Api.AppBlue
             return new
             {
                 success = "true",
-                info = new RenrinexException(XMLAPI.langs(lang, "userMessage15")),
+                info = XMLAPI.langs(lang, "userMessage15"),
                 status = "0",
                 result = u.ToString()
             };

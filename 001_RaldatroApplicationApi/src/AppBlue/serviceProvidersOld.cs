@@ -48,7 +48,7 @@ namespace Raldatro.Application.Api.AppBlue
 
             var list = new serviceProvidersBll().ServiceProviders(macid, lat, lng, range);
 
-            return new { success = "true", info = new RenrinexException(XMLAPI.langs(lang, "successQuery")), status = "0", result = "" };
+            return new { success = "true", info = XMLAPI.langs(lang, "successQuery"), status = "0", result = "" };
         }
     }
 }

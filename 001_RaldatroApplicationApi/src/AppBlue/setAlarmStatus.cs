@@ -32,7 +32,7 @@ namespace Raldatro.Application.Api.AppBlue
             var bll = new setAlarmStatusBll();
             var dto = bll.SetAlarmStatus(id, macid, alarmtype, visited);
 
-            return new { success = dto > 0, info = dto > 0 ? new RenrinexException(XMLAPI.langs(lang, "userMessage6")) : new RenrinexException(XMLAPI.langs(lang, "userMessage5")), status = dto, result = "" };
+            return new { success = dto > 0, info = dto > 0 ? XMLAPI.langs(lang, "userMessage6") : XMLAPI.langs(lang, "userMessage5"), status = dto, result = "" };
         }
     }
 }

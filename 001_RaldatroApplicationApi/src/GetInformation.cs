@@ -21,7 +21,7 @@ namespace Raldatro.Application.Api
         {
             get
             {
-                return MethodEnum.GetInfoDetails;
+                return MethodEnum.GetInformation;
             }
         }
 

@@ -24,7 +24,7 @@ namespace Raldatro.Application.Api.CarScreen
     [VerifyAuth(true)]
     public class MachineZHUploadPicturesTwo : ResponseOutput
     {
-        public override MethodEnum Method { get { return MethodEnum.MachineZHUploadPictures; } }
+        public override MethodEnum Method { get { return MethodEnum.MachineZHUploadPicturesTwo; } }
         protected override object HandleRequest()
         {
             Guid sortId = Guid.Parse(GetParameters("id"));

@@ -17,7 +17,7 @@ namespace Raldatro.Application.Api.GpsReservation
         /// </summary>
         public override MethodEnum Method
         {
-            get { return MethodEnum.reservation; }
+            get { return MethodEnum.getReservation; }
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Raldatro.Application.Api.SIM
         /// <summary>
         /// 方法名
         /// </summary>
-        public override MethodEnum Method { get { return MethodEnum.GetSupplier; } }
+        public override MethodEnum Method { get { return MethodEnum.GetSupplierList; } }
 
         protected override object HandleRequest()
         {

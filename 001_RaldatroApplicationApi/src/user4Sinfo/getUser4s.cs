@@ -9,7 +9,7 @@ namespace Raldatro.Application.Api.user4Sinfo
     {
         public override MethodEnum Method
         {
-            get { return MethodEnum.getUser4sall; }
+            get { return MethodEnum.getUser4s; }
         }
 
         protected override object HandleRequest()

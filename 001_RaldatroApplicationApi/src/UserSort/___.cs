@@ -423,7 +423,7 @@ namespace Raldatro.Application.Api.UserSort
             int httpStatus = 500;
             string message = "";
             double totalFee = string.IsNullOrEmpty(GetParameters("totalFee")) ? 0 : double.Parse(GetParameters("totalFee"));
-            int price = (int)(totalFee * 100); //以分为整数
+            int price = (int)Math.Round(totalFee * 100); //以分为整数
             string macid = GetParameters("macid");
             string appName = GetParameters("appName"); //应用类型
             string body = GetParameters("body");//OpenGpsPlat充值或OpenGpsTracker充值

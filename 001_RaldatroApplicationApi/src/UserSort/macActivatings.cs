@@ -64,7 +64,7 @@ namespace Raldatro.Application.Api.UserSort
                 {
                     return "invalidMacid";
                 }
-                if (!moveUserSort.IsOwnOrParentId(gpsUserSort.Id))
+                if (moveUserSort.IsOwnOrParentId(gpsUserSort.Id))
                 {
                     return "cannotActivateSubordinate";
                 }

@@ -43,11 +43,11 @@ namespace Raldatro.Application.Api.Cmd
             // 将路径string类型转换为DirectoryInfo类型
             DirectoryInfo di = new DirectoryInfo(strPath);
             FileInfo[] infos = di.GetFiles();
-            // 取路径下第一个文件名称，并加上http://头的格式
+            // 取路径下第一个文件名称，并加上请求的协议头
             string address = "";
             if (infos.Length != 0)
                 address = infos[0].Name;
-            return Response.Success(new { perAddress = string.IsNullOrEmpty(address) ? "" : string.Format("http://{0}", HttpContext.Current.Request.Url.Host + ":" + HttpContext.Current.Request.Url.Port.ToString() + "/" + resultParam + "/" + address) });
+            return Response.Success(new { perAddress = string.IsNullOrEmpty(address) ? "" : string.Format("{0}://{1}", HttpContext.Current.Request.Url.Scheme, HttpContext.Current.Request.Url.Host + ":" + HttpContext.Current.Request.Url.Port.ToString() + "/" + resultParam + "/" + address) });
         }
     }
 }

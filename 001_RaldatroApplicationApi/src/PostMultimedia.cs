@@ -39,6 +39,7 @@ namespace Raldatro.Application.Api
             {
                 case (int)TypeEnum.Audio:
                     ParametFileData FILEDATA = GetFile("FileData");
+                    if (FILEDATA == null) break;
                     var FileType = FILEDATA.FileName.Substring(FILEDATA.FileName.LastIndexOf(".") + 1);
                     FILEDATA.FileName = string.Format("{0}_S_{1:yyyyMMddHHmmssffff}.{2}", Macid, DateTime.UtcNow, FileType);
                     fileName = FILEDATA.FileName;

@@ -15,12 +15,14 @@ namespace Raldatro.EquipmentCommand.GalnoVo.Cmd
             var dic = new Dictionary<string, string>();
             dic["IsRepeat"] = "1";  //去重
 
-            // Data needs three items even when turning the alarm off, because all three are read
-            // first. For example, "ON,80,60" gives "SODALM,ON,80,1,1,60#".
+            // Data needs three items unless the first is OFF. For example, "ON,80,60" gives
+            // "SODALM,ON,80,1,1,60#".
             var items = parameters.Param.Data.Split(',');
-            var para = string.Format($"SODALM,{items[0]},{items[1]},1,1,{items[2]}#");
+            string para;
             if (items[0] == "OFF")
                 para = "SODALM,OFF#";
+            else
+                para = string.Format($"SODALM,{items[0]},{items[1]},1,1,{items[2]}#");
             //A6 06 00 09 00 53 44 00 7B AD
             return new CmdResultData
             {

@@ -1,6 +1,7 @@
 using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -22,13 +23,13 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
             data.Remove(0x29);//结束符
 
             data.AddRange(Encoding.ASCII.GetBytes(arr[0]));//经纬度标记
-            var lat = CoordinateToDegree(double.Parse(arr[1]), true);
-            var lng = CoordinateToDegree(double.Parse(arr[2]), false);
+            var lat = CoordinateToDegree(double.Parse(arr[1], CultureInfo.InvariantCulture), true);
+            var lng = CoordinateToDegree(double.Parse(arr[2], CultureInfo.InvariantCulture), false);
 
 
             // Hemisphere goes in a suffix letter, so the sign is dropped.
-            var la = lat < 0 ? Math.Abs(lat).ToString("f4") + "S" : lat.ToString("f4") + "N";
-            var ln = lng < 0 ? Math.Abs(lng).ToString("f4") + "W" : lng.ToString("f4") + "E";
+            var la = lat < 0 ? Math.Abs(lat).ToString("f4", CultureInfo.InvariantCulture) + "S" : lat.ToString("f4", CultureInfo.InvariantCulture) + "N";
+            var ln = lng < 0 ? Math.Abs(lng).ToString("f4", CultureInfo.InvariantCulture) + "W" : lng.ToString("f4", CultureInfo.InvariantCulture) + "E";
 
             data.AddRange(Encoding.ASCII.GetBytes(la));
             data.AddRange(Encoding.ASCII.GetBytes(ln));

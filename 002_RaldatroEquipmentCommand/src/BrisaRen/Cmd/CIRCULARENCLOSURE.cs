@@ -1,6 +1,7 @@
 using Raldatro.EquipmentCommand.Data;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
@@ -26,10 +27,10 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
             // Speed is written as two big-endian bytes, so only its low 16 bits are sent.
             ret.Add((byte)((speed & 0xFF00) >> 8));
             ret.Add((byte)(speed & 0xFF));
-            double lat = CoordinateToDegree(double.Parse(datas[1]), true);
-            double lng = CoordinateToDegree(double.Parse(datas[2]), false);
-            string slat = lat < 0 ? Math.Abs(lat).ToString("f4") + "S" : lat.ToString("f4") + "N";
-            string slng = lng < 0 ? Math.Abs(lng).ToString("f4") + "W" : lng.ToString("f4") + "E";
+            double lat = CoordinateToDegree(double.Parse(datas[1], CultureInfo.InvariantCulture), true);
+            double lng = CoordinateToDegree(double.Parse(datas[2], CultureInfo.InvariantCulture), false);
+            string slat = lat < 0 ? Math.Abs(lat).ToString("f4", CultureInfo.InvariantCulture) + "S" : lat.ToString("f4", CultureInfo.InvariantCulture) + "N";
+            string slng = lng < 0 ? Math.Abs(lng).ToString("f4", CultureInfo.InvariantCulture) + "W" : lng.ToString("f4", CultureInfo.InvariantCulture) + "E";
             ret.AddRange(Encoding.ASCII.GetBytes(slat));
             ret.AddRange(Encoding.ASCII.GetBytes(slng));
             // The radius is cast to a single byte, so values above 255 wrap.

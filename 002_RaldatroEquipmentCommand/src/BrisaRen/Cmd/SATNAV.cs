@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Raldatro.EquipmentCommand.Data;
@@ -24,12 +25,12 @@ namespace Raldatro.EquipmentCommand.BrisaRen.Cmd
             // Drops the first ')' from the assembled packet so that coordinates can be appended
             // before it is re-added.
             lst.Remove((byte)41);
-            double lat = CoordinateToDegree(double.Parse(strs[0]), true);
-            double lng = CoordinateToDegree(double.Parse(strs[1]), false);
+            double lat = CoordinateToDegree(double.Parse(strs[0], CultureInfo.InvariantCulture), true);
+            double lng = CoordinateToDegree(double.Parse(strs[1], CultureInfo.InvariantCulture), false);
             // A negative value gets an S/W suffix on its absolute value, for example 23.5 gives
             // "2330.0000N".
-            string slat = lat < 0 ? Math.Abs(lat).ToString("f4") + "S" : lat.ToString("f4") + "N";
-            string slng = lng < 0 ? Math.Abs(lng).ToString("f4") + "W" : lng.ToString("f4") + "E";
+            string slat = lat < 0 ? Math.Abs(lat).ToString("f4", CultureInfo.InvariantCulture) + "S" : lat.ToString("f4", CultureInfo.InvariantCulture) + "N";
+            string slng = lng < 0 ? Math.Abs(lng).ToString("f4", CultureInfo.InvariantCulture) + "W" : lng.ToString("f4", CultureInfo.InvariantCulture) + "E";
             lst.AddRange(Encoding.ASCII.GetBytes(slat));
             lst.AddRange(Encoding.ASCII.GetBytes(slng));
             lst.Add(0x29);

@@ -141,7 +141,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
                     }
                     foreach (var dr in rows)
                     {
-                        if (!alarmType.Contains(dr.Classify))
+                        if (!alarmType.Contains(dr.Classify) || dr.PTime < Extend.GetTime(startTime) || dr.PTime > Extend.GetTime(endTime))
                         {
                             continue;
                         }

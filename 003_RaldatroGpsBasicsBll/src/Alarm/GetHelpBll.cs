@@ -95,10 +95,10 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             IRepository<DBAccess.Entity.gpsuser4s, int> repository = df.CreateDal<DBAccess.Entity.gpsuser4s>();
             var item = repository.Query().FirstOrDefault(c => c.macid == macid);
             GetHelpDtos gh = new GetHelpDtos();
-            gh.factoryPhone = item.factoryPhone;
+            gh.factoryPhone = item?.factoryPhone;
             gh.FirePhone = "122";
-            gh.safetyPhone = item.safetyPhone;
-            gh.ctel = item.ctel;
+            gh.safetyPhone = item?.safetyPhone;
+            gh.ctel = item?.ctel;
             return gh;
         }
     }

@@ -61,7 +61,7 @@ namespace Raldatro.GpsBasicsBll.DraveNex
                 {
                     var qrcod = repository.CreateQRCodeModels();
                     var gifAmont = qrcod.Query().Where(c => c.Id == qrcodeInfo.QRCodeModel).FirstOrDefault();
-                    uint GifAmost = (uint)gifAmont.GiftAmount;
+                    uint GifAmost = gifAmont == null ? 0 : (uint)gifAmont.GiftAmount;
                     Recharge(userId, GifAmost);
                     qrcodeInfo.LinkTel = reg_phone;
                     qrcodeInfo.PlateNumber = reg_number;

@@ -241,6 +241,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
         {
             VehicleFileList vehicleFile = GetVehicleInfoByVINNumber(vINNumber);
             Brand4SetServerInfoDto vehicleFiles = new Brand4SetServerInfoDto();
+            if (vehicleFile == null) return vehicleFiles;
             vehicleFiles.LimitedTimeExp = vehicleFile.LimitedTimeExp.GetTime().ToString();
             vehicleFiles.SecureTimeExp = vehicleFile.SecureTimeExp.GetTime().ToString();
             vehicleFiles.MaintainTimeExp = vehicleFile.MaintainTimeExp.GetTime().ToString();

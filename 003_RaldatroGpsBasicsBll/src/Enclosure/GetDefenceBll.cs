@@ -26,10 +26,10 @@ namespace Raldatro.GpsBasicsBll.Enclosure
             var user = repGpsUser.Load(gpsUserId);
 
             // LoadOrAdd may insert a config row as a side effect of this read. A gpsUserId with no
-            // user throws on user.macid.
-            var config = gpsUserServerConfigBll.LoadOrAdd(user.macid);
+            // user returns 0.
+            var config = user == null ? null : gpsUserServerConfigBll.LoadOrAdd(user.macid);
 
-            if (config.Protec == null)
+            if (config == null || config.Protec == null)
             {
                 flag = 0;
                 return flag;

@@ -39,6 +39,8 @@ namespace Raldatro.GpsBasicsBll.UserSort
             var gpsEquipmentFenceBindingBll = new GpsEquipmentFenceBindingBll();
 
             var bindingEntity = gpsEquipmentFenceBindingBll.LoadOrDefault(entity.macid);
+            if (bindingEntity.Circle == null)
+                return false;
             bindingEntity.Circle.Status = validate_flag == 1 ? true : false;
             _repositoryFence.Update(bindingEntity);
             return _repositoryFactory.GetUnitOfWork().Commit() > 0 ? true : false;

@@ -37,9 +37,10 @@ namespace Raldatro.GpsBasicsBll.GpsTracks
             else if (!string.IsNullOrEmpty(macId))
             {
                 macid = macId;
-                // A macId with no matching user throws on Info.Id.
+                // A macId with no matching user leaves uid empty.
                 var Info = query.Query().FirstOrDefault(c => c.macid == macid);
-                uid = Info.Id;
+                if (Info != null)
+                    uid = Info.Id;
             }
             var urlTime = from.GetDateTime();
             var toTime = to.GetDateTime();

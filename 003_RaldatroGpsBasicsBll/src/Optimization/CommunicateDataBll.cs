@@ -127,10 +127,9 @@ namespace Raldatro.GpsBasicsBll.Optimization
             List<CommunicateDataDto> communicateData = new List<CommunicateDataDto>();
             var repoFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repoFactory.CreateNewsList();
-            // Take runs before any ordering, so which count rows are returned depends on the
-            // store. Rows belonging to other users are dropped afterwards, so fewer than count may
-            // come back.
-            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime > minTime).Take(count).ToList();
+            // The earliest `count` visible rows after minTime, oldest first; the user filter runs
+            // before Take.
+            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime > minTime && (row.UserId == Guid.Empty || row.UserId == userId)).OrderBy(row => row.Addtime).Take(count).ToList();
             foreach (var news in newsList)
             {
                 // A row with an empty UserId belongs to no user and is shown to everyone;
@@ -169,9 +168,9 @@ namespace Raldatro.GpsBasicsBll.Optimization
             List<CommunicateDataDto> communicateData = new List<CommunicateDataDto>();
             var repoFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var repo = repoFactory.CreateNewsList();
-            // Rows are sorted newest first before Take, so the newest count rows before maxTime
-            // are returned.
-            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime < maxTime).OrderByDescending(o => o.Addtime).Take(count).ToList();
+            // The newest `count` visible rows before maxTime, newest first; the user filter runs
+            // before Take.
+            var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime < maxTime && (row.UserId == Guid.Empty || row.UserId == userId)).OrderByDescending(o => o.Addtime).Take(count).ToList();
             foreach (var news in newsList)
             {
                 if (news.UserId != Guid.Empty)

@@ -177,9 +177,9 @@ namespace Raldatro.GpsBasicsBll
             var gpsUserRepository = iRepoFactory.CreateGpsUser();
             var gpsUserPushConfigRepository = iRepoFactory.CreateGpsUserPushConfig();
             var gpsUser = gpsUserRepository.Load(user_id);
-            // Uses Load, not LoadOrAdd, so push settings must already exist for the device; the
-            // returned commit count is 0 when nothing was saved.
-            var gpsUserPushConfig = gpsUserPushConfigRepository.Load(gpsUser.macid);
+            // LoadOrAdd creates the push settings when the device has none yet; the returned
+            // commit count is 0 when nothing was saved.
+            var gpsUserPushConfig = new Raldatro.GpsBasicsBll.UserInfo.GpsUserPushConfigBll().LoadOrAdd(gpsUser.macid);
             gpsUserPushConfig.DefencePhone = phone_num;
             gpsUserPushConfigRepository.Update(gpsUserPushConfig);
             return iRepoFactory.GetUnitOfWork().Commit();

@@ -54,8 +54,9 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
                     string model_version_cs = model.Version.Remove(0, model_version_app.Length + 1);
 
                     // An update is flagged when the app part is lower, or when it is equal and the
-                    // cs part is lower. Each part is parsed as a double, so "1.10" equals "1.1".
-                    if (double.Parse(version_get_app) < double.Parse(model_version_app) || double.Parse(version_get_app) == double.Parse(model_version_app) && double.Parse(version_get_cs) < double.Parse(model_version_cs))
+                    // cs part is lower. The app part is compared part by part as whole numbers, so
+                    // "1.10" is newer than "1.9"; the cs part is parsed as a double.
+                    if (CompareVersionParts(version_get_app, model_version_app) < 0 || CompareVersionParts(version_get_app, model_version_app) == 0 && double.Parse(version_get_cs) < double.Parse(model_version_cs))
                         isLastest = 1;
                 }
                 result.isLastest = isLastest;

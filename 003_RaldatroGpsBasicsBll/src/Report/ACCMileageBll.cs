@@ -39,6 +39,7 @@ namespace Raldatro.GpsBasicsBll.Report
 
             var gpsUserBll = new GpsUserBll();
             GpsUser gpsUser = gpsUserBll.LoadById(userid);
+            if (gpsUser == null) return result;
             var list = this.GetData(gpsUser.macid, beginTime, endTime);
 
             int id = 0;
@@ -83,6 +84,7 @@ namespace Raldatro.GpsBasicsBll.Report
 
             var gpsUserBll = new GpsUserBll();
             GpsUser gpsUser = gpsUserBll.LoadById(userid);
+            if (gpsUser == null) return new ACCMileageMaxDto { rows = result };
             var list = GetData(gpsUser.macid, beginTime, endTime);
 
             int id = 0;

@@ -36,6 +36,7 @@ namespace Raldatro.GpsBasicsBll.Report
             //获取单个设备
             GpsUserBll gpsUserBll = new GpsUserBll();
             var gpsUser = gpsUserBll.LoadById(userid);
+            if (gpsUser == null) return new List<AccReportDto>();
             //获取ACC报表的数据
             var result = GetData(gpsUser.macid, beginTime, endTime, accState);
             //获取报表的数据转换成报表的dto

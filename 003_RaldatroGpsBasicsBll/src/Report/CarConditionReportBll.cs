@@ -35,6 +35,7 @@ namespace Raldatro.GpsBasicsBll.Report
             endTime = endTime.AddMinutes(59).AddSeconds(59);
             GpsUserBll gpsUserBll = new GpsUserBll();
             var gpsUser = gpsUserBll.LoadById(gpsId);
+            if (gpsUser == null) return new List<GetCarConditionDto>();
 
             List<CarHardWareData> data = GetData(gpsUser.macid, startTime, endTime);//查询车况数据
 

@@ -24,6 +24,7 @@ namespace Raldatro.GpsBasicsBll.Report
             IRepositoryFactory data = ServiceLocator.Instance.GetService<IRepositoryFactory>();
 
             GpsUser user = data.CreateGpsUser().Load(userid);
+            if (user == null) return new List<FuelOilOutDto>();
             string macid = user.macid;
             List<FuelOilOutDto> list = new List<FuelOilOutDto>();
             EquipmentKey key = new EquipmentKey();

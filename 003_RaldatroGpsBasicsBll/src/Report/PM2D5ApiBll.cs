@@ -21,9 +21,10 @@ namespace Raldatro.GpsBasicsBll.Report
         public IEnumerable<PM2D5Dto> GetPM2D5List(Guid loginID, double timeZone, long stime, long ttime, Guid userid)
         {
             List<PM2D5Dto> list = new List<PM2D5Dto>();
-            // The device id comes from the user record. A userid that loads no user makes the next
-            // line fail.
+            // The device id comes from the user record. A userid that loads no user gives an empty
+            // list.
             GpsUser gpsuser = ServiceLocator.Instance.GetService<IRepositoryFactory>().CreateGpsUser().Load(userid);
+            if (gpsuser == null) return list;
             string macid = gpsuser.macid;
             //查询出报表
             List<AirQualityData> dataList = new List<AirQualityData>();

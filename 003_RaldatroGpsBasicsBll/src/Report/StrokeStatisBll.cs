@@ -38,6 +38,7 @@ namespace Raldatro.GpsBasicsBll.Report
 			List<Raldatro.GpsModel.Trip.GpsTrip> stroke = null;
 
 			var equipment = factory.CreateGpsUser().Load(equipmentId);
+			if (equipment == null) return returnView;
 			stroke = factory.CreateGpsTrip().Query().Where(c => c.macid == equipment.macid && c.btime > beginTime && c.etime < endTime).ToList();
 			int xuhao = 0;
 			foreach (var item in stroke)

@@ -82,6 +82,7 @@ namespace Raldatro.GpsBasicsBll.Report
 			Dictionary<string, StrokeStatisCountDto> returnDic = new Dictionary<string, StrokeStatisCountDto>();
 
 			var equipment = factory.CreateGpsUser().Load(equipmentId);
+			if (equipment == null) return returnDic;
 			List<GpsTrip> list = factory.CreateGpsTrip().Query().Where(c => c.macid == equipment.macid && c.btime > beginTime && c.etime < endTime).ToList();
 
 			int count = 0;

@@ -18,6 +18,7 @@ namespace Raldatro.GpsBasicsBll.Report
                 IRepositoryFactory data = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             List<TemperatureOutDto> list = new List<TemperatureOutDto>();
            GpsUser user = data.CreateGpsUser().Load(userid);
+            if (user == null) return list;
             string macid = user.macid;
             List<TempData> reslut = new List<TempData>();
            

@@ -29,7 +29,7 @@ namespace Raldatro.GpsBasicsBll.RiskControl
 
             var gpsStatusInfo = gpsStatusbll.LoadOrDefault(gpsUserDic.Keys.ToArray()).Where(c =>
             {
-                return c.UpdTime!=null&&c.HeartTime != null &&c.UpdTime.Value < DateTime.UtcNow.AddMinutes(-startTime)&&c.HeartTime.Value>DateTime.UtcNow.AddMinutes(-25);
+                return c.UpdTime!=null&&c.HeartTime != null &&c.UpdTime.Value < DateTime.UtcNow.AddMinutes(-startTime)&&(endTime <= 0 || c.UpdTime.Value >= DateTime.UtcNow.AddMinutes(-endTime))&&c.HeartTime.Value>DateTime.UtcNow.AddMinutes(-25);
             }).OrderByDescending(row => row.UpdTime.Value).ToList();
             int index = 0;
             foreach (var hos in gpsStatusInfo)

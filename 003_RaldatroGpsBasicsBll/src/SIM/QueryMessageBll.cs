@@ -42,9 +42,10 @@ namespace Raldatro.GpsBasicsBll.SIM
         /// </summary>
         public GetReplyMessagDto QueryMessageSIm(string sim, string content, Guid messageId, int timeZone)
         {
-            Supplier supplier = GetSupplierSim(sim);
+            Supplier supplier = null;
             try
             {
+                supplier = GetSupplierSim(sim);
                 var message = GetMessage(messageId);
                 var sendTime = message.SendTime.AddHours(timeZone).AddMinutes(-1);
                 var fault = GetReplyMessage(supplier, sim, sendTime, content);
@@ -52,7 +53,7 @@ namespace Raldatro.GpsBasicsBll.SIM
             }
             catch (Exception ex)
             {
-                Logger.Error(ex.Message + "账号:" + supplier.Account, ex);
+                Logger.Error(ex.Message + "账号:" + (supplier == null ? null : supplier.Account), ex);
                 return null;
             }
         }

@@ -97,7 +97,7 @@ namespace Raldatro.GpsBasicsBll
                         sb.Append("{relation:[");
                         sb.Append(GetSortsBynae(school_id, sortids, gpsusersortList, show));
                         sb.Append("],detail:");
-                        sb.Append("{user_id:\"" + row.user.Id.ToString() + "\",imei:\"" + (show ? row.user.macid : "IMEI") + "\",user_name:\"" + (show ? row.user.fullName : "******") + "\",phone_num:\"" + row.user.sim + "\",use_time:\"" + row.user.AddTime.ToShortDateString() + "\",car_num:\"" + (show ? row.user.platenumber : "******") + "\",user_type:\"" + ne.macname + "\",remarks:\"" + row.user.remark + "\"}},");
+                        sb.Append("{user_id:\"" + row.user.Id.ToString() + "\",imei:\"" + (show ? JsEncode(row.user.macid) : "IMEI") + "\",user_name:\"" + (show ? JsEncode(row.user.fullName) : "******") + "\",phone_num:\"" + JsEncode(row.user.sim) + "\",use_time:\"" + row.user.AddTime.ToShortDateString() + "\",car_num:\"" + (show ? JsEncode(row.user.platenumber) : "******") + "\",user_type:\"" + JsEncode(ne.macname) + "\",remarks:\"" + JsEncode(row.user.remark) + "\"}},");
                     }
 
                     sb.Remove(sb.Length - 1, show4).Append("]");
@@ -135,7 +135,7 @@ namespace Raldatro.GpsBasicsBll
                     if (row0 != null)
                     {
                         show5 = 1;
-                        sb.Append("{id:\"" + row0.Id.ToString() + "\",name:\"" + (show ? row0.deptname : "******") + "\",contact:\"" + (show ? row0.contact : "******") + "\",phone:\"" + row0.tel + "\",login_name:\"" + (show ? row0.username : "******") + "\",pid:\"" + row0.ParentID.ToString() + "\"},");
+                        sb.Append("{id:\"" + row0.Id.ToString() + "\",name:\"" + (show ? JsEncode(row0.deptname) : "******") + "\",contact:\"" + (show ? JsEncode(row0.contact) : "******") + "\",phone:\"" + JsEncode(row0.tel) + "\",login_name:\"" + (show ? JsEncode(row0.username) : "******") + "\",pid:\"" + row0.ParentID.ToString() + "\"},");
                         if (school_id.Equals(row0.ParentID))
                         {
                             //如果节点是当前用户，退出

@@ -222,13 +222,13 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
                         expression = row => row.UserList.Contains(custid) && row.Macid == info && row.IsAudit == state;
                         break;
                     case 2:
-                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo.OwnerName == info && row.IsAudit == state;
+                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo != null && row.VBasicInfo.OwnerName == info && row.IsAudit == state;
                         break;
                     case 3:
-                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo.OwnerTel == info && row.IsAudit == state;
+                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo != null && row.VBasicInfo.OwnerTel == info && row.IsAudit == state;
                         break;
                     case 4:
-                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo.IDNumber == info && row.IsAudit == state;
+                        expression = row => row.UserList.Contains(custid) && row.VBasicInfo != null && row.VBasicInfo.IDNumber == info && row.IsAudit == state;
                         break;
                     default:
                         break;

@@ -117,19 +117,19 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
                     // case-insensitive match.
                     case 1:
                         //查询车牌号
-                        expression = row => row.UserList.Contains(custid) && row.CarInfo.PlateNumber == info;
+                        expression = row => row.UserList.Contains(custid) && row.CarInfo != null && row.CarInfo.PlateNumber == info;
                         break;
                     case 2:
                         //证件号
-                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo.IDNumber == info;
+                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo != null && row.CarOwnerInfo.IDNumber == info;
                         break;
                     case 3:
                         //机主姓名
-                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo.OwnerName == info;
+                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo != null && row.CarOwnerInfo.OwnerName == info;
                         break;
                     case 4:
                         //联系电话
-                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo.OwnerTel == info;
+                        expression = row => row.UserList.Contains(custid) && row.CarOwnerInfo != null && row.CarOwnerInfo.OwnerTel == info;
                         break;
                     case 5:
                         //车架号
@@ -137,7 +137,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
                         break;
                     case 6:
                         //行驶证号码
-                        expression = row => row.UserList.Contains(custid) && row.CarInfo.RunningNumber == info;
+                        expression = row => row.UserList.Contains(custid) && row.CarInfo != null && row.CarInfo.RunningNumber == info;
                         break;
                     default:
                         break;

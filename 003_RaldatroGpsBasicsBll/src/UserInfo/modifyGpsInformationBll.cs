@@ -42,8 +42,9 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                         break;
                     case "platenumber":
                         // Checks for a duplicate before assigning, so a plate number already held
-                        // by a different macid rejects the whole change.
-                        if (IsExist(macid,fieldValue))
+                        // by a different macid rejects the whole change. An empty plate is not
+                        // checked.
+                        if (!string.IsNullOrEmpty(fieldValue) && IsExist(macid,fieldValue))
                             return false;
 
                         gpsUser.platenumber = fieldValue;

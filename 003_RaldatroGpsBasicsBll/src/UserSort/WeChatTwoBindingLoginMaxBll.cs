@@ -105,7 +105,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 LoginName = username,
                 LoginType = loginType,
                 language = language,
-                timeZone = (int)double.Parse(timeZone),
+                timeZone = double.Parse(timeZone),
                 apply = apply,
                 login_ip = login_ip,
                 ISMD5 = isMd5,

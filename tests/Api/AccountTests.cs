@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -10,6 +11,26 @@ namespace Raldatro.Tests.Api
             var answer = ApiSite.Json("registerCustomer", "mds", Session.SignIn(), "schoolID", Session.AccountId,
                 "loginName", loginName, "pwd", "p1", "repwd", "p1", "grade", "8", "name", loginName);
             return answer["success"].ToString() == "True" ? (string)answer["custId"] : (string)answer["errorCode"];
+        }
+
+        [Fact]
+        public void ActivatingADeviceMovesTheAccountUnderTheDeviceOwner()
+        {
+            var mac = DeviceTests.NewMacid();
+            DeviceTests.NewDevices(mac, mac + "2");
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 9);
+            string c1 = Register("c" + tag), c2 = Register("d" + tag), c3 = Register("e" + tag);
+            // the ancestors of the account that owns a device, from the signed-in account down
+            Func<string, string[]> path = macid => ApiSite.Json("GetParentAndPath", "mds", Session.SignIn(), "searchInput", macid)["data"][0]["ParentPath"]
+                .Select(id => (string)id).ToArray();
+
+            Assert.Equal("true", (string)ApiSite.Json("macActivatingsItracker", "login_id", c1, "password", "p1", "macid", mac, "sim", "1")["success"]);
+            Assert.Equal(new[] { Session.AccountId }, path(mac));
+            Assert.Equal("true", (string)ApiSite.Json("macActivatingsBridatia", "login_id", c2, "password", "p1", "macid", mac + "2", "sim", "1", "fullName", "d")["success"]);
+            Assert.Equal(new[] { Session.AccountId }, path(mac + "2"));
+            // the device is c1's now, so the account that activates it goes under c1
+            Assert.Equal("true", (string)ApiSite.Json("macActivatings", "login_id", c3, "password", "p1", "macid", mac)["success"]);
+            Assert.Equal(new[] { Session.AccountId, c1 }, path(mac));
         }
 
         [Fact]

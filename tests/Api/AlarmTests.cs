@@ -40,5 +40,15 @@ namespace Raldatro.Tests.Api
             Assert.False(listed());
             Assert.False(handle());
         }
+
+        [Fact]
+        public void CarLocationOfADeviceWithoutALocationRequestIsNotVisited()
+        {
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var answer = ApiSite.Json("getCarLocation", "mds", Session.SignIn(), "macid", macid, "mapType", "", "alarmTime", DateTime.UtcNow.GetTime().ToString());
+            Assert.Equal("true", (string)answer["success"]);
+            Assert.False((bool)answer["rows"]["visited"]);
+        }
     }
 }

@@ -64,5 +64,17 @@ namespace Raldatro.Tests.Api
             Assert.Equal("true", (string)ApiSite.Json("deleteAlarmLog", "mds", mds, "checkedStr", id)["success"]);
             Assert.Empty(new DalFactory().CreateDal<gpsuser4s>().Query().Where(o => o.id == row.id));
         }
+
+        [Fact]
+        public void DeviceWithoutADealerRecordGetsHelpNumbersAndItsViolationQuery()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var help = ApiSite.Json("getHelp", "mds", mds, "macid", macid);
+            Assert.Equal("true", (string)help["success"]);
+            Assert.Equal("122", (string)help["data"][0]["FirePhone"]);
+            Assert.Equal("true", (string)ApiSite.Json("getIllegal", "mds", mds, "macid", macid)["success"]);
+        }
     }
 }

@@ -44,6 +44,10 @@ namespace Raldatro.Tests.Api
             var again = ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type, "macidsandsims", mac + ",1");
             Assert.Equal(0, (int)again["num"]);
             Assert.Equal(mac, (string)again["interance"][0]["sim_id"]);
+            // an entry without its SIM part is imported too
+            Assert.Equal(1, (int)ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type, "macidsandsims", mac + "3")["num"]);
+            // a name is saved without a plate, though the other device has no plate either
+            Ok("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac2, "fullName", "second");
 
             Ok("SetGpsUserFullNameAndPlateNumber", "mds", mds, "macid", mac, "fullName", "car " + mac, "plateNumber", "P" + mac);
             // a plate that another device already has is refused

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -7,6 +8,25 @@ namespace Raldatro.Tests.Api
     /// <summary>The rest that ApiServersMapping registers: one method of each folder.</summary>
     public class MiscJobsTests
     {
+        [Fact]
+        public void CustomersAndPaymentKeysStayWithTheirAccount()
+        {
+            var mds = Session.SignIn();
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            ApiSite.Json("KBcustomerInfoAdd", "mds", mds, "CustomerName", "kb" + tag, "IDNumber", "id" + tag, "Tel", "139");
+            ApiSite.Json("registerCustomer", "mds", mds, "schoolID", Session.AccountId, "loginName", "k" + tag, "pwd", "p1", "repwd", "p1", "grade", "8", "name", "k" + tag);
+            var other = (string)ApiSite.Json("loginSystem", "LoginName", "k" + tag, "LoginPassword", "p1", "LoginType", "ENTERPRISE", "apply", "WEB")["mds"];
+            Func<string, JToken> search = who => ApiSite.Json("KBcustomerInfoList", "mds", who, "page", "1", "limit", "10", "searchInput", "kb" + tag)["data"]["rows"];
+            Assert.Single(search(mds));
+            Assert.Empty(search(other));
+
+            ApiSite.Json("PayAdd", "mds", mds, "PayType", "1", "AppId", "a" + tag, "MerchantsId", "m" + tag, "PayKey", "k" + tag, "PrivateKey", "p" + tag, "Annotation", tag);
+            var pay = ApiSite.Json("PayGetList", "mds", mds, "page", "1", "limit", "1000")["data"][0]["rows"].Single(row => (string)row["AppId"] == "a" + tag);
+            Assert.Equal("m" + tag, (string)pay["MerchantsId"]);
+            Assert.NotEqual("k" + tag, (string)pay["PayKey"]);
+            Assert.NotEqual("p" + tag, (string)pay["PrivateKey"]);
+        }
+
         [Fact]
         public void OneMethodOfEachRemainingFolderRuns()
         {

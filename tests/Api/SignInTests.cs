@@ -25,6 +25,12 @@ namespace Raldatro.Tests.Api
         }
 
         [Fact]
+        public void OldAppMethodsTakeTheAccountNameAndPassword()
+        {
+            Assert.Equal("true", (string)ApiSite.Json("getUserVehicleList", "username", Session.LoginName, "password", Session.Password)["success"]);
+        }
+
+        [Fact]
         public void LoginSystemGivesATokenForTheRightPasswordOnly()
         {
             Assert.False(string.IsNullOrEmpty(Session.SignIn()));

@@ -21,6 +21,9 @@ namespace Raldatro.Tests.Api
             Assert.Equal("PasswordError", (string)ApiSite.Json("BindingWeiXingAndAccount", "appid", "wx" + s, "openid", "o" + s, "username", "x" + s, "password", "bad")["errorDescribe"]);
             Assert.Equal("true", (string)ApiSite.Json("BindingWeiXingAndAccount", "appid", "wx" + s, "openid", "o" + s, "username", "x" + s, "password", "p1")["success"]);
             Assert.Equal(mac, (string)ApiSite.Json("GetEquipmentInfoByOpenId", "mds", mds, "openid", "o" + s)["data"][0]["Macid"]);
+            var unbound = ApiSite.Json("GetEquipmentInfoByOpenId", "mds", mds, "openid", "none" + s);
+            Assert.Equal("true", (string)unbound["success"]);
+            Assert.Empty(unbound["data"]);
 
             ApiSite.Call("SetPushApplicationTemPlate", "mds", mds, "data", "{\"Appid\":\"wx" + s + "\",\"Template\":1,\"ModelId\":\"tm1\"}");
             Assert.Equal("tm1", (string)ApiSite.Json("GetPushApplicationTemPlate", "mds", mds, "id", "wx" + s)["data"][0]["ModelId"]);

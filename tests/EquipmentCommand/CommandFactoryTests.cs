@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
 using Raldatro.EquipmentCommand;
 using Raldatro.EquipmentCommand.Data;
 using Xunit;
@@ -44,6 +47,28 @@ namespace Raldatro.Tests.EquipmentCommand
             var r = Create(MacTypeEnum.BrisaRen, CommandTypeEnum.PASSTHROUGH_S, "123456789012", "ABC");
             Assert.Equal("(123456789012TC00ABC)", System.Text.Encoding.ASCII.GetString(r.CmdData));
             Assert.Equal(new byte[] { 0xCC, 0x00 }, r.RespondCode);
+        }
+
+        [Fact]
+        public void FullLengthDeviceIdsAreFramed()
+        {
+            // GalteTix keeps the last 8 digits of a 12-digit address; MKT pads a 15-digit IMEI with a leading 0.
+            Assert.Equal(new byte[] { 0x38, 0xCE, 0xDA, 0x0C }, Create(MacTypeEnum.GalteTix, CommandTypeEnum.RESET, "123456789012", "").CmdData.Skip(5).Take(4));
+            Assert.Equal(new byte[] { 0x01, 0x23, 0x45, 0x67, 0x89, 0x01, 0x23, 0x45 }, Create(MacTypeEnum.MKT, CommandTypeEnum.GETVERSION, "123456789012345", "").CmdData.Skip(1).Take(8));
+        }
+
+        [Fact]
+        public void CommandsSendTheirOwnParameters()
+        {
+            Assert.EndsWith("DEFENCE,OFF#", Encoding.ASCII.GetString(Create(MacTypeEnum.GalnoVoOld2, CommandTypeEnum.FORMODE, "123456789012345", "0").CmdData));
+            Assert.EndsWith("2330.0000S4630.0000W)", Encoding.ASCII.GetString(Create(MacTypeEnum.BrisaRen, CommandTypeEnum.SATNAV, "123456789012", "-23.5,-46.5").CmdData));
+            ResultData r;
+            Assert.True(new CommandFactory().TryCreateCommand(new ParamData
+            {
+                Macid = "1234567890", MacType = MacTypeEnum.AlteNog, CommandType = CommandTypeEnum.CHANGEIP,
+                Param = new StringData { Data = "1.2.3.4,8080" }, ExtendString = new Dictionary<string, string> { { "MacName", "YF-K8" } }
+            }, out r));
+            Assert.Equal("IP#1.2.3.4#8080#", Encoding.ASCII.GetString(r.CmdData));
         }
 
         [Theory]

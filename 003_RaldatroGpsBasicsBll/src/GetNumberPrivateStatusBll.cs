@@ -5,7 +5,7 @@ using Raldatro.LocationService.Dtos;
 using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Repositories;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System;
 using System.Data.SqlClient;
 

@@ -10,7 +10,7 @@ using System.Configuration;
 using System.Linq;
 using Raldatro.Authe;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 
 namespace Raldatro.GpsBasicsBll
 {

@@ -1,7 +1,7 @@
 using Raldatro.Framework.Repositories.Extended;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System;
 using System.Collections.Generic;
 

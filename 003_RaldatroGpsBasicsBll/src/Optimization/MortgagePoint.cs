@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 
 namespace Raldatro.GpsBasicsBll.Optimization
 {

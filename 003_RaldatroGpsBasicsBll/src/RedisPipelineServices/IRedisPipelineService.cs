@@ -1,4 +1,4 @@
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 
 using System.Collections.Generic;
 using System;

@@ -7,8 +7,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Raldatro.Framework.Log;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis;
+using ServiceStack.Redis.Pipeline;
 
 namespace Raldatro.GpsBasicsBll.RedisPipelineServices
 {

@@ -1,6 +1,6 @@
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System.Collections.Generic;
 
 namespace Raldatro.GpsBasicsBll.Statistics

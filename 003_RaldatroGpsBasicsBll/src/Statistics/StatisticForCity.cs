@@ -1,7 +1,7 @@
 using Raldatro.LocationService.Dtos.Statistics;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System;
 using System.Collections.Generic;
 

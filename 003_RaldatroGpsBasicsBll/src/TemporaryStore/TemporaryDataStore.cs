@@ -1,7 +1,7 @@
 using Raldatro.Framework.Repositories.Extended;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis;
+using ServiceStack.Redis.Pipeline;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
     using Raldatro.Framework.Repositories.Extended;
     using Raldatro.GpsModel;
     using Raldatro.LocationService.Infrastructure;
-    using Signed.ServiceStack.Redis;
+    using ServiceStack.Redis;
     using System;
     using System.Collections.Generic;
     using System.Linq;

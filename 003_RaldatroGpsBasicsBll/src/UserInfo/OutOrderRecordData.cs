@@ -1,7 +1,7 @@
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis.Pipeline;
 
 namespace Raldatro.GpsBasicsBll.UserInfo
 {

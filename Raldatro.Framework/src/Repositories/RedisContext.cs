@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 
 namespace Raldatro.Framework.Repositories
 {

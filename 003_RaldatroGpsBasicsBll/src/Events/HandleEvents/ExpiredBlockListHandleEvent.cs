@@ -5,7 +5,7 @@ using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.Optimization.EquipmentList;
 using Raldatro.GpsModel;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System;
 using System.Collections.Generic;
 

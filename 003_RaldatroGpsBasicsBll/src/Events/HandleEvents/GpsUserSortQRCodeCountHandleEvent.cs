@@ -7,7 +7,7 @@ namespace Raldatro.GpsBasicsBll.Events.HandleEvents
     using Raldatro.GpsBasicsBll.Events.Datas.UserSorts;
     using Raldatro.GpsModel;
     using Raldatro.LocationService.Infrastructure;
-    using Signed.ServiceStack.Redis;
+    using ServiceStack.Redis;
     using System;
     using System.Collections.Generic;
     using Framework.Infrastructure;

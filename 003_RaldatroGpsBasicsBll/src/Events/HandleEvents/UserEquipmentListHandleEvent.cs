@@ -7,7 +7,7 @@ using Raldatro.GpsBasicsBll.Status;
 using Raldatro.GpsModel;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using Raldatro.GpsBasicsBll.Events.Datas.Users;
 using Raldatro.GpsBasicsBll.Events.Datas.UserSorts;
 using Raldatro.GpsBasicsBll.Optimization.EquipmentList;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis.Pipeline;
 using System.Linq;
 
 namespace Raldatro.GpsBasicsBll.Events.HandleEvents

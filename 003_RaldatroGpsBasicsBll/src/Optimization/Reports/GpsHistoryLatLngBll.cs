@@ -1,6 +1,6 @@
 using Raldatro.Framework.Repositories.Extended;
-using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis;
+using ServiceStack.Redis.Pipeline;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,8 +2,8 @@ using Raldatro.Framework.Log;
 using Raldatro.Framework.Repositories.Extended;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Infrastructure;
-using Signed.ServiceStack.Redis;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis;
+using ServiceStack.Redis.Pipeline;
 using System;
 using System.Collections.Generic;
 

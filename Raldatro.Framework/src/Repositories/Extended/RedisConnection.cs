@@ -1,5 +1,5 @@
 using System.Configuration;
-using Signed.ServiceStack.Redis;
+using ServiceStack.Redis;
 
 namespace Raldatro.Framework.Repositories.Extended
 {

@@ -1,4 +1,4 @@
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis.Pipeline;
 
 namespace Raldatro.Framework.Repositories.Extended
 {

@@ -1,13 +1,13 @@
-// Stand-in for the ServiceStack Redis client (Signed.ServiceStack.Redis.RedisClient): only the
+// Stand-in for the ServiceStack Redis client (ServiceStack.Redis.RedisClient): only the
 // members that the code calls, handing on to StackExchange.Redis against a real redis-server.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis.Pipeline;
 using StackExchange.Redis;
 
-namespace Signed.ServiceStack.Redis
+namespace ServiceStack.Redis
 {
     public class RedisClient : IRedisClient
     {

@@ -1,10 +1,10 @@
-// Stand-in for the ServiceStack Redis client (Signed.ServiceStack.Redis.IRedisClient): only the
+// Stand-in for the ServiceStack Redis client (ServiceStack.Redis.IRedisClient): only the
 // members that the code calls, handing on to StackExchange.Redis.
 using System;
 using System.Collections.Generic;
-using Signed.ServiceStack.Redis.Pipeline;
+using ServiceStack.Redis.Pipeline;
 
-namespace Signed.ServiceStack.Redis
+namespace ServiceStack.Redis
 {
     public interface IRedisClient
     {

@@ -1,9 +1,9 @@
-// Stand-in for the ServiceStack Redis pipeline (Signed.ServiceStack.Redis.Pipeline.IRedisPipeline):
+// Stand-in for the ServiceStack Redis pipeline (ServiceStack.Redis.Pipeline.IRedisPipeline):
 // only the members that the code calls. Queued commands run in order on Flush.
 using System;
 using System.Collections.Generic;
 
-namespace Signed.ServiceStack.Redis.Pipeline
+namespace ServiceStack.Redis.Pipeline
 {
     public interface IRedisPipeline : IDisposable
     {

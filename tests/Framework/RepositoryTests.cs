@@ -4,8 +4,8 @@ using Raldatro.Framework.Caching;
 using Raldatro.Framework.Infrastructure;
 using Raldatro.Framework.Repositories;
 using Raldatro.Framework.Repositories.Extended;
-using Signed.MongoDB.Driver;
-using Signed.MongoDB.Driver.Builders;
+using MongoDB.Driver;
+using MongoDB.Driver.Builders;
 using Xunit;
 
 namespace Raldatro.Tests.Framework

@@ -9,7 +9,7 @@ using Raldatro.LocationService.Dtos.UserSort;
 using Raldatro.LocationService.Infrastructure;
 using Raldatro.Framework.Repositories;
 using GpsVms.Library.FileToData;
-using Signed.MongoDB.Driver.Builders;
+using MongoDB.Driver.Builders;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq.Expressions;
-using Signed.MongoDB.Driver;
+using MongoDB.Driver;
 
 namespace Raldatro.Framework.Repositories
 {

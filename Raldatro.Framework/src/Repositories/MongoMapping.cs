@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Signed.MongoDB.Driver;
+using MongoDB.Driver;
 
 namespace Raldatro.Framework.Repositories
 {

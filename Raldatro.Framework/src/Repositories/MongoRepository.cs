@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Raldatro.Framework.Data;
 using Raldatro.Framework.Infrastructure;
-using Signed.MongoDB.Driver;
+using MongoDB.Driver;
 
 namespace Raldatro.Framework.Repositories
 {

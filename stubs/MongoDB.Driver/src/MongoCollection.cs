@@ -1,4 +1,4 @@
-// Stand-in for the MongoDB C# driver's collection (Signed.MongoDB.Driver.MongoCollection<T>):
+// Stand-in for the MongoDB C# driver's collection (MongoDB.Driver.MongoCollection<T>):
 // only the members that the code calls, handing on to a LiteDB collection. Calls on one database
 // take turns, and a query reads a copy of the collection, so no read stays open between calls.
 using System;
@@ -9,7 +9,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using LiteDB;
 
-namespace Signed.MongoDB.Driver
+namespace MongoDB.Driver
 {
     public class MongoCollection<T>
     {

@@ -1,4 +1,4 @@
-// Stand-in for the MongoDB server and the MongoDB C# driver (Signed.MongoDB.Driver): only the
+// Stand-in for the MongoDB server and the MongoDB C# driver (MongoDB.Driver): only the
 // members that the code calls. Databases are LiteDB files in a data folder; the folder is the
 // connection string that the client is made with.
 using System;
@@ -7,7 +7,7 @@ using System.IO;
 using LiteDB;
 using LiteDB.Engine;
 
-namespace Signed.MongoDB.Driver
+namespace MongoDB.Driver
 {
     public class MongoClient
     {

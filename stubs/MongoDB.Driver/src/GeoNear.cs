@@ -1,9 +1,9 @@
-// Stand-in for the MongoDB C# driver's geoNear types (Signed.MongoDB.Driver): only the members
+// Stand-in for the MongoDB C# driver's geoNear types (MongoDB.Driver): only the members
 // that the code calls.
 using System.Collections.Generic;
-using Signed.MongoDB.Driver.Builders;
+using MongoDB.Driver.Builders;
 
-namespace Signed.MongoDB.Driver
+namespace MongoDB.Driver
 {
     /// <summary>A point: X is the longitude, Y the latitude.</summary>
     public class XYPoint

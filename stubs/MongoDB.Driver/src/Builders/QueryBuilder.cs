@@ -1,9 +1,9 @@
-// Stand-in for the MongoDB C# driver's query builders (Signed.MongoDB.Driver.Builders): only the
+// Stand-in for the MongoDB C# driver's query builders (MongoDB.Driver.Builders): only the
 // members that the code calls.
 using System;
 using System.Linq.Expressions;
 
-namespace Signed.MongoDB.Driver.Builders
+namespace MongoDB.Driver.Builders
 {
     /// <summary>A filter on documents.</summary>
     public interface IMongoQuery

@@ -28,7 +28,7 @@ namespace Raldatro.Application.Api
             IHandleResponse handle;
             if (string.IsNullOrEmpty(method) || !Servers.TryGetValue(method, out handle))
             {
-                Write(context, response.Fail(method, 500).ToJson());
+                Write(context, response.Fail(method, (int)ApiErrEnum.Error500).ToJson());
                 return;
             }
             foreach (var values in new[] { request.QueryString, request.Form })

@@ -2,6 +2,7 @@ using System.Net;
 using Raldatro.Application.Api.VerifyAttribute;
 using Raldatro.GpsBasicsBll.UserSort;
 using Raldatro.GpsModel.Responses;
+using Raldatro.LocationService.Dtos.ErrEnumDto;
 using Raldatro.LocationService.Dtos.OtherConfig;
 using Raldatro.XMLSystem;
 using Raldatro.Framework.Log;
@@ -23,7 +24,7 @@ namespace Raldatro.Application.Api.UserSort
             ParametFileData Parameters = GetFile("fileData");
             SettingPictureDto Dto = new RaldatroSettingCustHeadBll().SettingCustHead(LogingSession.id, Parameters);
 
-            if ((int)Dto.ErrorCode != 200) return Response.Fail("", System.Net.HttpStatusCode.InternalServerError);
+            if (Dto.ErrorCode != ApiErrDto.Success) return Response.Fail("", System.Net.HttpStatusCode.InternalServerError);
 
             var ipSet = XMLAPI.confings("LOGIN_SITE");
             return Response.Success("", new

@@ -155,11 +155,11 @@ namespace Raldatro.GpsBasicsBll.AdministrativeFence
                     break;
 
                 case 1:
-                    id = gpsCityRepo.Query().SingleOrDefault(u => u.CityCode == code && (int)u.Level == 1).Id;
+                    id = gpsCityRepo.Query().SingleOrDefault(u => u.CityCode == code && u.Level == LevelEnum.City).Id;
                     break;
 
                 case 2:
-                    id = gpsCityRepo.Query().SingleOrDefault(u => u.DistrictCode == code && (int)u.Level == 2).Id;
+                    id = gpsCityRepo.Query().SingleOrDefault(u => u.DistrictCode == code && u.Level == LevelEnum.District).Id;
                     break;
 
             }

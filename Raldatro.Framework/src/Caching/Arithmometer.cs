@@ -68,7 +68,7 @@ namespace Raldatro.Framework.Caching
 
         public long Increment(string id, string field, uint count)
         {
-            return RedisConnection.GetClient(ConnectionName).IncrementValueInHash(HashId(id), field, (long)count);
+            return RedisConnection.GetClient(ConnectionName).IncrementValueInHash(HashId(id), field, count);
         }
 
         public long Decrement(string id, string field, uint count)

@@ -34,7 +34,7 @@ namespace ThoughtWorks.QRCode.Codec
         /// </summary>
         public Bitmap Encode(string content, Encoding encoding)
         {
-            var level = (QRCodeGenerator.ECCLevel)(int)QRCodeErrorCorrect;
+            var level = (QRCodeGenerator.ECCLevel)QRCodeErrorCorrect;
             var utf8 = encoding.WebName == "utf-8";
             using (var generator = new QRCodeGenerator())
             using (var data = generator.CreateQrCode(content, level, forceUtf8: utf8, utf8BOM: false,

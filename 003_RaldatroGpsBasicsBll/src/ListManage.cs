@@ -150,8 +150,8 @@ namespace Raldatro.GpsBasicsBll
         [Obsolete("过期方法")]
         public StringBuilder rechargedListJSON(string wherestr, int? total, int? pageSize, int? currentPage, ref int? totalCount, ref int? totalPageCount, double timeZone)
         {
-            DataRaldatroVMSDataContext ddvd = new DataRaldatroVMSDataContext(); //数据操作类
-            List<sp_systemConsumelogResult> engineresult = ddvd.sp_systemConsumelog(wherestr, total, pageSize, currentPage, ref totalCount, ref totalPageCount).ToList();
+            DataRaldatroVMSDataContext db = new DataRaldatroVMSDataContext(); //数据操作类
+            List<sp_systemConsumelogResult> engineresult = db.sp_systemConsumelog(wherestr, total, pageSize, currentPage, ref totalCount, ref totalPageCount).ToList();
             StringBuilder sb = new StringBuilder();
             if (engineresult.Count > 0)
             {
@@ -617,10 +617,10 @@ namespace Raldatro.GpsBasicsBll
         [Obsolete("过期方法")]
         public StringBuilder gpsCellLatlngList(string wherestr, int total, int PageSize, int currentPage, ref int? totalCount, ref int? TotalPageCount, int order)
         {
-            DataRaldatroVMSDataContext dddvd = new DataRaldatroVMSDataContext();
+            DataRaldatroVMSDataContext db = new DataRaldatroVMSDataContext();
             StringBuilder sb = new StringBuilder();
             // The total argument is ignored and 0 is passed to the stored procedure in its place.
-            List<sp_gpsCellLatlngListResult> engineresult = dddvd.sp_gpsCellLatlngList(wherestr, 0, PageSize, currentPage, ref totalCount, ref TotalPageCount, order).ToList();
+            List<sp_gpsCellLatlngListResult> engineresult = db.sp_gpsCellLatlngList(wherestr, 0, PageSize, currentPage, ref totalCount, ref TotalPageCount, order).ToList();
             int temp = 0;
             // The header is written before the query results are checked, so an empty result gives
             // a total followed by an empty rows array.
@@ -732,8 +732,8 @@ namespace Raldatro.GpsBasicsBll
         /// <returns></returns>
         public StringBuilder viewMessageList(string wherestr, int? total, int? ppage, int? currentPage, ref int? totalCount, ref int? totalPageCount)
         {
-            DataRaldatroVMSDataContext ddvd = new DataRaldatroVMSDataContext();
-            List<sp_viewMessageResult> evtresult = ddvd.sp_viewMessage(wherestr, total, ppage, currentPage, ref totalCount, ref totalPageCount).ToList();
+            DataRaldatroVMSDataContext db = new DataRaldatroVMSDataContext();
+            List<sp_viewMessageResult> evtresult = db.sp_viewMessage(wherestr, total, ppage, currentPage, ref totalCount, ref totalPageCount).ToList();
             StringBuilder sb = new StringBuilder();
             int temp = 0;
             // totalCount is filled from the stored procedure's ref parameter, which is set once

@@ -76,16 +76,16 @@ namespace Raldatro.EquipmentCommand.MKT
             return (byte)data;
         }
 
-        public static byte[] StringABCTobyte(string bbq)
+        public static byte[] StringABCTobyte(string hex)
         {
             #region 
-            bbq = bbq.Replace(" ", "");
+            hex = hex.Replace(" ", "");
             // An odd length gets a leading zero so that every pair is a valid hex byte.
-            if (bbq.Length % 2 != 0)
-                bbq = "0" + bbq;
-            byte[] returnBytes = new byte[bbq.Length / 2];
+            if (hex.Length % 2 != 0)
+                hex = "0" + hex;
+            byte[] returnBytes = new byte[hex.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
-                returnBytes[i] = Convert.ToByte(bbq.Substring(i * 2, 2), 16);
+                returnBytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
             return returnBytes.ToArray();
             #endregion
         }

@@ -15,8 +15,8 @@ namespace Raldatro.GpsBasicsBll.AdministrativeFence
         public string IsBindingEquipment(Guid gpsUserId)
         {
             IRepositoryFactory factory = Raldatro.LocationService.Infrastructure.ServiceLocator.Instance.GetService<IRepositoryFactory>();
-            var rep6 = factory.CreateGpsUser();
-            GpsUser gpsUser = rep6.Load(gpsUserId);
+            var userRepository = factory.CreateGpsUser();
+            GpsUser gpsUser = userRepository.Load(gpsUserId);
             // Null means the account was not found, and it is also returned when no region is
             // bound, so callers cannot tell the two cases apart.
             if (gpsUser == null)

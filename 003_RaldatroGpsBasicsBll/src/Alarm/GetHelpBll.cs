@@ -29,32 +29,32 @@ namespace Raldatro.GpsBasicsBll.Alarm {
             var item = gpsuser4sRepository.Query().FirstOrDefault(c => c.macid == user.macid);
             var usersort = usersortRepository.Load(user.SortID);
             GpsWarningTelNumberDto gw = new GpsWarningTelNumberDto();
-            var quer1 = new { factoryPhone = item?.factoryPhone, safetyPhone = item?.safetyPhone, ctel = item?.ctel, sorttel = usersort.tel, usersort.grade, usersort.ParentID, stel = item?.stel, insurerId = item?.insurerId };
+            var contact = new { factoryPhone = item?.factoryPhone, safetyPhone = item?.safetyPhone, ctel = item?.ctel, sorttel = usersort.tel, usersort.grade, usersort.ParentID, stel = item?.stel, insurerId = item?.insurerId };
             //如果该账号区分的验是网点
-            sorttel = quer1.sorttel;
+            sorttel = contact.sorttel;
             // Grade 8 accounts take the phone number of their parent sort instead of their own.
-            if (quer1.grade == 8) {
-                GpsUserSort usersort1 = usersortRepository.Load(quer1.ParentID);
+            if (contact.grade == 8) {
+                GpsUserSort usersort1 = usersortRepository.Load(contact.ParentID);
                 //则取该区分的父类的电话
                 sorttel = usersort1.tel;
             }
 
             // The insurer lookup may match nothing. Company name and link number then stay empty
             // strings.
-            var insurRepository = repository4.Query().Where(o => o.id == quer1.insurerId).ToList();
+            var insurRepository = repository4.Query().Where(o => o.id == contact.insurerId).ToList();
 
             string comp_name = "", linktel = "";
             if (insurRepository.Count() > 0) {
                 comp_name = insurRepository.Single().comp_name;
                 linktel = insurRepository.Single().linktel;
             }
-            gw.factoryPhone = quer1.factoryPhone;
+            gw.factoryPhone = contact.factoryPhone;
             // The fire number is a fixed value, not read from storage.
             gw.FirePhone = "122";
             // safetyPhone is filled with the insurer company name, not the stored safetyPhone
             // column.
             gw.safetyPhone = comp_name;
-            gw.ctel = quer1.ctel;
+            gw.ctel = contact.ctel;
             gw.sorttel = sorttel;
             gw.linktel = linktel;
 

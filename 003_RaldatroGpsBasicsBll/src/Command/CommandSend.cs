@@ -1189,10 +1189,10 @@ namespace Raldatro.GpsBasicsBll.Command
             try
             {
                 var cmds = list.Where(row => row.C_T == cmdTypeStr).ToList();
-                foreach (var knf in cmds)
+                foreach (var cmd in cmds)
                 {
-                    odlId.Add(knf.Id);
-                    list.Remove(knf);
+                    odlId.Add(cmd.Id);
+                    list.Remove(cmd);
                 }
             }
             catch
@@ -1212,10 +1212,10 @@ namespace Raldatro.GpsBasicsBll.Command
             try
             {
                 var cmds = list.Where(row => row.C_T == cmdTypeStr).ToList();
-                foreach (var knf in cmds)
+                foreach (var cmd in cmds)
                 {
-                    odlId.Add(knf.Id);
-                    list.Remove(knf);
+                    odlId.Add(cmd.Id);
+                    list.Remove(cmd);
                 }
             }
             catch

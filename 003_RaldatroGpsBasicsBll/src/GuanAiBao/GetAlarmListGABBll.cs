@@ -73,11 +73,11 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
             var user = userRepository.Query().FirstOrDefault(c => c.AccountId == loginId);
             if (user == null)
                 return ret;
-            var vvv = repository.Query().FirstOrDefault(c => c.UserId == user.Id && macid == c.Macid);
-            Logger.DebugFormat("{0}:{1}", loginId, vvv.ToJson());
+            var baby = repository.Query().FirstOrDefault(c => c.UserId == user.Id && macid == c.Macid);
+            Logger.DebugFormat("{0}:{1}", loginId, baby.ToJson());
             // If there is no baby record for this user and device, the name is an empty string.
-            if (vvv != null)
-                ret = vvv.BabyName;
+            if (baby != null)
+                ret = baby.BabyName;
             return ret;
 
         }

@@ -42,17 +42,17 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
                 }
                 else
                 {
-                    s4OtherCompany sss = new s4OtherCompany();
-                    sss.comp_name = dto.comp_name;
-                    sss.linktel = dto.linktel;
-                    sss.addr = dto.addr;
-                    sss.lat = 0;
-                    sss.lon = 0;
+                    s4OtherCompany company = new s4OtherCompany();
+                    company.comp_name = dto.comp_name;
+                    company.linktel = dto.linktel;
+                    company.addr = dto.addr;
+                    company.lat = 0;
+                    company.lon = 0;
                     // classify is converted here but assigned directly in the update branch.
-                    sss.classify = Convert.ToInt32(dto.classify);
-                    sss.notea = dto.notea;
-                    sss.uid = 0;
-                    repository14.Insert(sss);
+                    company.classify = Convert.ToInt32(dto.classify);
+                    company.notea = dto.notea;
+                    company.uid = 0;
+                    repository14.Insert(company);
 
                 }
             }

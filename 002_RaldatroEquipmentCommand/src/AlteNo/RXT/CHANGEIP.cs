@@ -14,7 +14,7 @@ namespace Raldatro.EquipmentCommand.AlteNo.RXT
             var ip = parameters.Param.Data;
             // The time field is UTC in yyMMddHHmmss form, for example 240305143000. The XMYS and
             // Cmd builders use other time sources.
-            var jjj = new Data.CmdResultData
+            var result = new Data.CmdResultData
             {
                 Data = Encoding.ASCII.GetBytes(string.Format("**,RX,{0},E3,{1},9999,{2}#",
                parameters.Macid, System.DateTime.UtcNow.ToString("yyMMddHHmmss"), ip)),
@@ -23,7 +23,7 @@ namespace Raldatro.EquipmentCommand.AlteNo.RXT
 
 
 
-            return jjj;
+            return result;
         }
     }
 }

@@ -57,13 +57,13 @@ namespace Raldatro.EquipmentCommand.AlteNo.RXT
 
             sb.Append("#");
 
-            Data.CmdResultData jjj = new Data.CmdResultData();
-            jjj.Data = Encoding.ASCII.GetBytes(sb.ToString());
-            jjj.RespondCode = new byte[] { 0x45, 0x31 };
+            Data.CmdResultData result = new Data.CmdResultData();
+            result.Data = Encoding.ASCII.GetBytes(sb.ToString());
+            result.RespondCode = new byte[] { 0x45, 0x31 };
 
 
 
-            return jjj;
+            return result;
         }
     }
 }

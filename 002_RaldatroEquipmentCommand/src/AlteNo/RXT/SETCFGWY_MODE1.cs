@@ -22,10 +22,10 @@ namespace Raldatro.EquipmentCommand.AlteNo.RXT
             // The R field closes the frame with '#'.
             sb.Append(string.Format("R,{0}#", val[2]));
 
-            Data.CmdResultData jjj = new Data.CmdResultData();
-            jjj.Data = Encoding.ASCII.GetBytes(sb.ToString());
-            jjj.RespondCode = new byte[] { 0x45, 0x31 };
-            return jjj;
+            Data.CmdResultData result = new Data.CmdResultData();
+            result.Data = Encoding.ASCII.GetBytes(sb.ToString());
+            result.RespondCode = new byte[] { 0x45, 0x31 };
+            return result;
         }
     }
 }

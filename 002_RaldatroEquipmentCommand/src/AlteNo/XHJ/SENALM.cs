@@ -19,10 +19,10 @@ namespace Raldatro.EquipmentCommand.AlteNo.XHJ
                 if (val == "0") { val = "1"; }
                 else { val = "0"; }
                 // Example: Data "0" gives "*HQ,<Macid>,SCF,<time>,1,1#".
-                string dddd = string.Format("*HQ,{0},SCF,{1},{2},{2}#", parameters.Macid, Assembles.GetTime, val);
+                string text = string.Format("*HQ,{0},SCF,{1},{2},{2}#", parameters.Macid, Assembles.GetTime, val);
                 return new Data.CmdResultData
                 {
-                    Data = Encoding.ASCII.GetBytes(dddd)
+                    Data = Encoding.ASCII.GetBytes(text)
                 };
             }
             else

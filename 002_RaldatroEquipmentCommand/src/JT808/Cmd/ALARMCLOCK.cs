@@ -151,9 +151,9 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
                 {
                     // Each entry must be "hour:minute"; each half must fit a byte or
                     // Convert.ToByte throws.
-                    string[] sss = p[i].Split(':');
-                    cache.Add(Convert.ToByte(sss[0]));
-                    cache.Add(Convert.ToByte(sss[1]));
+                    string[] parts = p[i].Split(':');
+                    cache.Add(Convert.ToByte(parts[0]));
+                    cache.Add(Convert.ToByte(parts[1]));
                 }
 
                 var bytes = new List<byte>(new byte[] { 0xE6, 0x80, 0x20 });

@@ -16,8 +16,8 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
             cs.Add(Convert.ToByte(p[2]));
             // The fourth field is hex text converted to raw bytes and appended after the three
             // single-byte fields.
-            byte[] sadas = AscStr.HexToBinary(p[3], true);
-            cs.AddRange(sadas);
+            byte[] data = AscStr.HexToBinary(p[3], true);
+            cs.AddRange(data);
             // ExtData passes IsRepeat and Cache settings along with the frame for whoever sends
             // it; the values are fixed.
             Dictionary<string, string> spzjg = new Dictionary<string, string>();

@@ -27,7 +27,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             // frame; builders come from several namespaces because this model shares commands with
             // other trackers.
             Add(new Cmd.REC(), CommandTypeEnum.REC);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.V_LOWPOWERALM_SET(), CommandTypeEnum.V_LOWPOWERALM_SET);
 #endif
             Add(new Cmd.BMS_VERIFICATION_PASSWORD(), CommandTypeEnum.BMS_VERIFICATION_PASSWORD);
@@ -61,24 +61,24 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.SHOUTDOWN(), CommandTypeEnum.SHOUTDOWN);
             Add(new Cmd.LOCATIONMODENEW(), CommandTypeEnum.LOCATIONMODENEW);
             Add(new Cmd.SENDS(), CommandTypeEnum.SENDS);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.TIMING(), CommandTypeEnum.TIMING);
 #endif
             Add(new Cmd.ALARMCLOCK(), CommandTypeEnum.ALARMCLOCK);
             Add(new Cmd.REALTIME(), CommandTypeEnum.REALTIME);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.ZREALTIME(), CommandTypeEnum.ZREALTIME);
 #endif
             Add(new Cmd.LONGSTANDBYMODE(), CommandTypeEnum.LONGSTANDBYMODE);
             Add(new Cmd.SETSLEEPPATTERN(), CommandTypeEnum.SETSLEEPPATTERN);
             Add(new Cmd.CONTINUITYWORK(), CommandTypeEnum.CONTINUITYWORK);
             Add(new Cmd.TIMESPAN(), CommandTypeEnum.TIMESPAN);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.OPENRELAY(), CommandTypeEnum.OPENRELAY);
             Add(new Cmd.CLOSERELAY(), CommandTypeEnum.CLOSERELAY);
 #endif
             Add(new Cmd.CIRCULARENCLOSURE(), CommandTypeEnum.CIRCULARENCLOSURE);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.RESET(), CommandTypeEnum.RESET);
             Add(new Cmd.SCHEDMSG(), CommandTypeEnum.SCHEDMSG);
 #endif
@@ -87,7 +87,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.EXERCISEINTERVAL(), CommandTypeEnum.EXERCISEINTERVAL);
             Add(new Cmd.RUNANDSTOPUPINTERVAL(), CommandTypeEnum.RUNANDSTOPUPINTERVAL);
             Add(new Cmd.SETALARM(), CommandTypeEnum.SETALARM);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.GETVERSION(), CommandTypeEnum.GETVERSION);
 #endif
             Add(new Cmd.LOCKDOOR(), CommandTypeEnum.LOCKDOOR);
@@ -99,7 +99,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.CERTIGIER(), CommandTypeEnum.CERTIGIER);
             Add(new Cmd.SETCUSTODY(), CommandTypeEnum.SETCUSTODY);
             Add(new Cmd.SERIALCMD(), CommandTypeEnum.SERIALCMD);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.VOICELIGHTSEEKCAR(), CommandTypeEnum.VOICELIGHTSEEKCAR);
 #endif
             Add(new Cmd.AIRCONDITIONSWITCH(), CommandTypeEnum.AIRCONDITIONSWITCH);
@@ -108,7 +108,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.STATUS(), CommandTypeEnum.STATUS);
             Add(new Cmd.CALLCAR(), CommandTypeEnum.CALLCAR);
             Add(new Cmd.PETREGIONAL(), CommandTypeEnum.PETREGIONAL);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.VIDEO(), CommandTypeEnum.VIDEO);
 #endif
             Add(new Cmd.PICTURE(), CommandTypeEnum.PICTURE);
@@ -123,14 +123,14 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.SETHOMEADDRESS_SSID(), CommandTypeEnum.SETHOMEADDRESS_SSID);
             Add(new Cmd.FLOWLIMITATION(), CommandTypeEnum.FLOWLIMITATION);
             Add(new Cmd.SETTINGTIMING(), CommandTypeEnum.SETTINGTIMING);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.TRACKINGDORMANCY(), CommandTypeEnum.TRACKINGDORMANCY);
 #endif
             Add(new Cmd.LOCATIONMODE(), CommandTypeEnum.LOCATIONMODE);
             Add(new Cmd.SATNAV(), CommandTypeEnum.SATNAV);
             Add(new Cmd.CLOSALARM(), CommandTypeEnum.CLOSALARM);
             Add(new Cmd.FAMILYNUMBERS(), CommandTypeEnum.FAMILYNUMBERS);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.WHITELIST(), CommandTypeEnum.WHITELIST);
 #endif
             Add(new Cmd.CLOSETHISALARMVOICE(), CommandTypeEnum.CLOSETHISALARMVOICE);
@@ -138,7 +138,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
             Add(new Cmd.APPOINTMENTSATNAV(), CommandTypeEnum.APPOINTMENTSATNAV);
             Add(new Cmd.PARAM(), CommandTypeEnum.PARAM);
             Add(new Cmd.SETPARAM(), CommandTypeEnum.SETPARAM);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.TTS(), CommandTypeEnum.TTS);
 #endif
             Add(new Cmd.FLASHOFLIGHT(), CommandTypeEnum.FLASHOFLIGHT);
@@ -168,7 +168,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
         /// </summary>
         private void BMS()
         {
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new BMS.BMS_SY(), CommandTypeEnum.BMS_SY);
             Add(new BMS.BMS_LS(), CommandTypeEnum.BMS_LS);
             Add(new BMS.BMS_TS(), CommandTypeEnum.BMS_TS);
@@ -199,7 +199,7 @@ namespace Raldatro.EquipmentCommand.BrisaRen
         protected virtual void AddCommand()
         {
             Add(new Cmd.FIND(), CommandTypeEnum.FIND);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             Add(new Cmd.SAFEON(), CommandTypeEnum.SAFEON);
             Add(new Cmd.SAFEOFF(), CommandTypeEnum.SAFEOFF);
 #endif

@@ -26,7 +26,7 @@ namespace Raldatro.EquipmentCommand.MKT
             this.Add(new Cmd.REPAIRMODE(), CommandTypeEnum.REPAIRMODE);
             this.Add(new Cmd.SENDMESSAGE(), CommandTypeEnum.SENDMESSAGE);
             this.Add(new Cmd.PARAM(), CommandTypeEnum.PARAM);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             this.Add(new Cmd.SETSENSITIVITY(), CommandTypeEnum.SETSENSITIVITY);
 #endif
             this.Add(new Cmd.SEARCHCAR(), CommandTypeEnum.SEARCHCAR);

@@ -30,13 +30,13 @@ namespace Raldatro.EquipmentCommand.ZGX
             this.Add(new SAFEOFF(), CommandTypeEnum.SAFEOFF);
             this.Add(new RESET(), CommandTypeEnum.RESET);
             this.Add(new GETVERSION(), CommandTypeEnum.GETVERSION);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             this.Add(new SYNCHRONOUSMIL(), CommandTypeEnum.SYNCHRONOUSMIL);
             this.Add(new SMSALARM(), CommandTypeEnum.SMSALARM);
             this.Add(new TELALARM(), CommandTypeEnum.TELALARM);
 #endif
             this.Add(new CENTER(), CommandTypeEnum.CENTER);
-#if MISSING_BUILDERS // registered builder class not in the first commit
+#if MISSING_BUILDERS // the builder class is not in the source
             this.Add(new SUBIMEI(), CommandTypeEnum.SUBIMEI);
 #endif
             this.Add(new COMPOSITEMODE(), CommandTypeEnum.COMPOSITEMODE);

@@ -24,8 +24,8 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
                 case "GT86":
                     {
                         List<byte> tempData = new List<byte>();
-                        // The layout is: count 1, a 4-byte parameter ID, a length of 4, then a
-                        // value of four zero bytes.
+                        // As SAFEON and SAFEOFF send for A9: 01 01, a 4-byte parameter ID, a length
+                        // of 4, then a value of four zero bytes.
                         tempData.Add(0x01);
                         tempData.Add(0x01);
                         tempData.AddRange( new byte[] { 0x00,0x00,0xF1,0x09});

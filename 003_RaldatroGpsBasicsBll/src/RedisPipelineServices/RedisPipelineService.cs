@@ -84,10 +84,8 @@ namespace Raldatro.GpsBasicsBll.RedisPipelineServices
         private static int RedisSingleProcessCount { get; set; }
         private ConcurrentQueue<IQueueCommandParam> GetQueue(string connectionName)
         {
-            ConcurrentQueue<IQueueCommandParam> queue;
             // GetOrAdd returns the one stored queue for a name, even when threads race on a new name.
-            queue = ConcurrentDict.GetOrAdd(connectionName, _ => new ConcurrentQueue<IQueueCommandParam>());
-            return queue;
+            return ConcurrentDict.GetOrAdd(connectionName, _ => new ConcurrentQueue<IQueueCommandParam>());
         }
 
         public void QueueCommand(string connectionName, Action<IRedisClient> command)

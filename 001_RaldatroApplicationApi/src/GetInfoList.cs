@@ -43,7 +43,7 @@ namespace Raldatro.Application.Api
             {
                 guIds.Add(irow.NewsId);
             }
-            var Information = InformationRepo.Query().Where(row => guIds.Contains(row.Id) && row.Column == Column).OrderByDescending(row => row.Addtime).ToList();
+            var Information = InformationRepo.Query().Where(row => guIds.Contains(row.Id)).OrderByDescending(row => row.Addtime).ToList();
             int count = Information.Count;
             if (count < 1)
                 return Response.Success("没有发现符合条件信息");

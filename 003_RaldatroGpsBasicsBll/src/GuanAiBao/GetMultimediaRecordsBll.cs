@@ -100,10 +100,6 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
 
             foreach (var n in newsLists)
             {
-                // Records with no user id (Guid.Empty) are shared and shown to everyone; others
-                // show only to their owner.
-                if (n.UserId != Guid.Empty && n.UserId != userId)
-                    continue;
                 var content = n.Content;
                 // Non-store content gets an empty URL here, unlike GetRecords, which builds a site
                 // URL.

@@ -132,15 +132,6 @@ namespace Raldatro.GpsBasicsBll.Optimization
             var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime > minTime && (row.UserId == Guid.Empty || row.UserId == userId)).OrderBy(row => row.Addtime).Take(count).ToList();
             foreach (var news in newsList)
             {
-                // A row with an empty UserId belongs to no user and is shown to everyone;
-                // otherwise only the owner sees it.
-                if (news.UserId != Guid.Empty)
-                {
-                    if (news.UserId != userId)
-                    {
-                        continue;
-                    }
-                }
                 communicateData.Add(new CommunicateDataDto()
                 {
                     Id = news.Id,
@@ -173,13 +164,6 @@ namespace Raldatro.GpsBasicsBll.Optimization
             var newsList = repo.Query().Where(row => row.MacId == macid && row.Addtime < maxTime && (row.UserId == Guid.Empty || row.UserId == userId)).OrderByDescending(o => o.Addtime).Take(count).ToList();
             foreach (var news in newsList)
             {
-                if (news.UserId != Guid.Empty)
-                {
-                    if (news.UserId != userId)
-                    {
-                        continue;
-                    }
-                }
                 communicateData.Add(new CommunicateDataDto()
                 {
                     Id = news.Id,

@@ -562,10 +562,6 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
 
             foreach (var item in list)
             {
-                if (plateNumber != "" && (item.CarInfo == null || item.CarInfo.PlateNumber != plateNumber || item.CarInfo.PlateNumber == null))
-                {
-                    continue;
-                }
                 CarOwnerInfo userInfo = item.CarOwnerInfo == null ? new CarOwnerInfo() : item.CarOwnerInfo;
                 CarInfo vehicleInfo = item.CarInfo == null ? new CarInfo() : item.CarInfo;
 

@@ -20,7 +20,7 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
                 if (user != null)
                 {
                     Raldatro.Framework.Infrastructure.IRepositoryLoad<GpsUserPushConfig, string> load = service.CreateGpsUserPushConfig();
-                    GpsUserPushConfig config = load.Load(user.macid) ?? new GpsUserPushConfigBll().LoadOrAdd(user.macid);
+                    GpsUserPushConfig config = new GpsUserPushConfigBll().LoadOrAdd(user.macid);
                     config.FVoiceSwitch = state;
                     load.Update(config);
                     return (service.GetUnitOfWork().Commit() > 0) ? ApiErrDto.成功 : ApiErrDto.数据添加失败error;

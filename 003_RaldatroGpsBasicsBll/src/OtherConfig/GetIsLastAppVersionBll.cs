@@ -56,7 +56,8 @@ namespace Raldatro.GpsBasicsBll.OtherConfig
                     // An update is flagged when the app part is lower, or when it is equal and the
                     // cs part is lower. The app part is compared part by part as whole numbers, so
                     // "1.10" is newer than "1.9"; the cs part is parsed as a double.
-                    if (CompareVersionParts(version_get_app, model_version_app) < 0 || CompareVersionParts(version_get_app, model_version_app) == 0 && double.Parse(version_get_cs) < double.Parse(model_version_cs))
+                    int appOrder = CompareVersionParts(version_get_app, model_version_app);
+                    if (appOrder < 0 || appOrder == 0 && double.Parse(version_get_cs) < double.Parse(model_version_cs))
                         isLastest = 1;
                 }
                 result.isLastest = isLastest;

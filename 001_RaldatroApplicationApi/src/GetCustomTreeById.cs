@@ -6,6 +6,7 @@ using System.Web;
 namespace Raldatro.Application.Api
 {
     [VerifyAttribute.VerifyAuth(true)]
+    [VerifyAttribute.VerifyCompanyOperation("id")]
     class GetCustomTreeById : ResponseOutput
     {
         public override MethodEnum Method

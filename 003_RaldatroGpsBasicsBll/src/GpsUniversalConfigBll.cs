@@ -213,9 +213,14 @@ namespace Raldatro.GpsBasicsBll
         /// </summary>
         /// <param name="configDto"></param>
         /// <returns></returns>
-        public bool EditGpsUniversalConfigInfo(UniversalConfigDto configDto, Guid id)
+        public bool EditGpsUniversalConfigInfo(Guid userid, UniversalConfigDto configDto, Guid id)
         {
             var repository = ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            var userCurrent = repository.CreateGpsUserSort().Query().Where(row => row.Id == userid).FirstOrDefault();
+            if (userCurrent == null || userCurrent.grade != 1)
+            {
+                return false;
+            }
             var universalConfig = repository.CreateGpsUniversalConfig();
             var editDt = universalConfig.Query().Where(o => o.Id == id).FirstOrDefault();
 

@@ -95,7 +95,7 @@ namespace Raldatro.GpsBasicsBll
             comStr.Append("var MONITOR_DOMAIN='" + MONITOR_DOMAIN + "';");
             comStr.Append("var LOGIN_SITE='';");
             comStr.Append("var _CONFIG_ = {");
-            comStr.Append("                    'CONFIG_LANG':'" + CONFIG_LANG + "',");
+            comStr.Append("                    'CONFIG_LANG':'" + System.Web.HttpUtility.JavaScriptStringEncode(CONFIG_LANG) + "',");
             comStr.Append("                    'WEB_ENVIRONMENT':'0',");
             comStr.Append("                     'PAGE':'monitor',");
             comStr.Append("                    'CONFIG_VERSION':'" + CONFIG_VERSION + "',");

@@ -59,5 +59,29 @@ namespace Raldatro.Tests.Api
             Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", aId)["ID"]);
             Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", bId)["ID"]);
         }
+
+        [Fact]
+        public void ACustomerReachesOnlyItsOwnTreeSettingsAndSales()
+        {
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 9);
+            string ownId;
+            var own = Session.SignInNew("f" + tag, out ownId);
+            var top = Session.AccountId;
+            Func<string[], string> code = args => (string)ApiSite.Json(args[0], args.Skip(1).ToArray())["errorCode"];
+            Assert.Equal("50019", code(new[] { "GetCustomTreeById", "mds", own, "id", top }));
+            Assert.Equal("50019", code(new[] { "SetUserSortAlarmSwitch", "mds", own, "sortid", top, "alarmSwitch", "0" }));
+            Assert.Equal("200", code(new[] { "SetUserSortAlarmSwitch", "mds", own, "sortid", ownId, "alarmSwitch", "0" }));
+            Assert.Equal("50019", code(new[] { "ModifyNotifyNumberMax", "mds", own, "sortId", top, "telephoneNumber", "139", "type", "telephone" }));
+            Assert.Equal("200", code(new[] { "ModifyNotifyNumberMax", "mds", own, "telephoneNumber", "139", "type", "telephone" }));
+            Assert.Equal("50019", code(new[] { "SetUserNotifyAlarmInfo", "mds", own, "sortId", top, "type", "telephone", "telephoneNumber", "139", "acceptWarns", "1" }));
+
+            // a device of its own goes only to an account under it: the seller is the signed-in account, not login_customer
+            var mds = Session.SignIn();
+            var mac = DeviceTests.NewMacid();
+            ApiSite.Call("AddDeviceType", "mds", mds, "data", "{\"Id\":\"F" + tag + "\"}");
+            ApiSite.Call("importIMEI", "mds", mds, "objectID", ownId, "product_type", "F" + tag, "macidsandsims", mac + ",13800000000");
+            var sale = ApiSite.Json("saleProduct", "mds", own, "login_customer", top, "id", Register("h" + tag), "school_id", ownId, "sim_id", mac);
+            Assert.Equal(4, (int)sale["reply"]);
+        }
     }
 }

@@ -42,6 +42,19 @@ namespace Raldatro.Tests.Api
         }
 
         [Fact]
+        public void GuardianNumberIsSetAndReadByTheDevicesOwnerOnly()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var other = Session.SignInNew("g" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            Assert.Equal("true", (string)ApiSite.Json("SetGuardianTel", "mds", mds, "Macid", macid, "GuardianTel", "13900000003")["success"]);
+            Assert.Equal("50019", (string)ApiSite.Json("SetGuardianTel", "mds", other, "Macid", macid, "GuardianTel", "13900000004")["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Json("GetGuardianTel", "mds", other, "Macid", macid)["errorCode"]);
+            Assert.Equal("13900000003", (string)ApiSite.Json("GetGuardianTel", "mds", mds, "Macid", macid)["data"][0]["tel"]);
+        }
+
+        [Fact]
         public void CarLocationOfADeviceWithoutALocationRequestIsNotVisited()
         {
             string deviceId;

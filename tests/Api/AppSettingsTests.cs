@@ -31,6 +31,11 @@ namespace Raldatro.Tests.Api
             ApiSite.Call("AddFuelConfig", "mds", mds, "fuelType", "main", "userid", device, "value", "5", "fuelOil", "1");
             var fuel = ApiSite.Json("GetFuelConfig", "mds", mds, "fuelType", "main", "userid", device)["data"];
             Assert.Equal(new[] { 5.0, 10.0 }, new[] { (double)fuel[0]["Value"], (double)fuel[1]["Value"] });
+
+            // an advertisement is added by a signed-in account only, and read by the app without one
+            Assert.Equal("403", (string)ApiSite.Json("AdvertisingManageApi", "w", "ADmanage_Add", "ApplyName", "app" + s, "Type", "1")["errorCode"]);
+            Assert.Equal("true", (string)ApiSite.Json("AdvertisingManageApi", "mds", mds, "w", "ADmanage_Add", "ApplyName", "app" + s, "Type", "1")["success"]);
+            Assert.Equal("app" + s, (string)Assert.Single(ApiSite.Json("AdvertisingManageApi", "w", "ADmanage_ForApp", "ApplyName", "app" + s, "Type", "1")["data"])["ApplyName"]);
         }
     }
 }

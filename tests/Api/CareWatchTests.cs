@@ -25,6 +25,8 @@ namespace Raldatro.Tests.Api
             var list = ApiSite.Json("GetBabyList", "mds", mds)["data"][0];
             Assert.Equal(mac, (string)list["Macid"]);
             Assert.Equal("13800000000", (string)list["SIM"]);
+            Assert.Equal(mac, (string)ApiSite.Json("GetBabyInfo", "mds", mds, "BabyId", baby)["data"]["Macid"]);
+            Assert.Equal("50019", (string)ApiSite.Json("GetBabyInfo", "mds", Session.SignInNew("w" + s, out _), "BabyId", baby)["errorCode"]);
             var head = (string)ApiSite.Upload("ModifyBabyHead", "FileData", "h.jpg", Encoding.UTF8.GetBytes("head " + s), "mds", mds, "BabyId", baby)["data"][0]["Head"];
             var link = HttpUtility.ParseQueryString(new Uri(head).Query);
             Assert.Equal("head " + s, ApiSite.Call(link["method"], "filename", link["filename"], "mds", mds));

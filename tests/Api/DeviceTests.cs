@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Raldatro.GpsModel.States;
 using Raldatro.LocationService.Repositories;
@@ -86,6 +87,21 @@ namespace Raldatro.Tests.Api
             Ok("batchDeleteProduct", "mds", mds, "sim_ids", mac2 + "," + mac, "custid", custId, "logn_id", Session.AccountId);
             Assert.Empty(JArray.Parse(ApiSite.Call("SearchEquipment", "mds", mds, "query", mac2, "limit", "10")));
             Assert.Null(new Factory().CreateGpsStatus().Load(mac));
+        }
+
+        [Fact]
+        public void AGrantIsDeletedOnlyByTheAccountThatGaveIt()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Session.SignInNew("e" + tag, out _);
+            var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            Ok("EmpowerAdd", "mds", mds, "Authorized", "e" + tag, "Macid", macid, "StartTime", now.ToString(), "EndTime", (now + 86400000).ToString(), "FunctionList", "1");
+            var grant = (string)((JArray)ApiSite.Json("EmpowerGetList", "mds", mds)["data"]).Single(g => (string)g["Macid"] == macid)["EmpowerId"];
+            Assert.Equal("500", (string)ApiSite.Json("EmpowerDelete", "mds", Session.SignInNew("o" + tag, out _), "EmpowerId", grant)["errorCode"]);
+            Ok("EmpowerDelete", "mds", mds, "EmpowerId", grant);
         }
     }
 }

@@ -20,6 +20,11 @@ namespace Raldatro.Tests.Api
             Assert.Equal(1600000000L, (long)info["RegistrationDate"]);
             Assert.Equal("BYD", (string)ApiSite.Json("GetVehicleFilesByCustid", "mds", mds, "custid", customer.Item1, "ppage", "10")["data"][0]["rows"][0]["CarBrand"]);
 
+            // another customer reads neither the vehicle nor its maintenance
+            var other = Session.SignInNew("v" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            Assert.Equal("50019", (string)ApiSite.Json("GetVehicleInfoById", "mds", other, "Id", id)["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Json("GetServiceSetById", "mds", other, "Id", id)["errorCode"]);
+
             Assert.Equal("500", (string)ApiSite.Json("SetVehicleInfoById", "mds", mds, "Id", Guid.Empty.ToString(), "RegistrationDate", "1")["errorCode"]);
         }
     }

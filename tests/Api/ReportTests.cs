@@ -50,5 +50,16 @@ namespace Raldatro.Tests.Api
             Assert.Equal("b" + tag, (string)info["OperatorName"]);
             Assert.Equal("2", (string)info["IpPort"]);
         }
+
+        [Fact]
+        public void BatteryCommandIsSentForTheDevicesSignedInOwnerOnly()
+        {
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            Func<string[], JObject> send = session => ApiSite.Json("SupplyBatteryInfo", new[] { "work", "6", "macid", macid, "cmd", "GETHWSTATUS" }.Concat(session).ToArray());
+            Assert.Equal("403", (string)send(new string[0])["errorCode"]);
+            Assert.Equal("50019", (string)send(new[] { "mds", Session.SignInNew("s" + Guid.NewGuid().ToString("N").Substring(0, 8), out _) })["errorCode"]);
+            Assert.Equal("true", (string)send(new[] { "mds", Session.SignIn() })["success"]);
+        }
     }
 }

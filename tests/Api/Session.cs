@@ -25,6 +25,13 @@ namespace Raldatro.Tests.Api
             return (string)Answer.Value["mds"];
         }
 
+        /// <summary>Signs in as <paramref name="loginName"/>, a new customer under the top account (password p1); its id in <paramref name="id"/>.</summary>
+        internal static string SignInNew(string loginName, out string id)
+        {
+            id = (string)ApiSite.Json("registerCustomer", "mds", SignIn(), "schoolID", AccountId, "loginName", loginName, "pwd", "p1", "repwd", "p1", "grade", "8", "name", loginName)["custId"];
+            return (string)ApiSite.Json("loginSystem", "LoginName", loginName, "LoginPassword", "p1", "LoginType", "ENTERPRISE", "apply", "WEB")["mds"];
+        }
+
         /// <summary>The top account's id (a GpsUserSort id, the root of the customer tree).</summary>
         public static string AccountId
         {

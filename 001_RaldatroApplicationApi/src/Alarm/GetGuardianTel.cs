@@ -20,6 +20,8 @@ namespace Raldatro.Application.Api.Alarm
             var bll = new GpsBasicsBll.GuanAiBao.BabyInfo();
             if (string.IsNullOrEmpty(macid) || bll.GetUserByMacid(macid) == null)
                 return Response.Success("", "");
+            if (new GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, macid) == GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             var pushSetting = new GpsBasicsBll.UserInfo.GpsUserPushConfigBll().LoadOrAdd(macid);
             return Response.Success("", new { tel = string.IsNullOrEmpty(pushSetting.PushTel) ? "" : pushSetting.PushTel });
         }

@@ -7,6 +7,7 @@ namespace Raldatro.Application.Api.Alarm
     /// 设置监护人电话
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceOperation("Macid")]
     public class SetGuardianTel : ResponseOutput
     {
         public override MethodEnum Method

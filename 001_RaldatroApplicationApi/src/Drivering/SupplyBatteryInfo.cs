@@ -63,6 +63,11 @@ namespace Raldatro.Application.Api.Drivering
                     }
                 case 6:
                     {
+                        var session = Raldatro.Authe.TokenManags.Get(GetParameters("mds"));
+                        if (session == null)
+                            return Response.Fail("", 403);
+                        if (new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(session, macId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                            return Response.Fail("", 50019);
                         string cmd = string.IsNullOrEmpty(GetParameters("cmd")) ? GetParameters("CMD") : GetParameters("cmd");
                         string param = GetParameters("param");
                         DateTime sendTime;

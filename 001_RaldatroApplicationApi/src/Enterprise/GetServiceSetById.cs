@@ -9,6 +9,7 @@ namespace Raldatro.Application.Api.Enterprise
     /// 获取维修保养信息
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceIdOperation("Id")]
     public class GetServiceSetById : ResponseOutput
     {
         public override MethodEnum Method => MethodEnum.GetServiceSetById;

@@ -9,6 +9,7 @@ namespace Raldatro.Application.Api.Enterprise
     /// 获取车辆信息页的车辆信息接口
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceIdOperation("Id")]
     public class GetVehicleInfoById : ResponseOutput
     {
         public override MethodEnum Method => MethodEnum.GetVehicleInfoById;

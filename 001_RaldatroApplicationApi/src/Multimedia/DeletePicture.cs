@@ -17,6 +17,9 @@ namespace Raldatro.Application.Api.Multimedia
         {
             Guid custid = LogingSession.id;
             Guid id=Guid.Parse(GetParameters("Id"));
+            var picture = Raldatro.LocationService.Infrastructure.ServiceLocator.Instance.GetService<Raldatro.LocationService.Infrastructure.IRepositoryFactory>().CreateGpsPicList().Load(id);
+            if (picture != null && new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, picture.Macid) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             GpsPictureListBll delete = new GpsPictureListBll();
             int count=delete.Delete(id);
             if (count < 1)

@@ -22,6 +22,8 @@ namespace Raldatro.Application.Api.OtherConfig
             //获取需要操作接口的Api名称，例子：http://127.0.0.1/Apis/?method=web.ws.apis&token=23131231&format=json&w=permission.user.add
             string api = string.IsNullOrEmpty(GetParameters("w")) ? "Nothing" : GetParameters("w");
             AdvertisingManageBll advertisingManageBll = new AdvertisingManageBll();
+            if ((api == "RaldatroFileSave" || api == "ADmanage_Add" || api == "ADmanage_Edit" || api == "ADmanage_Delete") && Raldatro.Authe.TokenManags.Get(GetParameters("mds")) == null)
+                return Raldatro.Application.Api.Response.Fail("", 403);
             switch (api)
             {
                 case "RaldatroFileSave":

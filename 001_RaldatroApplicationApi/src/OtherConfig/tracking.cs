@@ -33,7 +33,7 @@ namespace Raldatro.Application.Api.OtherConfig
             sb.Append("\t\t\t'cn':{'BAIDU':'" + XMLSystem.XMLAPI.confings("BAIDU") + "','GOOGLE':'" + XMLSystem.XMLAPI.confings("GOOGLECN") + "'},");
             sb.Append("\t\t\t'en':{'GOOGLE':'" + XMLSystem.XMLAPI.confings("GOOGLEEN") + "','OSM':'" + XMLSystem.XMLAPI.confings("OSM") + "'}");
             sb.Append("};");
-            sb.Append("document.write('<script type=\"text/javascript\" src=\"' + urlMapper[\"" + lang + "\"][\"" + mapType + "\"] + '\"></script>');");
+            sb.Append("document.write('<script type=\"text/javascript\" src=\"' + urlMapper[\"" + HttpUtility.JavaScriptStringEncode(lang) + "\"][\"" + HttpUtility.JavaScriptStringEncode(mapType) + "\"] + '\"></script>');");
             //----------------end----------------
             sb.Append("var SIGN='';");
             sb.Append("var IS_LOCAL='true';");

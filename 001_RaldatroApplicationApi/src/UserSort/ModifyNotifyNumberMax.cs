@@ -22,6 +22,9 @@ namespace Raldatro.Application.Api.UserSort
             LoginTypeEnum _loginType = string.IsNullOrEmpty(GetParameters("LoginType")) ? LogingSession.LoginType : (LoginTypeEnum)Enum.Parse(typeof(LoginTypeEnum), GetParameters("LoginType"));
             Guid _sortId = string.IsNullOrEmpty(GetParameters("sortId")) ? LogingSession.id : Guid.Parse(GetParameters("sortId"));
             string _type = GetParameters("type");
+            var verification = _loginType == LoginTypeEnum.ENTERPRISE ? new GpsBasicsBll.Authe.BusinessVerification().IsUseCompany(LogingSession, _sortId) : new GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, _sortId);
+            if (verification == GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
 
             bool result = new ModifyNotifyNumberBll().ModifyNotifyNumber(_sortId, _telephoneNumber, _type, _loginType);
             if (result)

@@ -30,6 +30,9 @@ namespace Raldatro.Application.Api.UserSort
             string isOpen = string.IsNullOrEmpty(GetParameters("isOpen")) ? "" : GetParameters("isOpen");
             string[] acceptWarns = GetParameters("acceptWarns").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             LoginTypeEnum tokenType = string.IsNullOrEmpty(GetParameters("LoginType")) ? LogingSession.LoginType : (LoginTypeEnum)Enum.Parse(typeof(LoginTypeEnum), GetParameters("LoginType"));
+            var verification = tokenType == LoginTypeEnum.ENTERPRISE ? new GpsBasicsBll.Authe.BusinessVerification().IsUseCompany(LogingSession, sortId) : new GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, sortId);
+            if (verification == GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             var isTrue = new SetUserNotifyAlarmInfoBll().SetUserNotifyAlarmInfo(sortId, type, telephoneNumber, isLowerOpen, isOpen, acceptWarns, LogingSession.apply, tokenType);
             if (isTrue)
                 return Response.Success("");

@@ -8,6 +8,7 @@ namespace Raldatro.Application.Api.UserSort
     /// 设置alarmswitch
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyCompanyOperation("sortid")]
     public class SetUserSortAlarmSwitch : ResponseOutput
     {
         public override MethodEnum Method

@@ -18,7 +18,7 @@ namespace Raldatro.Application.Api.UserSort
         protected override object HandleRequest()
         {
             SaleProductDto saleProductDto = new SaleProductDto();
-            saleProductDto.login_id = new Guid(GetParameters("login_customer"));
+            saleProductDto.login_id = LogingSession.id;
             saleProductDto.willSellToId = new Guid(GetParameters("id"));
             saleProductDto.school_id = new Guid(GetParameters("school_id"));
             saleProductDto.macid = GetParameters("sim_id");

@@ -19,7 +19,7 @@ namespace Raldatro.Application.Api.userInfo
         {
             Guid EmpowerId = Guid.Parse(GetParameters("EmpowerId"));
             EmpowerServerBll bll = new EmpowerServerBll();
-            if (bll.Delete(EmpowerId))
+            if (bll.Delete(EmpowerId, LogingSession.id))
             {
                 return Response.Success("");
             }

@@ -81,11 +81,12 @@ namespace Raldatro.GpsBasicsBll.UserInfo
 		/// 授权删除
 		/// </summary>
 		/// <param name="empowerId">授权ID</param>
-		public bool Delete(Guid empowerId)
+		/// <param name="custId">授权客户ID</param>
+		public bool Delete(Guid empowerId, Guid custId)
 		{ 
 			var db = ServiceLocator.Instance.GetService<IRepositoryFactory>(); 
 			var empowerRepositoty = db.CreateEmpowerManage(); 
-			var empowerInfo = empowerRepositoty.Query().Where(o => o.Id == empowerId).FirstOrDefault(); 
+			var empowerInfo = empowerRepositoty.Query().Where(o => o.Id == empowerId && o.CustId == custId).FirstOrDefault(); 
 			if (empowerInfo == null) 
 				return false; 
 			empowerRepositoty.Delete(empowerInfo); 

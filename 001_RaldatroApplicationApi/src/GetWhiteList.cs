@@ -31,6 +31,10 @@ namespace Raldatro.Application.Api
         {
             var babyId = Guid.Parse(GetParameters("BabyId"));
             var baby = new BabyInfo();
+            var owner = new UserInfo().GetByAccountId(LogingSession.id);
+            var babyInfo = baby.Get(babyId);
+            if (babyInfo != null && (owner == null || babyInfo.UserId != owner.Id))
+                return Response.Fail(lang("loginCk"), 50019);
             var macid = baby.Get(babyId).Macid;
             if (string.IsNullOrEmpty(macid) || baby.GetUserByMacid(macid) == null)
             { return Response.Success("", new List<WhiteList>().ToArray()); }

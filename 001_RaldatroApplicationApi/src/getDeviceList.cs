@@ -19,6 +19,8 @@ namespace Raldatro.Application.Api
         protected override object HandleRequest()
         {
             Guid sortid = string.IsNullOrEmpty(GetParameters("id")) ? LogingSession.id : Guid.Parse(GetParameters("id"));
+            if (new GpsBasicsBll.Authe.BusinessVerification().IsUseCompany(LogingSession, sortid) == GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             var userList = new GpsUserBll().GetUserListBySortid(sortid);
             var macids = new List<string>();
             foreach (var u in userList)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -24,12 +25,15 @@ namespace Raldatro.Tests.Api
             Func<string, string[]> path = macid => ApiSite.Json("GetParentAndPath", "mds", Session.SignIn(), "searchInput", macid)["data"][0]["ParentPath"]
                 .Select(id => (string)id).ToArray();
 
-            Assert.Equal("true", (string)ApiSite.Json("macActivatingsItracker", "login_id", c1, "password", "p1", "macid", mac, "sim", "1")["success"]);
+            // the device's password is its activation code
+            Assert.Equal("-3", (string)ApiSite.Json("macActivatingsItracker", "login_id", c1, "password", "p1", "reg_pass", "wrong", "macid", mac, "sim", "1")["errorCode"]);
+            Assert.Equal("true", (string)ApiSite.Json("macActivatingsItracker", "login_id", c1, "password", "p1", "reg_pass", "123456", "macid", mac, "sim", "1")["success"]);
             Assert.Equal(new[] { Session.AccountId }, path(mac));
-            Assert.Equal("true", (string)ApiSite.Json("macActivatingsBridatia", "login_id", c2, "password", "p1", "macid", mac + "2", "sim", "1", "fullName", "d")["success"]);
+            Assert.Equal("true", (string)ApiSite.Json("macActivatingsBridatia", "login_id", c2, "password", "p1", "reg_pass", "123456", "macid", mac + "2", "sim", "1", "fullName", "d")["success"]);
             Assert.Equal(new[] { Session.AccountId }, path(mac + "2"));
             // the device is c1's now, so the account that activates it goes under c1
-            Assert.Equal("true", (string)ApiSite.Json("macActivatings", "login_id", c3, "password", "p1", "macid", mac)["success"]);
+            Assert.Equal("invalidMacid", ApiSite.Call("macActivatings", "login_id", c3, "password", "p1", "reg_pass", "wrong", "macid", mac));
+            Assert.Equal("true", (string)ApiSite.Json("macActivatings", "login_id", c3, "password", "p1", "reg_pass", "123456", "macid", mac)["success"]);
             Assert.Equal(new[] { Session.AccountId, c1 }, path(mac));
         }
 
@@ -74,6 +78,14 @@ namespace Raldatro.Tests.Api
             Assert.Equal("50019", code(new[] { "ModifyNotifyNumberMax", "mds", own, "sortId", top, "telephoneNumber", "139", "type", "telephone" }));
             Assert.Equal("200", code(new[] { "ModifyNotifyNumberMax", "mds", own, "telephoneNumber", "139", "type", "telephone" }));
             Assert.Equal("50019", code(new[] { "SetUserNotifyAlarmInfo", "mds", own, "sortId", top, "type", "telephone", "telephoneNumber", "139", "acceptWarns", "1" }));
+            Assert.Equal("50019", code(new[] { "modifyEnterpriseExtend", "mds", own, "id", top, "alarmSound", "0", "type", "alarmSwitch" }));
+            Assert.Equal("50019", code(new[] { "getDeviceList", "mds", own, "id", top }));
+            Assert.Equal("200", code(new[] { "getDeviceList", "mds", own }));
+            Assert.Equal("50019", code(new[] { "FuzzySearchForapp", "mds", own, "custid", top, "param", "9", "mapType", "" }));
+            Assert.Equal("50019", code(new[] { "searchMAC", "mds", own, "school_id", top, "imei", "90000", "type", "" }));
+            Func<string, JToken> superOf = custid => ApiSite.Json("getSuperContactInfo", "mds", own, "custid", custid)["res_result"];
+            Assert.Equal(JTokenType.Null, superOf(top).Type);
+            Assert.Equal(top, (string)superOf(ownId)["id"]);
 
             // a device of its own goes only to an account under it: the seller is the signed-in account, not login_customer
             var mds = Session.SignIn();

@@ -36,6 +36,10 @@ namespace Raldatro.Tests.Api
                 ["alarmList"].Any(a => (string)a["id"] == warn.Id.ToString());
             Func<bool> handle = () => (bool)ApiSite.Json("processAlarmMessage", "mds", mds, "id", warn.Id.ToString(), "operatorId", Session.AccountId, "ptime", now.GetTime().ToString())["status"];
             Assert.True(listed());
+            // another account handles no alarm of the signed-in account's list
+            var other = Session.SignInNew("p" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            Assert.Equal("50019", (string)ApiSite.Json("processAlarmMessage", "mds", other, "id", warn.Id.ToString(), "operatorId", Session.AccountId, "ptime", now.GetTime().ToString())["errorCode"]);
+            Assert.True(listed());
             Assert.True(handle());
             Assert.False(listed());
             Assert.False(handle());

@@ -26,7 +26,11 @@ namespace Raldatro.Tests.Api
             Assert.Equal(mac, (string)list["Macid"]);
             Assert.Equal("13800000000", (string)list["SIM"]);
             Assert.Equal(mac, (string)ApiSite.Json("GetBabyInfo", "mds", mds, "BabyId", baby)["data"]["Macid"]);
-            Assert.Equal("50019", (string)ApiSite.Json("GetBabyInfo", "mds", Session.SignInNew("w" + s, out _), "BabyId", baby)["errorCode"]);
+            var other = Session.SignInNew("w" + s, out _);
+            Assert.Equal("50019", (string)ApiSite.Json("GetBabyInfo", "mds", other, "BabyId", baby)["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Upload("ModifyBabyHead", "FileData", "h.jpg", Encoding.UTF8.GetBytes("x"), "mds", other, "BabyId", baby)["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Json("ModifyBabyInfo", "mds", other, "BabyId", baby, "BabyName", "x", "Gender", "Male")["errorCode"]);
+            Assert.Equal("true", (string)ApiSite.Json("ModifyBabyInfo", "mds", mds, "BabyId", baby, "BabyName", "b" + s, "Gender", "Female")["success"]);
             var head = (string)ApiSite.Upload("ModifyBabyHead", "FileData", "h.jpg", Encoding.UTF8.GetBytes("head " + s), "mds", mds, "BabyId", baby)["data"][0]["Head"];
             var link = HttpUtility.ParseQueryString(new Uri(head).Query);
             Assert.Equal("head " + s, ApiSite.Call(link["method"], "filename", link["filename"], "mds", mds));
@@ -36,6 +40,7 @@ namespace Raldatro.Tests.Api
             ApiSite.Call("AddQuietPeriod", "mds", mds, "BabyId", baby, "Data", "{\"BeginTime\":800,\"EndTime\":1130,\"WeekRepeat\":31,\"Onoff\":1}");
             Assert.Equal("13900000001", (string)ApiSite.Json("GetFamilyNumbleList", "mds", mds, "BabyId", baby)["data"][0]["Tel"]);
             Assert.Equal("13900000002", (string)ApiSite.Json("GetWhiteList", "mds", mds, "BabyId", baby)["data"][0]["Tel"]);
+            Assert.Equal("50019", (string)ApiSite.Json("GetWhiteList", "mds", other, "BabyId", baby)["errorCode"]);
             Assert.Equal(1130, (int)ApiSite.Json("GetQuietTimeList", "mds", mds, "BabyId", baby)["data"][0]["EndTime"]);
         }
     }

@@ -103,5 +103,25 @@ namespace Raldatro.Tests.Api
             Assert.Equal("500", (string)ApiSite.Json("EmpowerDelete", "mds", Session.SignInNew("o" + tag, out _), "EmpowerId", grant)["errorCode"]);
             Ok("EmpowerDelete", "mds", mds, "EmpowerId", grant);
         }
+
+        [Fact]
+        public void ADevicesTripTrackPicturesFenceAndDatesAreReachedByItsOwnersOnly()
+        {
+            var mds = Session.SignIn();
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var other = Session.SignInNew("t" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
+            Func<string[], string> code = args => (string)ApiSite.Json(args[0], args.Skip(1).ToArray())["errorCode"];
+            foreach (var session in new[] { other, mds })
+            {
+                var expected = session == mds ? "200" : "50019";
+                Assert.Equal(expected, code(new[] { "GetGpsTracksInfo", "mds", session, "macid", macid, "starTime", DateTime.UtcNow.AddHours(-1).ToString("s"), "endTime", DateTime.UtcNow.ToString("s"), "mapType", "" }));
+                Assert.Equal(expected, code(new[] { "GetPictureList", "mds", session, "macid", macid, "Count", "10", "MinTime", now }));
+                Assert.Equal(expected, code(new[] { "saveFence", "mds", session, "user_id", deviceId, "reg_Radius", "200", "mapType", "" }));
+            }
+            Assert.Equal("50019", code(new[] { "getStrokeData", "mds", other, "user_id", deviceId }));
+            Assert.Equal("50019", code(new[] { "setTime", "mds", other, "macid", macid, "aTime", "2020-01-01", "iTime", "2020-01-01", "platenumber", "p" }));
+        }
     }
 }

@@ -42,6 +42,8 @@ namespace Raldatro.Tests.Api
 
             var user = ApiSite.Json("loadUser", "mds", mds, "macid", mac)["data"][0];
             Assert.Equal("113.9;22.5", (string)user["jingwei"]);
+            // the bluetooth key is not made from the device number
+            Assert.DoesNotContain(mac, (string)ApiSite.Json("GetStatuAndDeviceInfo", "mds", mds, "macid", mac)["data"][0]["bleRootKey"]);
         }
     }
 }

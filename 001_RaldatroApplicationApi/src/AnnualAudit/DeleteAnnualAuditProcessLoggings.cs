@@ -34,7 +34,9 @@ namespace Raldatro.Application.Api.AnnualAudit
             {
                 ids.Add(Guid.Parse(id));
             }
-            var userLoggings = annualAuditProcessLoggingRepository.Query().Where(o => ids.Contains(o.Id)).ToList();
+            var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
+            var userLoggings = annualAuditProcessLoggingRepository.Query().Where(o => ids.Contains(o.Id)).ToList()
+                .Where(o => verification.IsUseCompany(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success || verification.IsUseEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
             foreach (var item in userLoggings)
             {
                 annualAuditProcessLoggingRepository.Delete(item);

@@ -35,7 +35,9 @@ namespace Raldatro.Application.Api.AnnualAudit
                 ids.Add(Guid.Parse(id));
             }
             
-            var annualBooking = annualBookingOnlineRepository.Query().Where(o => ids.Contains(o.Id)).ToList();
+            var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
+            var annualBooking = annualBookingOnlineRepository.Query().Where(o => ids.Contains(o.Id)).ToList()
+                .Where(o => verification.IsUseCompany(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success || verification.IsUseEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
             var userIds = new List<Guid>();
             var dict = new Dictionary<Guid, int>();
             foreach (var item in annualBooking)

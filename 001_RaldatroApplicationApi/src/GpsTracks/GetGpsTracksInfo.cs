@@ -13,6 +13,7 @@ namespace Raldatro.Application.Api.GpsTracks
     /// 获取历史轨迹信息
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceOperation("macid")]
     public class GetGpsTracksInfo : ResponseOutput
     {
         public override MethodEnum Method

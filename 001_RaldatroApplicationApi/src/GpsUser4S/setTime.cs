@@ -10,6 +10,7 @@ namespace Raldatro.Application.Api.GpsUser4S
     /// 设置4S车主入库时间
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceOperation("macid")]
     public class setTime : ResponseOutput
     {
         /// <summary>

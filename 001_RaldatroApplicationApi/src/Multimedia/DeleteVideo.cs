@@ -17,6 +17,9 @@ namespace Raldatro.Application.Api.Multimedia
         {
             Guid custid = LogingSession.id;
             Guid id = Guid.Parse(GetParameters("Id"));
+            var video = Raldatro.LocationService.Infrastructure.ServiceLocator.Instance.GetService<Raldatro.LocationService.Infrastructure.IRepositoryFactory>().CreateGpsVideoList().Load(id);
+            if (video != null && new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, video.Macid) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             GpsVideoListBll delete = new GpsVideoListBll();
             int count = delete.Delete(id);
             if (count < 1)

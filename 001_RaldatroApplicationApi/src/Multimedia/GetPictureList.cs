@@ -13,6 +13,7 @@ using Raldatro.XMLSystem;
 namespace Raldatro.Application.Api.Multimedia
 {
     [VerifyAuth(true)]
+    [VerifyDeviceOperation("macid")]
     public class GetPictureList : ResponseOutput
     {
         public override MethodEnum Method

@@ -18,6 +18,7 @@ namespace Raldatro.Application.Api.UserSort
     /// 行程条
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceIdOperation("user_id")]
     public class getStrokeData : ResponseOutput
     {
         public override MethodEnum Method

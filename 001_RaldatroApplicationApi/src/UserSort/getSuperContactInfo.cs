@@ -32,7 +32,7 @@ namespace Raldatro.Application.Api.UserSort
             return new
             {
                 res_state = true,
-                res_result = gscibll.GetSuperContactInfo(school_id, custid, username)
+                res_result = gscibll.GetSuperContactInfo(school_id, custid, username, LogingSession)
             };
         }
     }

@@ -51,7 +51,7 @@ namespace Raldatro.Application.Api.UserSort
                     return "authenticationError";
                 }
                 var gpsUserinfo = repisc.Query().FirstOrDefault(c => c.macid == macid);
-                if (gpsUserinfo == null)
+                if (gpsUserinfo == null || gpsUserinfo.pass != reg_pass)
                 {
                     return "invalidMacid";
                 }

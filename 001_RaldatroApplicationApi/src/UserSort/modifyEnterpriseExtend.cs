@@ -5,6 +5,7 @@ using Raldatro.GpsBasicsBll.UserSort;
 namespace Raldatro.Application.Api.UserSort
 {
      [VerifyAuth(true)]
+     [VerifyCompanyOperation("id")]
     public class modifyEnterpriseExtend : ResponseOutput
     {
          public override MethodEnum Method

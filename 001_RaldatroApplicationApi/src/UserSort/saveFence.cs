@@ -5,6 +5,7 @@ using System;
 namespace Raldatro.Application.Api.UserSort
 {
     [VerifyAuth(IsExperienceAccount = true)]
+    [VerifyDeviceIdOperation("user_id")]
     public class saveFence : ResponseOutput
     {
         public override MethodEnum Method

@@ -6,6 +6,7 @@ using System;
 namespace Raldatro.Application.Api.UserSort
 {
     [VerifyAuth(IsExperienceAccount = true)]
+    [VerifyCompanyOperation("school_id")]
     public class searchMAC : ResponseOutput
     {
         public override MethodEnum Method

@@ -8,6 +8,7 @@ namespace Raldatro.Application.Api.userInfo
     /// app检索
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyCompanyOperation("custid")]
     public class FuzzySearchForapp : ResponseOutput
     {
         public override MethodEnum Method
@@ -20,7 +21,7 @@ namespace Raldatro.Application.Api.userInfo
             string mapType = GetParameters("mapType");
             //搜索关键字
             string param = GetParameters("param").Trim();
-            //当前登录用户
+            //检索的客户：当前登录用户或其下级
             Guid custId = Guid.Parse(GetParameters("custid"));
 
             return Response.Success("", new TrackManage().GetUserAndGPSInfoUtcByMacids(mapType, param, custId, LogingSession.language));

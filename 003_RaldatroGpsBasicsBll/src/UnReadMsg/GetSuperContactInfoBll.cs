@@ -14,9 +14,9 @@ namespace Raldatro.GpsBasicsBll.UnReadMsg
     {
         /// <summary>
         /// 客户（custid，否则登录名username，否则school_id）的上级账户的联系信息；
-        /// 没有上级时为客户本身，客户不存在时为null
+        /// 没有上级时为客户本身，客户不存在或不是登录者本身及其下级时为null
         /// </summary>
-        public GetSuperContactInfoDto GetSuperContactInfo(Guid school_id, Guid custid, string username)
+        public GetSuperContactInfoDto GetSuperContactInfo(Guid school_id, Guid custid, string username, LogingSession session)
         {
             var bll = new GpsUserSortBll();
             GpsUserSort sort;
@@ -26,7 +26,7 @@ namespace Raldatro.GpsBasicsBll.UnReadMsg
                 sort = ServiceLocator.Instance.GetService<IRepositoryFactory>().CreateGpsUserSort().Query().FirstOrDefault(row => row.username == username);
             else
                 sort = bll.Load(school_id);
-            if (sort == null)
+            if (sort == null || new Authe.BusinessVerification().IsUseCompany(session, sort.Id) == Authe.VerificationEnum.NoPower)
                 return null;
             var super = (sort.ParentID == Guid.Empty ? null : bll.Load(sort.ParentID)) ?? sort;
             return new GetSuperContactInfoDto

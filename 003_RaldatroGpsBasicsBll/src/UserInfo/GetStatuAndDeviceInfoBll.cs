@@ -27,8 +27,13 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             // An unknown macid returns an empty DTO rather than null.
             if (gpsData == null) return result;
             var status = new GpsStatusBll().LoadOrDefault(macid);
-            // 用户蓝牙钥匙时默认显示的蓝牙MAC 16位
-            string bleRootKey = macid.PadRight(16, '0');
+            // 用户蓝牙钥匙的默认值：16字节随机数
+            byte[] keyBytes = new byte[16];
+            using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(keyBytes);
+            }
+            string bleRootKey = System.BitConverter.ToString(keyBytes).Replace("-", "");
             var eqData = repoEq.Load(macid);
             if (eqData != null)
             {

@@ -22,7 +22,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             if (authority.grade != 8)
                 return 2;
             var content = temp.Query().FirstOrDefault(o => o.macid == macid);
-            if (content == null)
+            if (content == null || content.pass != reg_pass)
                 return 3;
             if (string.IsNullOrEmpty(sim.Trim()))
                 return 4;
@@ -92,7 +92,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 return 2;
 
             var content = temp.Query().FirstOrDefault(o => o.macid == macid);
-            if (content == null)
+            if (content == null || content.pass != reg_pass)
                 return 3;
             if (string.IsNullOrEmpty(sim.Trim()))
                 return 4;

@@ -21,12 +21,21 @@ namespace Raldatro.GpsBasicsBll.UserSort
             if (authority.Count() > 0)
             {
                 var item = authority.SingleOrDefault();
+                // 重置为新的随机密码，邮件发出后保存
+                byte[] bytes = new byte[4];
+                using (var rad = new System.Security.Cryptography.RNGCryptoServiceProvider())
+                {
+                    rad.GetBytes(bytes);
+                }
+                string password = "raldatro" + (100000 + (int)(BitConverter.ToUInt32(bytes, 0) % 900000));
 
                 AsposeEmail.SendEaml(
                     "重置密码",
-                    "您的密码是：" + item.password + ",本邮件是由[" + serverName + "]自动发送,请勿回复。",
+                    "您的新密码是：" + password + ",本邮件是由[" + serverName + "]自动发送,请勿回复。",
                     email);
-                result = true;
+                item.password = password;
+                re.Update(item);
+                result = repositoryFactory.GetUnitOfWork().Commit() > 0;
                 return result;
             }
             else

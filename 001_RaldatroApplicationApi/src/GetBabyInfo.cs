@@ -33,9 +33,7 @@ namespace Raldatro.Application.Api
             string site = XMLSystem.XMLAPI.confings("LOGIN_SITE");
             Guid BabyId = Guid.Parse(GetParameters("BabyId"));
             GpsBasicsBll.GuanAiBao.BabyInfo bll = new GpsBasicsBll.GuanAiBao.BabyInfo();
-            var owner = new GpsBasicsBll.GuanAiBao.UserInfo().GetByAccountId(LogiID);
-            var baby = bll.Get(BabyId);
-            if (baby != null && (owner == null || baby.UserId != owner.Id))
+            if (bll.IsOthersBaby(BabyId, LogiID))
                 return Response.Fail(lang("loginCk"), 50019);
             LocationService.Dtos.UserSort.BabyInfoDto res = bll.GetBabyInfo(BabyId, PicUrl, site, mds);
             return Response.Success(res);

@@ -31,9 +31,7 @@ namespace Raldatro.Application.Api
         {
             var babyId = Guid.Parse(GetParameters("BabyId"));
             var baby = new BabyInfo();
-            var owner = new UserInfo().GetByAccountId(LogingSession.id);
-            var babyInfo = baby.Get(babyId);
-            if (babyInfo != null && (owner == null || babyInfo.UserId != owner.Id))
+            if (baby.IsOthersBaby(babyId, LogingSession.id))
                 return Response.Fail(lang("loginCk"), 50019);
             var macid = baby.Get(babyId).Macid;
             if (string.IsNullOrEmpty(macid) || baby.GetUserByMacid(macid) == null)

@@ -23,9 +23,7 @@ namespace Raldatro.Application.Api
             Guid babyId = Guid.Parse(GetParameters("BabyId"));
             ParametFileData file = GetFile("FileData");
             BabyInfo bll = new BabyInfo();
-            var owner = new UserInfo().GetByAccountId(id);
-            var baby = bll.Get(babyId);
-            if (baby != null && (owner == null || baby.UserId != owner.Id))
+            if (bll.IsOthersBaby(babyId, id))
                 return Response.Fail(lang("loginCk"), 50019);
             if (bll.UpdateHead(file, babyId) < 1) return Response.Fail("", 500);
 

@@ -26,9 +26,7 @@ namespace Raldatro.Application.Api
             double.TryParse(GetParameters("Weight"), out _WeightDouble);
             GenderEnum _gender = GetParameters("Gender").ToEnum<GenderEnum>();
             BabyInfo bll = new BabyInfo();
-            var owner = new UserInfo().GetByAccountId(LogingSession.id);
-            var baby = bll.Get(babyId);
-            if (baby != null && (owner == null || baby.UserId != owner.Id))
+            if (bll.IsOthersBaby(babyId, LogingSession.id))
                 return Response.Fail(lang("loginCk"), 50019);
             if (bll.UpdateInfo(_BabyName, _BirthdayDT, _gender, _HeightInt, _WeightDouble, babyId, Description) < 1) return Response.Fail("", 500);
             return Response.Success("");

@@ -30,8 +30,7 @@ namespace Raldatro.Application.Api.Alarm
             Guid id = new Guid(GetParameters("id"));
             DateTime processTime = Extend.GetDateTime(GetParameters("ptime"));
             Guid operatorId = !string.IsNullOrEmpty(GetParameters("operatorId")) ? Guid.Parse(GetParameters("operatorId")) : Guid.Parse(GetParameters("operator"));
-            var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
-            if (verification.IsUseCompany(LogingSession, operatorId) != Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success && verification.IsUseEquipment(LogingSession, operatorId) != Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success)
+            if (new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseCompanyOrEquipment(LogingSession, operatorId) != Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success)
                 return Response.Fail(lang("loginCk"), 50019);
             ProcessAlarmMessageBll processAlarmMessageBll = new ProcessAlarmMessageBll();
             var messagePush = processAlarmMessageBll.ProcessAlarmMessageInfo(id, processTime, operatorId);

@@ -36,7 +36,7 @@ namespace Raldatro.Application.Api.AnnualAudit
             }
             var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
             var userLoggings = annualAuditProcessLoggingRepository.Query().Where(o => ids.Contains(o.Id)).ToList()
-                .Where(o => verification.IsUseCompany(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success || verification.IsUseEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
+                .Where(o => verification.IsUseCompanyOrEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
             foreach (var item in userLoggings)
             {
                 annualAuditProcessLoggingRepository.Delete(item);

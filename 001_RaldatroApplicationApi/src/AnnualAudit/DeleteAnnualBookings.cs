@@ -37,7 +37,7 @@ namespace Raldatro.Application.Api.AnnualAudit
             
             var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
             var annualBooking = annualBookingOnlineRepository.Query().Where(o => ids.Contains(o.Id)).ToList()
-                .Where(o => verification.IsUseCompany(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success || verification.IsUseEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
+                .Where(o => verification.IsUseCompanyOrEquipment(LogingSession, o.UserId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.Success).ToList();
             var userIds = new List<Guid>();
             var dict = new Dictionary<Guid, int>();
             foreach (var item in annualBooking)

@@ -98,6 +98,15 @@ namespace Raldatro.GpsBasicsBll.Authe
             return VerificationEnum.NoPower;
         }
         /// <summary>
+        /// 登录者本身、其下级客户或其设备时为Success，否则为NoPower
+        /// </summary>
+        public VerificationEnum IsUseCompanyOrEquipment(LogingSession session, System.Guid userId)
+        {
+            return IsUseCompany(session, userId) == VerificationEnum.Success || IsUseEquipment(session, userId) == VerificationEnum.Success
+                ? VerificationEnum.Success : VerificationEnum.NoPower;
+        }
+
+        /// <summary>
         /// 验证设备是否属于当前的公司
         /// </summary>
         /// <param name="session"></param>

@@ -81,6 +81,18 @@ namespace Raldatro.GpsBasicsBll.GuanAiBao
         }
 
         /// <summary>
+        /// 宝贝存在且不属于该登录账户时为true
+        /// </summary>
+        /// <param name="id">宝贝ID</param>
+        /// <param name="accountId">登录账户ID</param>
+        public bool IsOthersBaby(Guid id, Guid accountId)
+        {
+            var owner = new UserInfo().GetByAccountId(accountId);
+            var baby = Get(id);
+            return baby != null && (owner == null || baby.UserId != owner.Id);
+        }
+
+        /// <summary>
         /// 验证是否GPS用户
         /// </summary>
         /// <returns></returns>

@@ -28,12 +28,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
             if (gpsData == null) return result;
             var status = new GpsStatusBll().LoadOrDefault(macid);
             // 用户蓝牙钥匙的默认值：16字节随机数
-            byte[] keyBytes = new byte[16];
-            using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
-            {
-                rng.GetBytes(keyBytes);
-            }
-            string bleRootKey = System.BitConverter.ToString(keyBytes).Replace("-", "");
+            string bleRootKey = SketServerBll.NewRootKey();
             var eqData = repoEq.Load(macid);
             if (eqData != null)
             {

@@ -22,12 +22,7 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 return "";
             var gpsequipmentrep = repFactory.CreateGpsEquipment();
             //设备初始化密钥
-            byte[] keyBytes = new byte[16];
-            using (var rng = RandomNumberGenerator.Create())
-            {
-                rng.GetBytes(keyBytes);
-            }
-            string rootKey = BitConverter.ToString(keyBytes).Replace("-", "");
+            string rootKey = NewRootKey();
             var gpsEqui = gpsequipmentrep.Load(macid);
             if (gpsEqui != null)
             {
@@ -44,6 +39,18 @@ namespace Raldatro.GpsBasicsBll.UserInfo
                 }
             }
             return rootKey;
+        }
+        /// <summary>
+        /// 新的蓝牙根密钥：16字节随机数的十六进制
+        /// </summary>
+        internal static string NewRootKey()
+        {
+            byte[] keyBytes = new byte[16];
+            using (var rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(keyBytes);
+            }
+            return BitConverter.ToString(keyBytes).Replace("-", "");
         }
         public List<DeviceTypeExtendDto> GetEquipmentConfig(string macid, string[] keys)
         {

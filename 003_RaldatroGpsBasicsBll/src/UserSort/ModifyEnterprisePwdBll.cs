@@ -126,7 +126,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         /// <summary>
         /// 生成随机密码
         /// </summary>
-        private string SetPwd()
+        internal string SetPwd()
         {
             byte[] bytes = new byte[4];
             using (var rad = new RNGCryptoServiceProvider())//实例化随机数产生器。

@@ -22,12 +22,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             {
                 var item = authority.SingleOrDefault();
                 // 重置为新的随机密码，邮件发出后保存
-                byte[] bytes = new byte[4];
-                using (var rad = new System.Security.Cryptography.RNGCryptoServiceProvider())
-                {
-                    rad.GetBytes(bytes);
-                }
-                string password = "raldatro" + (100000 + (int)(BitConverter.ToUInt32(bytes, 0) % 900000));
+                string password = new ModifyEnterprisePwdBll().SetPwd();
 
                 AsposeEmail.SendEaml(
                     "重置密码",

@@ -46,9 +46,10 @@ namespace Raldatro.EquipmentCommand.AlteNo.Cmd
             {
                 if (MacName=="HZWY_TQ")
                 {
+                    var hzParams = parameters.Param.GetParams();
                     return new CmdResultData
                     {
-                        Data =Encoding.ASCII.GetBytes($"*HQ,{parameters.Macid},S71,{DateTime.Now.ToString("HHmmss")},02,{parameters.Param.Data.Split(',')[0]},{parameters.Param.Data.Split(',')[1]}#")
+                        Data =Encoding.ASCII.GetBytes($"*HQ,{parameters.Macid},S71,{DateTime.Now.ToString("HHmmss")},02,{hzParams[0]},{hzParams[1]}#")
                         //总参数 长度是88 一般的设备会报参数错误
                     };
                 }

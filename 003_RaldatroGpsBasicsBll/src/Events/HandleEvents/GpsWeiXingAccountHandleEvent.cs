@@ -86,7 +86,7 @@ namespace Raldatro.GpsBasicsBll.Events.HandleEvents
                 var weixins = repo.Query().Where(o => o.UserId == item.Key).ToList();
                 foreach (var weixin in weixins)
                 {
-                    if (weixin == null || string.IsNullOrEmpty(weixin.Macid))
+                    if (string.IsNullOrEmpty(weixin.Macid))
                         continue;
 
                     // The binding is cleared only when the bound device is among those moved out.

@@ -71,6 +71,28 @@ namespace Raldatro.Tests.EquipmentCommand
             Assert.Equal("IP#1.2.3.4#8080#", Encoding.ASCII.GetString(r.CmdData));
         }
 
+        [Fact]
+        public void CommandsUseTheirOwnTerminatorReplyCodeAndFlagWord()
+        {
+            ResultData r;
+            Assert.True(new CommandFactory().TryCreateCommand(new ParamData
+            {
+                Macid = "1234567890", MacType = MacTypeEnum.AlteNog, CommandType = CommandTypeEnum.SOSDEL,
+                Param = new StringData { Data = "123" }, ExtendString = new Dictionary<string, string> { { "MacName", "AK6" } }
+            }, out r));
+            Assert.Equal("SOS,D,123#", Encoding.ASCII.GetString(r.CmdData));
+            Assert.Equal("SOS,D,123#", Encoding.ASCII.GetString(Create(MacTypeEnum.AlteNog, CommandTypeEnum.SOSDEL, "1234567890", "123").CmdData));
+            Assert.Equal(new byte[] { 0x81, 0x03 }, Create(MacTypeEnum.BSJJT808, CommandTypeEnum.SUPERMODE, "13800138000", "300").RespondCode);
+            // Body starts after 0x7E, id, props, 6 BCD phone bytes and the serial.
+            Assert.Equal(new byte[] { 0x08, 0x00 }, Create(MacTypeEnum.BSJJT808, CommandTypeEnum.OPENTRUNK, "13800138000", "").CmdData.Skip(13).Take(2));
+            r = Create(MacTypeEnum.XY_075_SG, CommandTypeEnum.OPENRELAY, "123456789012", "");
+            Assert.Equal(0x23, r.CmdData[1]);
+            Assert.Equal(new byte[] { 0xa3 }, r.RespondCode);
+            // ZW data sits just before the XOR byte and the closing 0x0D.
+            byte[] z = Create(MacTypeEnum.XY_069_ZW, CommandTypeEnum.TIMERNEW, "12345678", "600").CmdData;
+            Assert.Equal(new byte[] { 88, 2 }, z.Skip(z.Length - 4).Take(2));
+        }
+
         [Theory]
         [InlineData(MacTypeEnum.BrisaRen, CommandTypeEnum.TP_SET)]
         [InlineData(MacTypeEnum.Default, CommandTypeEnum.PASSTHROUGH)]

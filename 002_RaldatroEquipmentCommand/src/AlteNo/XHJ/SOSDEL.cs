@@ -50,18 +50,18 @@ namespace Raldatro.EquipmentCommand.AlteNo.XHJ
                         CanReply = Data.ReplyEnum.YES,
                         RespondCode = new byte[] { 0x53, 0x36, 0x30 },
                     };
-                // AK6 and unlisted models get the bare "SOS,D,..." text with no trailing '#',
-                // unlike the other XHJ commands.
+                // AK6 and unlisted models get the bare "SOS,D,...#" text, ending in '#' like the
+                // other XHJ commands.
                 case "AK6":
                     return new Data.CmdResultData()
                     {
-                        Data = Encoding.ASCII.GetBytes(string.Format("SOS,D,{0}", strVal)),
+                        Data = Encoding.ASCII.GetBytes(string.Format("SOS,D,{0}#", strVal)),
                         CanReply = Data.ReplyEnum.NO
                     };
                 default:
                     return new Data.CmdResultData
                     {
-                        Data = Encoding.ASCII.GetBytes(string.Format("SOS,D,{0}", strVal))
+                        Data = Encoding.ASCII.GetBytes(string.Format("SOS,D,{0}#", strVal))
                     };
             }
         }

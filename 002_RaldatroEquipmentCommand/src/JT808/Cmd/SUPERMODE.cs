@@ -25,7 +25,7 @@ namespace Raldatro.EquipmentCommand.JT808.Cmd
             {
                 Data = Assembles.Assemble(parameters.Macid, new byte[] { 0x81, 0x03 }, data),
                 CanReply = ReplyEnum.YES,
-                RespondCode = new byte[] {0x83, 0x00}
+                RespondCode = new byte[] {0x81, 0x03}
             };
         }
     }

@@ -25,9 +25,9 @@ namespace Raldatro.EquipmentCommand.JT808.PelmeVo
             }
             else
             {
-                // Flag word 0x0008 here matches the word that the SN and PelmeVo close-light
-                // commands send; no Cache entry is added on this path.
-                var bytes = Assembles.Assemble(parameters.Macid, new byte[] { 0x85, 0x00 }, new byte[] { 0x00, 0x08 });
+                // Flag word 0x0800 here matches the word that the SN open-trunk command sends;
+                // no Cache entry is added on this path.
+                var bytes = Assembles.Assemble(parameters.Macid, new byte[] { 0x85, 0x00 }, new byte[] { 0x08, 0x00 });
 
                 Dictionary<string, string> ext = new Dictionary<string, string>();
                 ext.Add("IsRepeat", "123");

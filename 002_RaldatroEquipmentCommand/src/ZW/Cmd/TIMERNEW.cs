@@ -21,9 +21,9 @@ namespace Raldatro.EquipmentCommand.ZW.Cmd
             CmdResultData r = new CmdResultData();
             r.CanReply = ReplyEnum.YES;
             r.RespondCode = new byte[] { 0X05 };
-            // Split with base 255, low byte first; for example 600 becomes 90, 2, since 2*255+90
+            // Split with base 256, low byte first; for example 600 becomes 88, 2, since 2*256+88
             // is 600.
-            r.Data = MOSAIC.Mosaic(parameters.Macid, 0x05, new byte[] { (byte)(i % 255), (byte)((i / 255)) });
+            r.Data = MOSAIC.Mosaic(parameters.Macid, 0x05, new byte[] { (byte)(i % 256), (byte)((i / 256)) });
             return r;
         }
     }

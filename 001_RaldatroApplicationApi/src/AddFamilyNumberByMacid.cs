@@ -31,6 +31,8 @@ namespace Raldatro.Application.Api
             var Macid = GetParameters("Macid");
             if (string.IsNullOrEmpty(Macid) || new BabyInfo().GetUserByMacid(Macid) == null)
             { return Response.Success(""); }
+            if (new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, Macid) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
 
             var bll = new FamilyNumberBll();
             var data = GetParameters("Data");

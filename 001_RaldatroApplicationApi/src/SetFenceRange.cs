@@ -12,6 +12,7 @@ using Raldatro.GpsBasicsBll.UserInfo;
 using Raldatro.Framework.ToolKit;
 using Raldatro.GpsModel.Responses;
 using Raldatro.Application.Api.VerifyAttribute;
+using Raldatro.LocationService.Infrastructure;
 
 namespace Raldatro.Application.Api
 {
@@ -51,6 +52,9 @@ namespace Raldatro.Application.Api
             GpsUser gpsUser  = new GpsUserBll().LoadByMacid(macid);
              
             gpsUserServerConfig.Protec.Radius = radNumber;
+            var rep = ServiceLocator.Instance.GetService<IRepositoryFactory>();
+            rep.CreateGpsUserServerConfig().Update(gpsUserServerConfig);
+            rep.GetUnitOfWork().Commit();
             return Response.Success("Success");
         }
     }

@@ -33,6 +33,8 @@ namespace Raldatro.Application.Api
             string endTime = string.IsNullOrEmpty(GetParameters("endTime")) ? Extend.GetTime(DateTime.Now.AddDays(1)).ToString() : GetParameters("endTime");
             Guid enterprise_id = new Guid(GetParameters("enterprise_id"));
             Guid userid = string.IsNullOrEmpty(GetParameters("userid")) ? Guid.Empty : new Guid(GetParameters("userid"));
+            if (userid != Guid.Empty && new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, userid) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
 
             //查询文本
             string searchinput = GetParameters("searchinput");

@@ -27,14 +27,14 @@ namespace Raldatro.GpsBasicsBll
                     "isAppPush"
                 };
             DataTable dataTable = new DataTable();
-            dataTable.Columns.Add("send_id", typeof(System.Int32));
+            dataTable.Columns.Add("send_id", typeof(System.Guid));
             dataTable.Columns.Add("receive_id", typeof(System.Int32));
             dataTable.Columns.Add("title", typeof(System.String));
             dataTable.Columns.Add("context", typeof(System.String));
             dataTable.Columns.Add("send_time", typeof(System.DateTime));
             dataTable.Columns.Add("receiveState", typeof(System.Boolean));
             DataTable dataTable1 = new DataTable();
-            dataTable1.Columns.Add("send_id", typeof(System.Int32));
+            dataTable1.Columns.Add("send_id", typeof(System.Guid));
             dataTable1.Columns.Add("receive_id", typeof(System.Int32));
             dataTable1.Columns.Add("title", typeof(System.String));
             dataTable1.Columns.Add("context", typeof(System.String));

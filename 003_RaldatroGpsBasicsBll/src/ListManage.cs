@@ -628,7 +628,7 @@ namespace Raldatro.GpsBasicsBll
             foreach (sp_gpsCellLatlngListResult cellresult in engineresult)
             {
                 temp = 1;
-                sb.Append("{id:\"" + cellresult.id.ToString() + "\",mcc:\"" + cellresult.mcc.ToString() + "\",mnc:\"" + cellresult.mnc.ToString() + "\",macid:\"" + cellresult.mnc.ToString() + "\",lac:\"" + cellresult.lac.ToString() + "\",cell:\"" + cellresult.cell.ToString() + "\",lat:\"" + cellresult.lat.ToString() + "\",lng:\"" + cellresult.lng.ToString() + "\",title:\"" + JsonEscape(cellresult.title) + "\",sdatetime:\"" + cellresult.sdatetime.ToString() + "\"},");
+                sb.Append("{id:\"" + cellresult.id.ToString() + "\",mcc:\"" + cellresult.mcc.ToString() + "\",mnc:\"" + cellresult.mnc.ToString() + "\",macid:\"" + cellresult.macid + "\",lac:\"" + cellresult.lac.ToString() + "\",cell:\"" + cellresult.cell.ToString() + "\",lat:\"" + cellresult.lat.ToString() + "\",lng:\"" + cellresult.lng.ToString() + "\",title:\"" + JsonEscape(cellresult.title) + "\",sdatetime:\"" + cellresult.sdatetime.ToString() + "\"},");
             }
             // The trailing comma is removed only when a row was written, which keeps "[]" valid
             // when there are no results.

@@ -448,13 +448,14 @@ END
 $$;
 
 -- A page of the cell positions that match p_where; p_order 1 puts the newest first.
+DROP FUNCTION IF EXISTS sp_gpscelllatlnglist(text, integer, integer, integer);
 CREATE OR REPLACE FUNCTION sp_gpscelllatlnglist(p_where text, p_pagesize integer, p_currentpage integer, p_order integer)
-RETURNS TABLE (id integer, mcc integer, mnc integer, lac integer, cell integer, lat double precision,
+RETURNS TABLE (id integer, macid text, mcc integer, mnc integer, lac integer, cell integer, lat double precision,
                lng double precision, title text, sdatetime timestamp, total_count bigint)
 LANGUAGE plpgsql STABLE AS $$
 BEGIN
     RETURN QUERY EXECUTE
-        'SELECT id, mcc, mnc, lac, cell, lat, lng, title, sdatetime, count(*) OVER ()
+        'SELECT id, macid, mcc, mnc, lac, cell, lat, lng, title, sdatetime, count(*) OVER ()
          FROM gpscelllatlng WHERE 1=1 ' || coalesce(p_where, '') || '
          ORDER BY id ' || CASE WHEN p_order = 1 THEN 'DESC' ELSE 'ASC' END || ' LIMIT $1 OFFSET $2'
     USING p_pagesize, greatest(coalesce(p_currentpage, 1) - 1, 0) * coalesce(p_pagesize, 0);

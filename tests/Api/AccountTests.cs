@@ -59,6 +59,8 @@ namespace Raldatro.Tests.Api
             Assert.Equal("8", (string)login["grade"]);
             var edit = ApiSite.Json("modifyEnterprise", "mds", (string)login["mds"], "id", bId, "company", "x");
             Assert.Equal("50019", (string)edit["errorCode"]);
+            // nor moves itself under an account above it
+            Assert.Equal("50019", (string)ApiSite.Json("moveCustom", "mds", (string)login["mds"], "custId", aId, "parentId", Session.AccountId, "schoolId", aId)["errorCode"]);
 
             Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", aId)["ID"]);
             Assert.Equal("1", (string)ApiSite.Json("deleteEnterprise", "mds", mds, "id", bId)["ID"]);

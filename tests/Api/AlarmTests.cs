@@ -39,6 +39,7 @@ namespace Raldatro.Tests.Api
             // another account handles no alarm of the signed-in account's list
             var other = Session.SignInNew("p" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
             Assert.Equal("50019", (string)ApiSite.Json("processAlarmMessage", "mds", other, "id", warn.Id.ToString(), "operatorId", Session.AccountId, "ptime", now.GetTime().ToString())["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Json("alarmOperation", "mds", other, "enterprise_id", Session.AccountId, "userid", deviceId, "LoginType", "USER", "alarmType", "1")["errorCode"]);
             Assert.True(listed());
             Assert.True(handle());
             Assert.False(listed());

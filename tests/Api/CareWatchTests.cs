@@ -41,6 +41,7 @@ namespace Raldatro.Tests.Api
             Assert.Equal("13900000001", (string)ApiSite.Json("GetFamilyNumbleList", "mds", mds, "BabyId", baby)["data"][0]["Tel"]);
             Assert.Equal("13900000002", (string)ApiSite.Json("GetWhiteList", "mds", mds, "BabyId", baby)["data"][0]["Tel"]);
             Assert.Equal("50019", (string)ApiSite.Json("GetWhiteList", "mds", other, "BabyId", baby)["errorCode"]);
+            Assert.Equal("50019", (string)ApiSite.Json("AddFamilyNumberByMacid", "mds", other, "Macid", mac, "Data", "{\"Name\":\"x\",\"Tel\":\"139\"}")["errorCode"]);
             Assert.Equal(1130, (int)ApiSite.Json("GetQuietTimeList", "mds", mds, "BabyId", baby)["data"][0]["EndTime"]);
         }
     }

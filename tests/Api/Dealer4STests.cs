@@ -44,7 +44,7 @@ namespace Raldatro.Tests.Api
             string deviceId;
             var macid = FenceTests.AddDevice(out deviceId);
             var dal = new DalFactory();
-            var row = new gpsuser4s { macid = macid, linkman = "owner", linktel = "139" };
+            var row = new gpsuser4s { macid = macid, linkman = "owner", linktel = "139", carWashNumber = 1 };
             dal.CreateDal<gpsuser4s>().Insert(row);
             dal.GetUnitOfWork().Commit();
             var id = row.id.ToString();
@@ -60,6 +60,9 @@ namespace Raldatro.Tests.Api
             Assert.Equal(5, saved.insurerId);
             Assert.Equal(new DateTime(2027, 3, 1), saved.insuranceDate);
             Assert.Equal(new DateTime(2027, 4, 1), saved.annualAuditDate);
+            // a car-wash check-in uses up the one wash left
+            Assert.Equal("200", (string)ApiSite.Json("serviceRecord", "mds", mds, "macid", macid, "reg_Record", "0", "reg_Type", "wash")["errorCode"]);
+            Assert.Equal(0, new DalFactory().CreateDal<gpsuser4s>().Query().Single(o => o.id == row.id).carWashNumber);
 
             Assert.Equal("true", (string)ApiSite.Json("deleteAlarmLog", "mds", mds, "checkedStr", id)["success"]);
             Assert.Empty(new DalFactory().CreateDal<gpsuser4s>().Query().Where(o => o.id == row.id));

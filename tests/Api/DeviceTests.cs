@@ -73,6 +73,9 @@ namespace Raldatro.Tests.Api
                 "pwd", "p1", "repwd", "p1", "grade", "8", "name", sub)["custId"];
             Ok("MoveDevice", "mds", mds, "macid", mac, "id", custId);
             Assert.Equal(custId, (string)ApiSite.Json("searchDeviceInfo", "mds", mds, "info", mac, "school_id", Session.AccountId)["relation"].Last["id"]);
+            // a move that is refused (the device was moved once) keeps its activation time
+            Assert.NotEqual("true", (string)ApiSite.Json("MoveEquipment", "mds", mds, "macid", mac, "id", Session.AccountId)["success"]);
+            Assert.False(((string)Ok("GetGpsUserByMacId", "mds", mds, "macid", mac)["data"]["AddTime"]).StartsWith("1970"));
             // unbinding gives the device back to the account above
             Ok("unbundlingDevice", "mds", mds, "macid", mac);
             Assert.Equal(Session.AccountId, (string)ApiSite.Json("searchDeviceInfo", "mds", mds, "info", mac, "school_id", Session.AccountId)["relation"].Last["id"]);
@@ -110,7 +113,8 @@ namespace Raldatro.Tests.Api
             var mds = Session.SignIn();
             string deviceId;
             var macid = FenceTests.AddDevice(out deviceId);
-            var other = Session.SignInNew("t" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            string otherId;
+            var other = Session.SignInNew("t" + Guid.NewGuid().ToString("N").Substring(0, 8), out otherId);
             var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
             Func<string[], string> code = args => (string)ApiSite.Json(args[0], args.Skip(1).ToArray())["errorCode"];
             foreach (var session in new[] { other, mds })
@@ -119,8 +123,12 @@ namespace Raldatro.Tests.Api
                 Assert.Equal(expected, code(new[] { "GetGpsTracksInfo", "mds", session, "macid", macid, "starTime", DateTime.UtcNow.AddHours(-1).ToString("s"), "endTime", DateTime.UtcNow.ToString("s"), "mapType", "" }));
                 Assert.Equal(expected, code(new[] { "GetPictureList", "mds", session, "macid", macid, "Count", "10", "MinTime", now }));
                 Assert.Equal(expected, code(new[] { "saveFence", "mds", session, "user_id", deviceId, "reg_Radius", "200", "mapType", "" }));
+                Assert.Equal(expected, code(new[] { "switchFence", "mds", session, "user_id", deviceId, "mapType", "1" }));
+                Assert.Equal(expected, code(new[] { "BMSStateZD", "mds", session, "macid", macid }));
+                Assert.Equal(expected, code(new[] { "GetLightControlDeviceData", "mds", session, "custid", session == mds ? Session.AccountId : otherId, "macid", macid }));
             }
             Assert.Equal("50019", code(new[] { "getStrokeData", "mds", other, "user_id", deviceId }));
+            Assert.Equal("50019", code(new[] { "batchFlowLimit", "mds", other, "sim_ids", macid, "flows", "100" }));
             Assert.Equal("50019", code(new[] { "setTime", "mds", other, "macid", macid, "aTime", "2020-01-01", "iTime", "2020-01-01", "platenumber", "p" }));
         }
     }

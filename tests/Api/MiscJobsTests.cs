@@ -56,8 +56,10 @@ namespace Raldatro.Tests.Api
             // Loginlogs: a customer's sign-in is logged
             var custId = (string)ApiSite.Json("registerCustomer", "mds", mds, "schoolID", Session.AccountId, "loginName", "l" + tag, "pwd", "p1", "repwd", "p1", "grade", "8", "name", "l" + tag)["custId"];
             ApiSite.Call("loginSystem", "LoginName", "l" + tag, "LoginPassword", "p1", "LoginType", "ENTERPRISE", "apply", "WEB");
-            var log = ApiSite.Json("GetLoginlogs", "mds", mds, "enterprise_id", custId, "beginTime", "2020-01-01", "endTime", "2100-01-01")["data"]["records"].Single();
-            Assert.Equal("l" + tag, (string)log["Usernmae"]);
+            ApiSite.Call("loginSystem", "LoginName", "l" + tag, "LoginPassword", "p1", "LoginType", "ENTERPRISE", "apply", "WEB");
+            var logs = ApiSite.Json("GetLoginlogs", "mds", mds, "enterprise_id", custId, "beginTime", "2020-01-01", "endTime", "2100-01-01")["data"];
+            Assert.Equal(2, (int)logs["total"]);
+            Assert.Equal("l" + tag, (string)logs["records"][0]["Usernmae"]);
 
             // CarHardWare: fault codes are looked up one by one
             Assert.Equal(2, ApiSite.Json("GetObdFalueCodeList", "mds", mds, "obdcodes", "1,2")["data"].Count());
@@ -70,7 +72,7 @@ namespace Raldatro.Tests.Api
             Assert.Equal("50019", error("QueryApi", new[] { "mds", mds, "w", "Nothing" }));
             Assert.Equal("no warn", (string)ApiSite.Json("GetAlarmListITracker", "mds", mds, "minTime", "0")["errorDescribe"]);
             Assert.Equal("521", error("VerifyActivationCodeBRADANEX", new[] { "macid", "r" + tag, "code", "wrong" }));
-            Assert.Equal("200", error("BMSStateZD", new[] { "macid", "r" + tag }));
+            Assert.Equal("403", error("BMSStateZD", new[] { "macid", "r" + tag }));
         }
     }
 }

@@ -32,6 +32,10 @@ namespace Raldatro.Tests.Api
             Assert.Equal(2, (int)row["chaoSuCounts"]);
             Assert.Equal(3, (int)row["stopCount"]);
             Assert.True(answer["records"].All(r => (double)r["mil"] > 0 || (int)r["chaoSuCounts"] > 0 || (int)r["stopCount"] > 0));
+            // the dashboard's monthly mode has a row for each day of the month up to today
+            var month = ApiSite.Json("RunIndexWechatMax", "mds", mds, "macid", macid, "time", today, "way", "1")["data"][0];
+            Assert.True(month["mil"].Count() >= 28);
+            Assert.Equal(12.5, (double)month["mil"].Last["value"]);
 
             // Hours with no stored fuel record are left out, not failed on.
             Assert.Empty(ApiSite.Json("fuelOil", "mds", mds, "userid", deviceId, "stime", today, "ttime", now.GetTime().ToString())["data"]);

@@ -31,7 +31,7 @@ namespace Raldatro.Application.Api.Loginlogs
             var list = logsBll.GetList(enterprise_id, beginTime, endTime, this.LogingSession.LoginType.ToString(), this.LogingSession.timeZone, size, page);
             var infoDto = new
             {
-                total = page,
+                total = list.Select(o => o.Count).FirstOrDefault(),
                 rows = size,
                 records = list.ToArray()
             };

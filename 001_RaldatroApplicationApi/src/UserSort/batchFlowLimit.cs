@@ -19,6 +19,8 @@ namespace Raldatro.Application.Api.UserSort
         {
             string[] str_sim = GetParameters("sim_ids").Split(',');
             string flows = GetParameters("flows");
+            if (str_sim.Any(o => new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, o) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower))
+                return Response.Fail(lang("loginCk"), 50019);
 
             BatchFlowLimitBll bdpbll = new BatchFlowLimitBll();
             List<string> codes = bdpbll.BatchFlowLimitInfo(str_sim, flows);

@@ -19,6 +19,10 @@ namespace Raldatro.Application.Api.UserSort
             Guid parentId = new Guid(GetParameters("parentId"));
             Guid custId = new Guid(GetParameters("custId"));
             Guid schoolId = new Guid(GetParameters("schoolId"));
+            var verification = new Raldatro.GpsBasicsBll.Authe.BusinessVerification();
+            if (verification.IsUseCompany(LogingSession, parentId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower
+                || verification.IsUseCompany(LogingSession, schoolId) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
 
             MoveCustomBll moveInfo = new MoveCustomBll();
             int ismove = moveInfo.MoveCustomInfo(parentId, custId, schoolId);

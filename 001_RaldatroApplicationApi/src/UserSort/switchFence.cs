@@ -8,6 +8,7 @@ namespace Raldatro.Application.Api.UserSort
     /// 切换电子围栏开关
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceIdOperation("user_id")]
     public class switchFence : ResponseOutput
     {
         public override MethodEnum Method

@@ -6,7 +6,8 @@ namespace Raldatro.Application.Api.ZDBMS
     /// <summary>
     /// 电池状态查询
     /// </summary>
-    [VerifyAuth(false)]
+    [VerifyAuth(true)]
+    [VerifyDeviceOperation("macid")]
     public class BMSStateZD : ResponseOutput
     {
         public override MethodEnum Method

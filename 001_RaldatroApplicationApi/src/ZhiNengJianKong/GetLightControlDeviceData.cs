@@ -16,6 +16,8 @@ namespace Raldatro.Application.Api.ZhiNengJianKong
             string macid = GetParameters("macid");
             if (string.IsNullOrEmpty(macid))  
                 return Response.Fail("macid can't be empty", 500);
+            if (new Raldatro.GpsBasicsBll.Authe.BusinessVerification().IsUseEquipment(LogingSession, macid) == Raldatro.GpsBasicsBll.Authe.VerificationEnum.NoPower)
+                return Response.Fail(lang("loginCk"), 50019);
             LightControlDeviceData result = new GetStreetLightDeviceDataBll().GetLightControlDeviceData(macid);
             return Response.Success("", result);
         }

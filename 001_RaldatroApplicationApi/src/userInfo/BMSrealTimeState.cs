@@ -7,6 +7,7 @@ namespace Raldatro.Application.Api.userInfo
     /// 设备运行状态
     /// </summary>
     [VerifyAuth(true)]
+    [VerifyDeviceOperation("macid")]
     public class BMSrealTimeState : ResponseOutput
     {
         public override MethodEnum Method

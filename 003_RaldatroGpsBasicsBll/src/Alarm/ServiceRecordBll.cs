@@ -15,7 +15,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
     {
         /// <summary>
         /// Records a car-wash check-in (reg_Record 0) or a waxing check-in (reg_Record 1) for the
-        /// device. It returns 0 when a record and a notice were queued. It returns 1 when the
+        /// device. It returns 0 when the decremented count, a record and a notice were saved. It returns 1 when the
         /// allowance was already used up or reg_Record was neither 0 nor 1. It returns 2 when no 4S
         /// user row matches macid.
         /// </summary>
@@ -39,7 +39,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
                 wash = (gpsuser.carWashNumber.HasValue) ? gpsuser.carWashNumber.Value : 0;
                 wax =  (gpsuser.WaxingNumber.HasValue)? gpsuser.WaxingNumber.Value : 0;
                 // flag keeps the count from before the decrement, so a count of 1 still passes the
-                // check below and is stored as 0. A missing or negative count is stored as 0.
+                // check below and is stored as 0. A missing, zero or negative count saves nothing.
                 if (reg_Record == 0)
                 {
                     flag = wash;
@@ -53,6 +53,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
                 // Any other reg_Record leaves flag at 0, so the call falls through to return 1.
                 if (flag > 0)
                 {
+                    dalFactory.CreateDal<gpsuser4s>().Update(gpsuser);
                     var gpsSzccbRecord = new gpsSzccbRecord();
                     gpsSzccbRecord.macid = macid;
                     gpsSzccbRecord.type = reg_Record;
@@ -77,6 +78,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
                     gpsMassesInfo.isWeChatPush = 1;
                     gpsMassesInfo.isAppPush = 0;
                     DalGpsMassesInfoRepo.Insert(gpsMassesInfo);
+                    dalFactory.GetUnitOfWork().Commit();
                     return 0;
                 }
                 else { return 1; }

@@ -67,7 +67,7 @@ namespace Raldatro.GpsBasicsBll.AppBlue
                 {
                     item.pushid = pushid;
                     ReposUserSort.Update(item);
-                    dbFactory.GetUnitOfWork();
+                    dbFactory.GetUnitOfWork().Commit();
                 }
 
                 userid = item.Id;

@@ -20,7 +20,8 @@ namespace Raldatro.GpsBasicsBll.Registers
         {
             AboutUserSort bll = new AboutUserSort();
             var result = bll.MoveDevice(deviceDto);//迁移设备
-            bll.ClearActivationTime(deviceDto);//清除激活时间
+            if (result == ErrMessgeDto.成功)
+                bll.ClearActivationTime(deviceDto);//清除激活时间
             return result;
         }
 

@@ -31,9 +31,10 @@ namespace Raldatro.GpsBasicsBll.Report
             DateTime beginTime = DateTime.UtcNow;
             DateTime endTime = DateTime.UtcNow;
 
-            // Only the weekly mode sets a range: the last seven UTC days up to the current whole
-            // hour, for example six days back at midnight through 14:00 today. Any other way
-            // leaves begin and end both at now.
+            // The weekly mode covers the last seven UTC days up to the current whole hour, for
+            // example six days back at midnight through 14:00 today; the monthly mode (and any
+            // unknown way) covers the month up to today the same way. The yearly mode leaves
+            // begin and end both at now.
             switch (way) //运行查询方式(0 周,1 月,2 年)
             {
                 case 0:
@@ -43,6 +44,8 @@ namespace Raldatro.GpsBasicsBll.Report
 
                 default:
                 case 1:
+                    beginTime = DateTime.UtcNow.Date.AddMonths(-1).AddDays(1);
+                    endTime = DateTime.Parse(DateTime.UtcNow.ToString("yyyy-MM-dd HH:00:00"));
                     break;
 
                 case 2:

@@ -170,6 +170,7 @@ namespace DBAccess.Context
     public class sp_gpsCellLatlngListResult : PagedRow
     {
         public int id { get; set; }
+        public string macid { get; set; }
         public int? mcc { get; set; }
         public int? mnc { get; set; }
         public int? lac { get; set; }

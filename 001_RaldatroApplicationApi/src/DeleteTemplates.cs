@@ -42,8 +42,8 @@ namespace Raldatro.Application.Api
                 if (template == null)
                     return Response.Fail("", 500);
                 templeteRepo.Delete(template);
-                factory.GetUnitOfWork().Commit();
             }
+            factory.GetUnitOfWork().Commit();
             return Response.Success("删除成功");
         }
     }

@@ -33,8 +33,8 @@ namespace Raldatro.Application.Api
             IRepositoryFactory factory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var ServicePhoneRes = factory.CreateServicePhone();
             var userId = LogingSession.id;
-            var servicePhone = ServicePhoneRes.Query().Where(row => row.UserId == userId).Single();
-            string call = servicePhone.Insurance;
+            var servicePhone = ServicePhoneRes.Query().Where(row => row.UserId == userId).FirstOrDefault();
+            string call = servicePhone == null ? XMLAPI.confings("InsuranceCall") : servicePhone.Insurance;
 
             var rt = new { call = call };
             return Response.Success("", rt);

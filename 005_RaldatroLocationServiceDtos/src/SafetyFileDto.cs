@@ -79,9 +79,9 @@ namespace Raldatro.LocationService.Dtos
     public class SafetyFileListDto
     {
         /// <summary>
-        /// rows holds a single SafetyFileDto, not a list, despite the plural name.
+        /// The records of the page.
         /// </summary>
-        public SafetyFileDto rows { get; set; }
+        public System.Collections.Generic.List<SafetyFileDto> rows { get; set; }
         /// <summary>
         /// totalCount is set on its own and is never derived from rows.
         /// </summary>

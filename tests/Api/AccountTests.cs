@@ -67,6 +67,22 @@ namespace Raldatro.Tests.Api
         }
 
         [Fact]
+        public void AnAccountsSavedPlaceFindsItAsANearbyServiceProvider()
+        {
+            var a = "s" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var aId = Register(a);
+            string deviceId;
+            var macid = FenceTests.AddDevice(out deviceId);
+            var random = new Random();
+            var lat = (20 + random.NextDouble() * 20).ToString("0.000000");
+            var lng = (80 + random.NextDouble() * 40).ToString("0.000000");
+            Assert.Equal("true", (string)ApiSite.Json("saveUser", "id", aId, "macid", macid, "pwd", "123456", "username", a, "deptname", a,
+                "tel", "139", "addrs", "road", "contact", "c", "lat", lat, "lng", lng, "mapType", "")["success"]);
+            var found = ApiSite.Json("serviceProviders", "mds", Session.SignIn(), "lat", lat, "lng", lng, "mapType", "")["data"];
+            Assert.Equal(aId, (string)found["id"]);
+        }
+
+        [Fact]
         public void ACustomerReachesOnlyItsOwnTreeSettingsAndSales()
         {
             var tag = Guid.NewGuid().ToString("N").Substring(0, 9);

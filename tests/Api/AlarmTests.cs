@@ -1,8 +1,13 @@
 using System;
 using System.Linq;
 using Raldatro.Framework.Repositories.Extended;
+using Raldatro.GpsBasicsBll.Alarm;
+using Raldatro.GpsModel.Alarm;
 using Raldatro.GpsModel.Warn;
+using Raldatro.LocationService.Dtos.GpsUser4SDtos;
 using Raldatro.LocationService.Infrastructure;
+using Raldatro.LocationService.Infrastructure.Dal;
+using Raldatro.LocationService.Repositories;
 using Xunit;
 
 namespace Raldatro.Tests.Api
@@ -44,6 +49,21 @@ namespace Raldatro.Tests.Api
             Assert.True(handle());
             Assert.False(listed());
             Assert.False(handle());
+        }
+
+        /// <summary>saveAlarm carries no VerifyAuth, so the site refuses it: its business class is called here.</summary>
+        [Fact]
+        public void AHandledAlarmIsSavedAsVisited()
+        {
+            ServiceLocator.Instance.Register<IRepositoryFactory>(() => new Factory());
+            ServiceLocator.Instance.Register<IDalFactory>(() => new DalFactory());
+            var time = DateTime.UtcNow;
+            var alarm = new GpsAlarm { Macid = "a" + time.Ticks, Ptime = time, AddTime = time, Classify = 1 };
+            var factory = new Factory();
+            factory.CreateGpsAlarm(time).Insert(alarm);
+            factory.GetUnitOfWork().Commit();
+            Assert.True(new SaveAlarmBll().SaveAlarm(new SaveAlarmDto { id = alarm.Id, alarmTime = time, macid = alarm.Macid, custId = Guid.NewGuid(), classify = 1, notea = "n", username = "u" }));
+            Assert.True(new Factory().CreateGpsAlarm(time).Load(alarm.Id).Visited);
         }
 
         [Fact]

@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
 using DBAccess.Entity;
+using Newtonsoft.Json.Linq;
+using Raldatro.GpsBasicsBll.User4Sinfo;
+using Raldatro.LocationService.Dtos.GpsUser4SDtos;
+using Raldatro.LocationService.Infrastructure;
 using Raldatro.LocationService.Infrastructure.Dal;
 using Xunit;
 
@@ -66,6 +70,39 @@ namespace Raldatro.Tests.Api
 
             Assert.Equal("true", (string)ApiSite.Json("deleteAlarmLog", "mds", mds, "checkedStr", id)["success"]);
             Assert.Empty(new DalFactory().CreateDal<gpsuser4s>().Query().Where(o => o.id == row.id));
+        }
+
+        [Fact]
+        public void TemplatesAreDeletedAllOrNoneAndTheInsuranceNumberHasADefault()
+        {
+            var mds = Session.SignIn();
+            // a list of templates with one unknown id deletes none of them
+            var title = "t" + Guid.NewGuid().ToString("N");
+            ApiSite.Json("SaveTemplate", "mds", mds, "Type", "1", "Title", title, "Content", "c");
+            Func<JToken> template = () => ApiSite.Json("GetTemplateInfo", "mds", mds, "Type", "1")["data"].SingleOrDefault(t => (string)t["Title"] == title);
+            var id = (string)template()["Id"];
+            Assert.Equal("500", (string)ApiSite.Json("DeleteTemplates", "mds", mds, "Guids", id + "," + Guid.NewGuid())["errorCode"]);
+            Assert.NotNull(template());
+            Assert.Equal("true", (string)ApiSite.Json("DeleteTemplates", "mds", mds, "Guids", id)["success"]);
+            Assert.Null(template());
+
+            // an account without its own service numbers gets the configured insurance number
+            var other = Session.SignInNew("i" + Guid.NewGuid().ToString("N").Substring(0, 8), out _);
+            Assert.Equal("4000000000", (string)ApiSite.Json("GetInsuranceCall", "mds", other)["data"][0]["call"]);
+        }
+
+        /// <summary>setOtherCompany carries no VerifyAuth, so the site refuses it: its business class is called here.</summary>
+        [Fact]
+        public void AnOtherCompanyIsDeletedByItsNegatedId()
+        {
+            ServiceLocator.Instance.Register<IDalFactory>(() => new DalFactory());
+            var name = "oc" + Guid.NewGuid().ToString("N");
+            var save = new SetOtherCompanyDto { custid = -1, comp_name = name, linktel = "1", addr = "a", notea = "n", classify = 1 };
+            Assert.True(new SetOtherCompanyBll().SetOtherCompany(save));
+            Assert.True(new SetOtherCompanyBll().SetOtherCompany(new SetOtherCompanyDto { custid = -1, comp_name = name + "2", classify = 1 }));
+            var id = new DalFactory().CreateDal<s4OtherCompany>().Query().Single(o => o.comp_name == name + "2").id;
+            Assert.True(new SetOtherCompanyBll().SetOtherCompany(new SetOtherCompanyDto { custid = -id, comp_name = name + "2", classify = 1 }));
+            Assert.Empty(new DalFactory().CreateDal<s4OtherCompany>().Query().Where(o => o.comp_name == name + "2"));
         }
 
         [Fact]

@@ -40,6 +40,9 @@ namespace Raldatro.Tests.Api
             var mac = NewMacid();
             var mac2 = mac + "2";
             var (type, id) = NewDevices(mac, mac2);
+            // sorted by SIM number in ascending order (sortValue 0), the device without one comes first
+            var bySim = ApiSite.Json("getProductManage", "mds", mds, "custid", Session.AccountId, "info", mac, "sortKey", "3", "sortValue", "0", "ppage", "10")["rows"];
+            Assert.Equal(new[] { mac2, mac }, bySim.Select(row => (string)row["imei"]));
 
             // a device number that is there already is not imported again
             var again = ApiSite.Json("importIMEI", "mds", mds, "objectID", Session.AccountId, "product_type", type, "macidsandsims", mac + ",1");

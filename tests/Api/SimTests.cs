@@ -28,6 +28,14 @@ namespace Raldatro.Tests.Api
             Assert.Equal("s" + tag, (string)row["SupplierName"]);
             Assert.Equal("1440" + tag, (string)row["SimCard"]);
             Assert.Equal("10.00", (string)row["InitalFace"]);
+
+            // a China Mobile supplier's cards are refreshed from its platform (whose account must be
+            // a number); once the supplier is changed to China Unicom they are left as they are
+            Func<string, string> supplierData = type => "{\"Id\":\"" + (string)supplier["Id"] + "\",\"SuppplierName\":\"s" + tag + "\",\"GatewayPort\":\"7000\",\"Account\":\"a\",\"SupplierType\":\"" + type + "\"}";
+            Assert.Equal("true", (string)ApiSite.Json("ModifySupplier", "mds", mds, "data", supplierData("0"))["success"]);
+            Assert.NotEqual("", (string)ApiSite.Json("RefreshSIM", "mds", mds, "custid", Session.AccountId)["data"][0]);
+            Assert.Equal("true", (string)ApiSite.Json("ModifySupplier", "mds", mds, "data", supplierData("1"))["success"]);
+            Assert.Equal("", (string)ApiSite.Json("RefreshSIM", "mds", mds, "custid", Session.AccountId)["data"][0]);
         }
     }
 }

@@ -61,6 +61,7 @@ namespace Raldatro.Tests.EquipmentCommand
         public void CommandsSendTheirOwnParameters()
         {
             Assert.EndsWith("DEFENCE,OFF#", Encoding.ASCII.GetString(Create(MacTypeEnum.GalnoVoOld2, CommandTypeEnum.FORMODE, "123456789012345", "0").CmdData));
+            Assert.Contains("WAKEUP,0705,1830#", Encoding.ASCII.GetString(Create(MacTypeEnum.GalnoVoOld2, CommandTypeEnum.ALARMCLOCKNEW, "123456789012345", "7:5,18:30").CmdData));
             Assert.EndsWith("2330.0000S4630.0000W)", Encoding.ASCII.GetString(Create(MacTypeEnum.BrisaRen, CommandTypeEnum.SATNAV, "123456789012", "-23.5,-46.5").CmdData));
             ResultData r;
             Assert.True(new CommandFactory().TryCreateCommand(new ParamData

@@ -1,4 +1,5 @@
 using Raldatro.GpsBasicsBll.WeiXin;
+using Raldatro.LocationService.Dtos.ErrEnumDto;
 using System.Web;
 
 namespace Raldatro.Application.Api.WeiXing
@@ -17,6 +18,8 @@ namespace Raldatro.Application.Api.WeiXing
             int duration =int.Parse(GetParameters("duration"));
             string shareId;
             var result = new SetShareLocationBll().SetShareLocation(macid, duration, LogingSession.id, out shareId);
+            if (result != ApiErrDto.Ok)
+                return Response.Fail("", (int)result);
             return Response.Success("",new { id = shareId });
         }
     }

@@ -29,6 +29,7 @@ namespace Raldatro.GpsBasicsBll.Alarm
             var gpsAlarm = gpsAlarmRepo.Query().Where(o => o.Id == dto.id).Single();
             gpsAlarm.Visited = true;
             gpsAlarmRepo.Update(gpsAlarm);
+            reposFacory.GetUnitOfWork().Commit();
             var noticeHandleLog = new s4NoticeHandleLog();
             noticeHandleLog.macid = dto.macid;
             noticeHandleLog.respname = dto.username;

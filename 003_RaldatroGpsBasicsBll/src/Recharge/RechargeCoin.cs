@@ -20,9 +20,10 @@ namespace Raldatro.GpsBasicsBll.Recharge
             var coinSystem = new CoinSystem();
             var orderId = coinSystem.Recharge(paymentsBill.UserId, (uint)paymentsBill.TotalFee, paymentsBill.Id, "充值");
             int se=0;
-            // Polls every two seconds for as long as the order stays in Create; there is no
-            // timeout, so the caller is blocked until the order settles.
-            while (se == 0)
+            int polls = 0;
+            // Polls every two seconds while the order stays in Create, for at most 30 polls
+            // (about a minute), so the caller is not blocked by an order that never settles.
+            while (se == 0 && ++polls <= 30)
             {
                 var orderState = coinSystem.GetOrderState(orderId).ToEnum<OrderState>();
 

@@ -45,7 +45,7 @@ namespace Raldatro.GpsBasicsBll.SIM
         /// <summary>
         /// "1" gives ChinaUnicom; "0", null and every other value fall back to ChinaMobile.
         /// </summary>
-        private SupplierType GetSupplier(string name)
+        internal static SupplierType GetSupplier(string name)
         {
             SupplierType type = SupplierType.ChinaMobile;
             switch (name)

@@ -21,10 +21,11 @@ namespace Raldatro.GpsBasicsBll.SIM
                 if (supplier == null) return false;
 
                 var mapper = new Framework.Data.DataMapper();
-                // All mapped fields, Id included, are copied onto the loaded entity; the port is
-                // then reparsed the same way as on insert.
+                // All mapped fields, Id included, are copied onto the loaded entity; the port and
+                // the supplier type are then read the same way as on insert.
                 mapper.Copy(dto, supplier);
                 supplier.GatewayPort = string.IsNullOrEmpty(dto.GatewayPort) ? 0 : int.Parse(dto.GatewayPort);
+                supplier.SupplierType = InsertSupplierBll.GetSupplier(dto.SupplierType);
 
                 repository.Update(supplier);
                 return fatory.GetUnitOfWork().Commit() > 0;

@@ -15,7 +15,7 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
     {
         /// <summary>
         /// custid 0 or above updates the company found by name, -1 inserts unless the name exists,
-        /// and below -1 deletes by id.
+        /// and below -1 deletes the company whose id is -custid.
         /// </summary>
         public bool SetOtherCompany(SetOtherCompanyDto dto)
         {
@@ -58,8 +58,8 @@ namespace Raldatro.GpsBasicsBll.User4Sinfo
             }
             else
             {
-                // Deletes use custid itself as the id.
-                s4OtherCompany a = repository14.Query().Where(o => o.id == dto.custid).Single();
+                // Deletes take the id as the negated custid.
+                s4OtherCompany a = repository14.Query().Where(o => o.id == -dto.custid).Single();
                 repository14.Delete(a);
             }
             if (dalfactory.GetUnitOfWork().Commit() > 0)

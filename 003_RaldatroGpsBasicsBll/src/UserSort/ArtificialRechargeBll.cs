@@ -54,9 +54,12 @@ namespace Raldatro.GpsBasicsBll.UserSort
                 string orderID = coinSystem.Recharge(data.UserId, (uint)data.TotalFee, data.WeChatOrderId, descriptionstr);
 
                 int orderStatus = 0;//订单最终状态标志
+                int polls = 0;
 
                 //根据订单状态查询返回，判断处理
-                while (orderStatus == 0)
+                // The wait ends after 30 polls, about a minute; an order still unsettled then
+                // gives false and keeps its fail record.
+                while (orderStatus == 0 && ++polls <= 30)
                 {
                     OrderState getorderState = Raldatro.LocationService.Infrastructure.Extend.ToEnum<OrderState>(coinSystem.GetOrderState(orderID));
                     Logger.DebugFormat("充值状态[{0}]", getorderState.ToString());
@@ -68,12 +71,15 @@ namespace Raldatro.GpsBasicsBll.UserSort
                         case OrderState.Order_Success://订单交易完成
                             orderStatus = 1;
                             break;
-                        // Processing ends the loop just like Error, so an order still in progress
-                        // is reported as not successful and its fail record is kept.
+                        // An order still in progress is polled again, like a submitted one.
                         case OrderState.Order_Processing://进行中，品目订单操作还在进行
-                            orderStatus = 2;
+                            orderStatus = 0;
                             break;
                         case OrderState.Order_Error://出错
+                            orderStatus = 2;
+                            break;
+                        // Any other state, such as a cancelled order, ends the wait as a failure.
+                        default:
                             orderStatus = 2;
                             break;
                     }

@@ -63,11 +63,11 @@ namespace Raldatro.GpsBasicsBll.UserSort
                     case 3:
                         if (sortValue == 0)
                         {
-                            lists = userQuery.OrderByDescending(o => o.sim).Size(dto.ppage).GetResult(out total, dto.currentPage).ToList();
+                            lists = userQuery.OrderBy(o => o.sim).Size(dto.ppage).GetResult(out total, dto.currentPage).ToList();
                         }
                         else
                         {
-                            lists = userQuery.OrderBy(o => o.sim).Size(dto.ppage).GetResult(out total, dto.currentPage).ToList();
+                            lists = userQuery.OrderByDescending(o => o.sim).Size(dto.ppage).GetResult(out total, dto.currentPage).ToList();
                         }
                         break;
                 }

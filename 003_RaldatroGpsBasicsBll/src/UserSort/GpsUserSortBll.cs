@@ -197,7 +197,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
         {
             var repositoryFactory = ServiceLocator.Instance.GetService<IRepositoryFactory>();
             var arithmometer = repositoryFactory.CreateArithmometer<Raldatro.GpsModel.GpsUserSort>();
-            return arithmometer.Get(id.ToString(), string.Format("ActivationCount:{0}", DateTime.UtcNow.ToString("yyyyMMdd")));
+            return arithmometer.Get(id.ToString(), string.Format("ActivationCount:{0}", time.ToString("yyyyMMdd")));
         }
         /// <summary>
         /// 根据id获取用户总售出数量

@@ -26,7 +26,7 @@ namespace Raldatro.GpsBasicsBll.UserSort
             try
             {
                 IRepository<GpsUserSort, Guid> iGpsUserRepository = rp.CreateGpsUserSort();
-                var query = iGpsUserRepository.Query().Select(row => new { id = row.Id, deptname = row.deptname, tel = row.tel, contact = row.contact, trade = "", addr = row.addr, email = "", lat = 0, lng = 0, totalMacCount = 0, onlinemac = 0, offlinemac = 0 });
+                var query = iGpsUserRepository.Query().Select(row => new { id = row.Id, deptname = row.deptname, tel = row.tel, contact = row.contact, trade = "", addr = row.addr, email = "", lat = row.userLat ?? 0, lng = row.userLng ?? 0, totalMacCount = 0, onlinemac = 0, offlinemac = 0 });
                 var gpsUserSort = query.ToList();
                 double mylat = 0;
                 double mylng = 0;

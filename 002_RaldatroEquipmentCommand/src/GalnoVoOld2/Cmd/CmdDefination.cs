@@ -7,8 +7,8 @@ using CreateCmd = Raldatro.EquipmentCommand.CreateCommandAbstract;
 namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
 {
     /// <summary>
-    /// Only parameters.Param.Data is sent in the WAKEUP body; the zero-padded "HHMM" list built in
-    /// the loop is not used.
+    /// The WAKEUP body is the comma-separated list of zero-padded "HHMM" times built from the
+    /// "hour:minute" items.
     /// </summary>
     internal class ALARMCLOCKNEW : CreateCmd
     {
@@ -27,7 +27,7 @@ namespace Raldatro.EquipmentCommand.GalnoVoOld2.Cmd
             var temps = string.Join(",", tempList);
             return new CmdResultData()
             {
-                Data = Assembles.Assemble(string.Format("WAKEUP,{0}#", parameters.Param.Data)),
+                Data = Assembles.Assemble(string.Format("WAKEUP,{0}#", temps)),
             };
         }
     }

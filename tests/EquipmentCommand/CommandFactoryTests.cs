@@ -9,11 +9,14 @@ namespace Raldatro.Tests.EquipmentCommand
 {
     public class CommandFactoryTests
     {
-        private static ResultData Create(MacTypeEnum mac, CommandTypeEnum cmd, string macid, string param)
+        private static ResultData Create(MacTypeEnum mac, CommandTypeEnum cmd, string macid, string param, string macName = null)
         {
             ResultData result;
-            Assert.True(new CommandFactory().TryCreateCommand(
-                new ParamData { Macid = macid, MacType = mac, CommandType = cmd, Param = new StringData { Data = param } }, out result));
+            Assert.True(new CommandFactory().TryCreateCommand(new ParamData
+            {
+                Macid = macid, MacType = mac, CommandType = cmd, Param = new StringData { Data = param },
+                ExtendString = macName == null ? null : new Dictionary<string, string> { { "MacName", macName } }
+            }, out result));
             return result;
         }
 
@@ -63,30 +66,18 @@ namespace Raldatro.Tests.EquipmentCommand
             Assert.EndsWith("DEFENCE,OFF#", Encoding.ASCII.GetString(Create(MacTypeEnum.GalnoVoOld2, CommandTypeEnum.FORMODE, "123456789012345", "0").CmdData));
             Assert.Contains("WAKEUP,0705,1830#", Encoding.ASCII.GetString(Create(MacTypeEnum.GalnoVoOld2, CommandTypeEnum.ALARMCLOCKNEW, "123456789012345", "7:5,18:30").CmdData));
             Assert.EndsWith("2330.0000S4630.0000W)", Encoding.ASCII.GetString(Create(MacTypeEnum.BrisaRen, CommandTypeEnum.SATNAV, "123456789012", "-23.5,-46.5").CmdData));
-            ResultData r;
-            Assert.True(new CommandFactory().TryCreateCommand(new ParamData
-            {
-                Macid = "1234567890", MacType = MacTypeEnum.AlteNog, CommandType = CommandTypeEnum.CHANGEIP,
-                Param = new StringData { Data = "1.2.3.4,8080" }, ExtendString = new Dictionary<string, string> { { "MacName", "YF-K8" } }
-            }, out r));
-            Assert.Equal("IP#1.2.3.4#8080#", Encoding.ASCII.GetString(r.CmdData));
+            Assert.Equal("IP#1.2.3.4#8080#", Encoding.ASCII.GetString(Create(MacTypeEnum.AlteNog, CommandTypeEnum.CHANGEIP, "1234567890", "1.2.3.4,8080", "YF-K8").CmdData));
         }
 
         [Fact]
         public void CommandsUseTheirOwnTerminatorReplyCodeAndFlagWord()
         {
-            ResultData r;
-            Assert.True(new CommandFactory().TryCreateCommand(new ParamData
-            {
-                Macid = "1234567890", MacType = MacTypeEnum.AlteNog, CommandType = CommandTypeEnum.SOSDEL,
-                Param = new StringData { Data = "123" }, ExtendString = new Dictionary<string, string> { { "MacName", "AK6" } }
-            }, out r));
-            Assert.Equal("SOS,D,123#", Encoding.ASCII.GetString(r.CmdData));
+            Assert.Equal("SOS,D,123#", Encoding.ASCII.GetString(Create(MacTypeEnum.AlteNog, CommandTypeEnum.SOSDEL, "1234567890", "123", "AK6").CmdData));
             Assert.Equal("SOS,D,123#", Encoding.ASCII.GetString(Create(MacTypeEnum.AlteNog, CommandTypeEnum.SOSDEL, "1234567890", "123").CmdData));
             Assert.Equal(new byte[] { 0x81, 0x03 }, Create(MacTypeEnum.BSJJT808, CommandTypeEnum.SUPERMODE, "13800138000", "300").RespondCode);
             // Body starts after 0x7E, id, props, 6 BCD phone bytes and the serial.
             Assert.Equal(new byte[] { 0x08, 0x00 }, Create(MacTypeEnum.BSJJT808, CommandTypeEnum.OPENTRUNK, "13800138000", "").CmdData.Skip(13).Take(2));
-            r = Create(MacTypeEnum.XY_075_SG, CommandTypeEnum.OPENRELAY, "123456789012", "");
+            var r = Create(MacTypeEnum.XY_075_SG, CommandTypeEnum.OPENRELAY, "123456789012", "");
             Assert.Equal(0x23, r.CmdData[1]);
             Assert.Equal(new byte[] { 0xa3 }, r.RespondCode);
             // ZW data sits just before the XOR byte and the closing 0x0D.
